@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using BassLure;
 
 [System.Serializable]
 public class DepthRate

@@ -1,0 +1,8 @@
+/// <summary>
+/// One item.
+/// </summary>
+[System.Serializable]
+public class ItemInfo
+{
+	public string Name;
+}
