@@ -118,7 +118,10 @@ public static class Host
     /// <summary>Presses the button on the object as a touch would.</summary>
     public static string Tap(GameObject target)
     {
-        return "nothing to tap on " + target.name;
+        tk2dButton button = target.GetComponent<tk2dButton>();
+        if (button == null) return "nothing to tap on " + target.name;
+        button.Press();
+        return "tapped " + target.name;
     }
 
     static void Show(GameObject go, int depth, TextWriter output)
@@ -133,6 +136,10 @@ public static class Host
     /// <summary>What a player sees on the object: texts, sprite names, colours that are not white.</summary>
     static IEnumerable<string> Seen(GameObject go)
     {
+        foreach (tk2dTextMesh t in go.GetComponents<tk2dTextMesh>())
+            if (t.enabled) yield return "text \"" + t.text + "\"" + ColourOf(t.color);
+        foreach (tk2dBaseSprite s in go.GetComponents<tk2dBaseSprite>())
+            if (s.enabled) yield return "sprite " + s.CurrentSprite.name + ColourOf(s.color);
         foreach (UnityEngine.UI.Text t in go.GetComponents<UnityEngine.UI.Text>())
             if (t.enabled) yield return "text \"" + t.text + "\"" + ColourOf(t.color);
         foreach (UnityEngine.UI.Image i in go.GetComponents<UnityEngine.UI.Image>())

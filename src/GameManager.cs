@@ -57,6 +57,15 @@ public class GameManager : Singleton<GameManager>
 
 	private CourseType mCourseType;
 
+	[SerializeField]
+	[Header("デバッグ表示の分、画面を下げる高さ")]
+	private float m_DebugStringPosY;
+
+	public float getDebugStringPosY
+	{
+		get { return m_DebugStringPosY; }
+	}
+
 	public CourseType getCourseType()
 	{
 		return mCourseType;

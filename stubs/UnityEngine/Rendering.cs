@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's assets and rendering (not Unity itself): textures, sprites,
 // sounds, materials and meshes are plain holders of what is set on them; nothing is drawn.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -65,4 +66,214 @@ namespace UnityEngine
         }
         public void RecalculateNormals() { }
     }
+}
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+
+    /// <summary>A camera: projects points with its field of view or orthographic size; renders nothing.</summary>
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60f;
+        public float nearClipPlane = 0.3f;
+        public float farClipPlane = 1000f;
+        public bool orthographic;
+        public float orthographicSize = 5f;
+        public float depth;
+        public int cullingMask = -1;
+        public Color backgroundColor = new Color(0.192f, 0.302f, 0.475f, 0f);
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public Rect rect = new Rect(0f, 0f, 1f, 1f);
+        bool m_CustomProjection;
+        Matrix4x4 m_Projection;
+
+        public static Camera main { get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); } }
+        /// <summary>The camera being rendered; the stand-in renders nothing, so there is none.</summary>
+        public static Camera current { get { return null; } }
+
+        public float aspect { get { return Screen.width * rect.width / (Screen.height * rect.height); } }
+        public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
+        public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
+        public Matrix4x4 projectionMatrix
+        {
+            get
+            {
+                if (m_CustomProjection) return m_Projection;
+                return orthographic
+                    ? Matrix4x4.Ortho(-orthographicSize * aspect, orthographicSize * aspect, -orthographicSize, orthographicSize, nearClipPlane, farClipPlane)
+                    : Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
+            }
+            set { m_Projection = value; m_CustomProjection = true; }
+        }
+        public void ResetProjectionMatrix() { m_CustomProjection = false; }
+
+        public Vector3 WorldToViewportPoint(Vector3 position)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+            if (orthographic)
+                return new Vector3(0.5f + local.x / (orthographicSize * aspect) * 0.5f, 0.5f + local.y / orthographicSize * 0.5f, local.z);
+            float t = Mathf.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f);
+            return new Vector3(0.5f + local.x / (local.z * t * aspect) * 0.5f, 0.5f + local.y / (local.z * t) * 0.5f, local.z);
+        }
+        public Vector3 WorldToScreenPoint(Vector3 position)
+        {
+            Vector3 v = WorldToViewportPoint(position);
+            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 position)
+        {
+            Vector3 local;
+            if (orthographic)
+                local = new Vector3((position.x - 0.5f) * 2f * orthographicSize * aspect, (position.y - 0.5f) * 2f * orthographicSize, position.z);
+            else
+            {
+                float t = Mathf.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f);
+                local = new Vector3((position.x - 0.5f) * 2f * position.z * t * aspect, (position.y - 0.5f) * 2f * position.z * t, position.z);
+            }
+            return transform.position + transform.rotation * local;
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 position)
+        {
+            return ViewportToWorldPoint(new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z));
+        }
+        public Ray ViewportPointToRay(Vector3 position)
+        {
+            Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, 1f));
+            Vector3 origin = orthographic ? ViewportToWorldPoint(new Vector3(position.x, position.y, 0f)) : transform.position;
+            return new Ray(origin, orthographic ? transform.forward : far - origin);
+        }
+        public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(new Vector3(position.x / pixelWidth, position.y / pixelHeight, 0f)); }
+    }
+
+    public class Renderer : Component
+    {
+        public bool enabled = true;
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        Material[] m_Materials = new Material[0];
+        bool m_Instanced;
+
+        public Material sharedMaterial { get { return m_Materials.Length > 0 ? m_Materials[0] : null; } set { m_Materials = new[] { value }; m_Instanced = false; } }
+        public Material[] sharedMaterials { get { return (Material[])m_Materials.Clone(); } set { m_Materials = (Material[])value.Clone(); m_Instanced = false; } }
+        /// <summary>The renderer's own copy of its materials, made on first use, as Unity makes it.</summary>
+        public Material material
+        {
+            get { Instance(); if (m_Materials.Length == 0) { m_Materials = new[] { new Material((Shader)null) }; } return m_Materials[0]; }
+            set { sharedMaterial = value; m_Instanced = true; }
+        }
+        public Material[] materials
+        {
+            get { Instance(); return (Material[])m_Materials.Clone(); }
+            set { m_Materials = (Material[])value.Clone(); m_Instanced = true; }
+        }
+        void Instance()
+        {
+            if (m_Instanced) return;
+            m_Instanced = true;
+            for (int i = 0; i < m_Materials.Length; i++) if (m_Materials[i] != null) m_Materials[i] = new Material(m_Materials[i]);
+        }
+        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public class MeshFilter : Component
+    {
+        public Mesh sharedMesh;
+        public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
+    }
+
+    public class LineRenderer : Renderer
+    {
+        Vector3[] m_Positions = new Vector3[0];
+        public bool useWorldSpace = true;
+        public float startWidth = 1f, endWidth = 1f, widthMultiplier = 1f;
+        public Color startColor = Color.white, endColor = Color.white;
+        public int positionCount
+        {
+            get { return m_Positions.Length; }
+            set { System.Array.Resize(ref m_Positions, value); }
+        }
+        public void SetVertexCount(int count) { positionCount = count; }
+        public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
+        public Vector3 GetPosition(int index) { return m_Positions[index]; }
+        public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
+        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
+        public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+    }
+
+    public enum LightType { Spot = 0, Directional = 1, Point = 2 }
+    public class Light : Behaviour
+    {
+        public Color color = Color.white;
+        public float intensity = 1f;
+        public float range = 10f;
+        public LightType type = LightType.Directional;
+    }
+
+    public static class RenderSettings
+    {
+        public static Color ambientSkyColor { get; set; } = Color.gray;
+        public static Color ambientLight { get { return ambientSkyColor; } set { ambientSkyColor = value; } }
+        public static Color fogColor { get; set; } = Color.gray;
+        public static bool fog { get; set; }
+        public static float fogStartDistance { get; set; }
+        public static float fogEndDistance { get; set; } = 300f;
+        public static float fogDensity { get; set; } = 0.01f;
+        public static Material skybox { get; set; }
+    }
+
+    /// <summary>Immediate-mode drawing: nothing is drawn.</summary>
+    public static class GL
+    {
+        public const int LINES = 1, TRIANGLES = 4, QUADS = 7;
+        public static void PushMatrix() { }
+        public static void PopMatrix() { }
+        public static void LoadOrtho() { }
+        public static void MultMatrix(Matrix4x4 m) { }
+        public static void Begin(int mode) { }
+        public static void End() { }
+        public static void Vertex3(float x, float y, float z) { }
+        public static void Vertex(Vector3 v) { }
+        public static void Color(Color c) { }
+    }
+
+    /// <summary>Keeps its parameters and the state last played; nothing is animated.</summary>
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> m_Parameters = new Dictionary<string, object>();
+        public float speed = 1f;
+        public string CurrentState { get; private set; } = "";
+        public void SetBool(string name, bool value) { m_Parameters[name] = value; }
+        public bool GetBool(string name) { return m_Parameters.TryGetValue(name, out object v) && (bool)v; }
+        public void SetInteger(string name, int value) { m_Parameters[name] = value; }
+        public int GetInteger(string name) { return m_Parameters.TryGetValue(name, out object v) ? (int)v : 0; }
+        public void SetFloat(string name, float value) { m_Parameters[name] = value; }
+        public float GetFloat(string name) { return m_Parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
+        public void SetTrigger(string name) { m_Parameters[name] = true; }
+        public void ResetTrigger(string name) { m_Parameters[name] = false; }
+        public void Play(string stateName) { CurrentState = stateName; }
+        public void Play(string stateName, int layer) { CurrentState = stateName; }
+        public void Play(string stateName, int layer, float normalizedTime) { CurrentState = stateName; }
+    }
+
+    /// <summary>Keeps the clip it was told to play; no sound is made.</summary>
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public float pitch = 1f;
+        public bool loop;
+        public bool mute;
+        public bool playOnAwake = true;
+        public bool isPlaying { get; private set; }
+        public AudioClip lastPlayed { get; private set; }
+        public void Play() { isPlaying = clip != null; lastPlayed = clip; }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+        public void PlayOneShot(AudioClip c) { lastPlayed = c; }
+        public void PlayOneShot(AudioClip c, float volumeScale) { lastPlayed = c; }
+    }
+    public class AudioListener : Behaviour { }
 }
