@@ -841,8 +841,7 @@ public class FishExcelData : BaseExcelData
             break;
         }
 
-        // The count returned is always the Big list's length, whatever createSize asks for.
-        return m_BassFishData[(int)fishType].BigSize.Length;
+        return createSize == BaitWindingAreaGenerate.CreateSize.Small ? m_BassFishData[(int)fishType].SmallSize.Length : createSize == BaitWindingAreaGenerate.CreateSize.Nomal ? m_BassFishData[(int)fishType].NomalSize.Length : m_BassFishData[(int)fishType].BigSize.Length;
     }
 
     /// <summary>
