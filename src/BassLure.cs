@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's lure.
+/// The player's lure: the phase of the cast it is in, and the object whose box is its appeal
+/// range. Its flight and swimming are the lure's own motion.
 /// </summary>
 public class BassLure : MonoBehaviour
 {
@@ -45,5 +46,49 @@ public class BassLure : MonoBehaviour
 		JiggingSpoon,
 		RubberJig,
 		CurlyTail
+	}
+
+	public enum Phase
+	{
+		Wait = 0,
+		CastLoop,
+		CastHold,
+		CastThrow,
+		Fly,
+	}
+
+	public Phase NowPhase { get; private set; }
+	public GameObject AppealRangeCollider { get; private set; }
+
+	public void Reset()
+	{
+		NowPhase = Phase.Wait;
+	}
+
+	public void StartCastLoop()
+	{
+		NowPhase = Phase.CastLoop;
+	}
+
+	public void StartCastHold()
+	{
+		NowPhase = Phase.CastHold;
+	}
+
+	public void StartCastThrow()
+	{
+		NowPhase = Phase.CastThrow;
+	}
+
+	/// <summary>The first push off the rod: the lure flies.</summary>
+	public void FirstAddFource()
+	{
+		NowPhase = Phase.Fly;
+	}
+
+	/// <summary>The lure model whose box collider marks how far the lure's appeal reaches.</summary>
+	public void setAppealRangeCollider(GameObject lure)
+	{
+		AppealRangeCollider = lure;
 	}
 }

@@ -112,7 +112,7 @@ public class BoatManager : Singleton<BoatManager>
     /// </summary>
     public Boat getBoatMenu()
     {
-        return mBoat;
+        return mBoatMenu;
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class CastPoint : MonoBehaviour
 
         // Pick the ray length from the bracket that holds castingDist. For example, 15 falls in
         // 10..20, giving RayDist[1] = 2.25, so longer casts probe further.
-        for(int i = 0, j = 1; i < CastingRange.Length; i++)
+        for(int i = 0, j = 1; i < CastingRange.Length - 1; i++)
         {
             if(CastingRange[i] <= castingDist && castingDist <= CastingRange[j])
             {

@@ -446,10 +446,10 @@ public class CommonGUI : MonoBehaviour
 						}
 						
 						// A fish with zero life adds an extra auto-reel pull on top of the normal
-						// retrieve. This term has no Ft factor, even in US English.
+						// retrieve.
 						if(Singleton<FishManager>.Instance.getFightFishCurrentLife() == 0.0f)
 						{						
-							mDistance -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate;
+							mDistance -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate * (LanguageManager.Instance.CheckUSAEnglish() ? Ft : 1f);
 							mDistanceMeter -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate;
 						}
 						
@@ -680,7 +680,7 @@ public class CommonGUI : MonoBehaviour
 
 						if(Singleton<FishManager>.Instance.getFightFishCurrentLife() == 0.0f)
 						{
-							mDistance -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate;
+							mDistance -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate * (LanguageManager.Instance.CheckUSAEnglish() ? Ft : 1f);
 							mDistanceMeter -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate;			
 						}
 					}
@@ -747,7 +747,7 @@ public class CommonGUI : MonoBehaviour
 			    Singleton<GameManager>.Instance.GameStatus == GameManager.GameStatusNum.VS) {
 
 			//アウトゲームフロー  
-			if(Singleton<GameManager>.Instance.GetMissionInformation.missionType == MissionInformation.MissionType.NORMAL)
+			if(Singleton<GameManager>.Instance.GetMissionInformation.missionType == GameManager.MissionType.Normal)
 			{
 				m_FishiLogGUI.OpenFishLog(FishLogGUI.OpenType.PauseState);
 			}
@@ -777,10 +777,10 @@ public class CommonGUI : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Returns the display value with the correction and, for US English, feet, not metres.
+	/// Corrected distance in metres (display value, converted back from feet for US English).
 	/// </summary>
 	public float FishCorrectionDistanceMeter {
-		get { return mDistance; }
+		get { return LanguageManager.Instance.CheckUSAEnglish() ? mDistance / Ft : mDistance; }
 	}
 	
 	public bool IsLureEquipGUI {
@@ -980,7 +980,7 @@ public class CommonGUI : MonoBehaviour
     public void ChangeCastCamera() {
         Singleton<SoundManager>.Instance.PlaySE("seButton");
 		// The toggle must come first, because every later step reads IsFullScreen to choose the
-		// BGM, the mask position and size, the active button group and the camera type.
+		// BGM, the mask position and size and the active button group.
 		Singleton<StageCameraManager>.Instance.IsFullScreen = !Singleton<StageCameraManager>.Instance.IsFullScreen;
         Singleton<SoundManager>.Instance.PlayFadeBGM(Singleton<StageCameraManager>.Instance.IsFullScreen ? "bgmUnder" : "bgmFishing",
 				SoundManager.BGMType.Primary, 0.1f);
@@ -997,8 +997,7 @@ public class CommonGUI : MonoBehaviour
 		// 実行中のマスクサイズを状態から得て変える
 		mCameraMask.sizeDelta = Singleton<StageCameraManager>.Instance.IsFullScreen ? mMaskFullScreenRect.size : mSaveMaskRect.size;
 		// カメラの切り替え実行
-		Singleton<StageCameraManager>.Instance.ChangeCamera( Singleton<StageCameraManager>.Instance.IsFullScreen ?
-							StageCameraManager.CameraType.CastPointCameraFullScreen : StageCameraManager.CameraType.CastPointCamera );
+		Singleton<StageCameraManager>.Instance.ChangeCamera(StageCameraManager.CameraType.CastPointCamera);
     }
 	public void InitCastCamera() {
 		Singleton<StageCameraManager>.Instance.IsFullScreen = false;

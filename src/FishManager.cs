@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The fish in the water and the one on the line.
+/// The fish in the water and the one on the line: the fight's state that the reel, the gauge and
+/// the screens read, and the fish data.
 /// </summary>
 public class FishManager : Singleton<FishManager>
 {
@@ -43,6 +45,168 @@ public class FishManager : Singleton<FishManager>
 		Any,
 	}
 
-	/// <summary>True while a fish is on the line.</summary>
+	/// <summary>How a fish came off the hook.</summary>
+	public enum HookOffState
+	{
+		None = 0,
+		HookOff,
+		LineBreak,
+		LineBreakImpossible,
+	}
+
+	[SerializeField]
+	[Header("リール範囲の倍率")]
+	private float m_ReelBoxRangeRate = 1f;
+	[SerializeField]
+	private RodButtonGUI m_RodButtonGUI;
+	[SerializeField]
+	[Header("水中の魚のマテリアル")]
+	private Material m_UnderWaterFishMaterial;
+	[SerializeField]
+	[Header("水上の魚のマテリアル")]
+	private Material m_AquaticFishMaterial;
+	[SerializeField]
+	[Header("水中カメラでの魚の大きさ")]
+	private float m_UnderWaterFishScale = 1f;
+
+	private GameObject mFightFish;
+	private readonly List<Fish> mFish = new List<Fish>();
+
 	public bool IsFighting { get; set; }
+	public bool IsRampage { get; set; }
+	public HookOffState HookOffStatus { get; set; }
+	public FishRangeBox fishRangeBox { get; set; }
+	public float ReelBoxRangeRate { get { return m_ReelBoxRangeRate; } set { m_ReelBoxRangeRate = value; } }
+
+	public FishExcelData FishExcelData
+	{
+		get { return Resources.Load("Data/FishInfo") as FishExcelData; }
+	}
+
+	/// <summary>The fish on the line.</summary>
+	public GameObject FightFish
+	{
+		get { return mFightFish; }
+		set { mFightFish = value; }
+	}
+
+	public Fish FightFishGameObject
+	{
+		get { return mFightFish ? mFightFish.GetComponent<Fish>() : null; }
+	}
+
+	public GameObject getFightFishRoot()
+	{
+		return mFightFish;
+	}
+
+	public float getFightFishCurrentLife()
+	{
+		return FightFishGameObject != null ? FightFishGameObject.FishCurrentLife : 0f;
+	}
+
+	/// <summary>The line's tension on the fish on the line, 0 to 1000.</summary>
+	public float getTensionGaugeValue()
+	{
+		return FightFishGameObject != null ? FightFishGameObject.Tension : 0f;
+	}
+
+	public bool IsRampageFlag()
+	{
+		return IsRampage;
+	}
+
+	public RodButtonGUI getRodButtonGUI()
+	{
+		return m_RodButtonGUI;
+	}
+
+	//*************************************************
+	//  水中の魚
+	//*************************************************
+
+	/// <summary>A fish comes into the water; its index is its number here.</summary>
+	public int AddFish(Fish fish)
+	{
+		mFish.Add(fish);
+		return mFish.Count - 1;
+	}
+
+	public Fish getFish(int index)
+	{
+		return index >= 0 && index < mFish.Count ? mFish[index] : null;
+	}
+
+	public Fish getFishGameObject(int index)
+	{
+		return getFish(index);
+	}
+
+	/// <summary>The index of the first fish inside the fish range box, or -1.</summary>
+	public int checkFishBox()
+	{
+		for (int i = 0; i < mFish.Count; i++) {
+			if (checkFishBox(i)) {
+				return i;
+			}
+		}
+		return -1;
+	}
+
+	public bool checkFishBox(int index)
+	{
+		Fish fish = getFish(index);
+		if (fish == null || fishRangeBox == null) {
+			return false;
+		}
+		Transform box = fishRangeBox.transform;
+		Vector3 local = box.InverseTransformPoint(fish.transform.position);
+		return Mathf.Abs(local.x) <= 0.5f && Mathf.Abs(local.y) <= 0.5f && Mathf.Abs(local.z) <= 0.5f;
+	}
+
+	//*************************************************
+	//  カメラに合わせた見た目
+	//*************************************************
+
+	public void ChangeFightFishUnderWaterMaterial()
+	{
+		SetFightFishMaterial(m_UnderWaterFishMaterial);
+	}
+
+	public void ChangeFightFishAquaticMaterial()
+	{
+		SetFightFishMaterial(m_AquaticFishMaterial);
+	}
+
+	private void SetFightFishMaterial(Material material)
+	{
+		if (!mFightFish) {
+			return;
+		}
+		foreach (Renderer renderer in mFightFish.GetComponentsInChildren<Renderer>()) {
+			renderer.sharedMaterial = material;
+		}
+	}
+
+	/// <summary>The fish on the line is shown bigger under an underwater camera.</summary>
+	public void ChangeFishScale(StageCameraManager.CameraType cameraType)
+	{
+		if (!mFightFish) {
+			return;
+		}
+		bool under = Singleton<StageCameraManager>.Instance.GetCameraBase(cameraType).IsUnderWaterCamera;
+		mFightFish.transform.localScale = Vector3.one * (under ? m_UnderWaterFishScale : 1f);
+	}
+
+	/// <summary>The target camera's item ended: the fish may come to the lure's hit box again.</summary>
+	public void StartFightFlagDownHitBox()
+	{
+		IsFighting = false;
+	}
+
+	/// <summary>The big-fish searcher's icon goes once the fish is landed.</summary>
+	public void BigBassSearcherHideIcon()
+	{
+		Singleton<ItemManager>.Instance.FishSearcherTargetIndex = -1;
+	}
 }

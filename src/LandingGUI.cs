@@ -795,13 +795,13 @@ public class LandingGUI : GUIBase
                         {
                             if (fish.getFishType() == FishManager.FishType.YellowfinTuna || fish.getFishType() == FishManager.FishType.BluefinTuna)
                             {
-                                if (fish.SizeType >= SchoolChild.SizeType.Big)
+                                if (fish.SizeType <= SchoolChild.SizeType.Big)
                                 {
                                     this.mLvCheck[3] = true;
                                 }
                             }
                         }
-                        else if (isTargetFish && fish.SizeType >= SchoolChild.SizeType.Big)
+                        else if (isTargetFish && fish.SizeType <= SchoolChild.SizeType.Big)
                         {
                             this.mLvCheck[3] = true;
                         }
@@ -872,13 +872,13 @@ public class LandingGUI : GUIBase
                         {
                             if (fish.getFishType() == FishManager.FishType.YellowfinTuna || fish.getFishType() == FishManager.FishType.BluefinTuna)
                             {
-                                if (fish.SizeType >= SchoolChild.SizeType.Big)
+                                if (fish.SizeType <= SchoolChild.SizeType.Big)
                                 {
                                     this.mLvCheck[3] = true;
                                 }
                             }
                         }
-                        else if (isTargetFish && fish.SizeType >= SchoolChild.SizeType.Big)
+                        else if (isTargetFish && fish.SizeType <= SchoolChild.SizeType.Big)
                         {
                             this.mLvCheck[3] = true;
                         }
@@ -886,13 +886,13 @@ public class LandingGUI : GUIBase
                         {
                             if (fish.getFishType() == FishManager.FishType.YellowfinTuna || fish.getFishType() == FishManager.FishType.BluefinTuna)
                             {
-                                if (fish.SizeType >= SchoolChild.SizeType.Monster)
+                                if (fish.SizeType <= SchoolChild.SizeType.Monster)
                                 {
                                     this.mLvCheck[4] = true;
                                 }
                             }
                         }
-                        else if (isTargetFish && fish.SizeType >= SchoolChild.SizeType.Monster)
+                        else if (isTargetFish && fish.SizeType <= SchoolChild.SizeType.Monster)
                         {
                             this.mLvCheck[4] = true;
                         }
@@ -950,8 +950,7 @@ public class LandingGUI : GUIBase
         if (GameManager.Instance.GameStatus == GameManager.GameStatusNum.Mission || GameManager.Instance.GameStatus == GameManager.GameStatusNum.VS)
         {
             MissionInfoTbl.MissionInfo missionInfo = GameManager.Instance.GetMissionInformation;
-            // Normal missions compare the weight converted for display. The VS branch below
-            // compares fish.Weight as stored.
+            // Normal missions compare the weight converted for display.
             if (missionInfo.missionType == GameManager.MissionType.Normal)
             {
                 float necessaryWeight;
@@ -1067,7 +1066,7 @@ public class LandingGUI : GUIBase
                             case GameManager.ConditionType.Solo_FishSize:
                                 for (int l = 0; l < missionInfo.targetFishName.Length; l++)
                                 {
-                                    fishCount += PlayerManager.Instance.getFishNum_Length(GameManager.Instance.LocalizeInfo.GetFtToLength(missionInfo.necessaryFishLength, missionInfo.targetFishName[l] != FishManager.FishType.Any));
+                                    fishCount += PlayerManager.Instance.getFishNum_Length(missionInfo.targetFishName[l], GameManager.Instance.LocalizeInfo.GetFtToLength(missionInfo.necessaryFishLength, missionInfo.targetFishName[l] != FishManager.FishType.Any));
                                 }
                                 if (fishCount >= missionInfo.necessaryFishNum)
                                 {
@@ -1107,7 +1106,7 @@ public class LandingGUI : GUIBase
                                 }
                                 break;
                             case GameManager.ConditionType.Solo_FishSize:
-                                if (PlayerManager.Instance.getFishNum_Length(GameManager.Instance.LocalizeInfo.GetFtToLength(missionInfo.necessaryFishLength, missionInfo.targetFishName[0] != FishManager.FishType.Any)) >= missionInfo.necessaryFishNum && PlayerManager.Instance.getFishNum_Length(GameManager.Instance.LocalizeInfo.GetFtToLength(missionInfo.necessaryFishLength, missionInfo.targetFishName[1] != FishManager.FishType.Any)) >= missionInfo.necessaryFishNum)
+                                if (PlayerManager.Instance.getFishNum_Length(missionInfo.targetFishName[0], GameManager.Instance.LocalizeInfo.GetFtToLength(missionInfo.necessaryFishLength, missionInfo.targetFishName[0] != FishManager.FishType.Any)) >= missionInfo.necessaryFishNum && PlayerManager.Instance.getFishNum_Length(missionInfo.targetFishName[1], GameManager.Instance.LocalizeInfo.GetFtToLength(missionInfo.necessaryFishLength, missionInfo.targetFishName[1] != FishManager.FishType.Any)) >= missionInfo.necessaryFishNum)
                                 {
                                     return true;
                                 }
@@ -1126,7 +1125,7 @@ public class LandingGUI : GUIBase
             else
             {
                 float necessaryWeight;
-                if (fish.Weight >= GameManager.Instance.LocalizeInfo.GetLbsToGlamb(missionInfo.necessaryFishWeight))
+                if (weight >= GameManager.Instance.LocalizeInfo.GetLbsToGlamb(missionInfo.necessaryFishWeight))
                 {
                     necessaryWeight = GameManager.Instance.LocalizeInfo.GetLbsToGlamb(missionInfo.necessaryFishWeight);
                 }

@@ -788,12 +788,11 @@ public class ReelRotation : MonoBehaviour
     }
 
     /// <summary>
-    /// Damage arrives negated, so the label shows e.g. "-12". Values that floor to 0 show nothing;
-    /// note -0.4 floors to -1 and is shown as "-0".
+    /// Damage arrives negated, so the label shows e.g. "-12". A hit under 1 shows nothing.
     /// </summary>
     private void DamageUIActive(float Damage)
     {
-		if (Mathf.Floor(Damage) == 0)
+		if (Mathf.Ceil(Damage) == 0)
 		{
 			return;
 		}

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 using Size = SchoolChild.SizeType;
-using Fish = FishManager.FishType;
+using FishKind = FishManager.FishType;
 
 /// <summary>
 /// Job 1: the fish data (Data/FishInfo) that the fight and the landing read.
@@ -14,7 +14,7 @@ public class FishDataTests : EngineTest
     public void FishAssetAnswersTheLandingAndTheFight()
     {
         FishExcelData data = Load();
-        BassFishData gt = data.BassFishData[(int)Fish.GiantTrevally];
+        BassFishData gt = data.BassFishData[(int)FishKind.GiantTrevally];
         Assert.Equal(500, gt.CoinNum[(int)Size.Monster].Reward);
         Assert.Equal(20, gt.FishExp[(int)Size.Small].Reward);
         Assert.Equal(60f, gt.SizeRange[(int)Size.Small].Total);
@@ -54,19 +54,19 @@ public class FishDataTests : EngineTest
     public void NoticeBehaviourAndBaitWindingSizes()
     {
         FishExcelData data = Load();
-        Assert.Equal(60, data.GetFishNoticeProbability(1f, Size.Small, Fish.GiantTrevally));
-        Assert.Equal(0, data.GetFishNoticeProbability(2f, Size.Small, Fish.GiantTrevally));
-        float[,] odds = data.FishActionProbability_.ActionProbabilityParameter[(int)Fish.GiantTrevally].GetParameter();
+        Assert.Equal(60, data.GetFishNoticeProbability(1f, Size.Small, FishKind.GiantTrevally));
+        Assert.Equal(0, data.GetFishNoticeProbability(2f, Size.Small, FishKind.GiantTrevally));
+        float[,] odds = data.FishActionProbability_.ActionProbabilityParameter[(int)FishKind.GiantTrevally].GetParameter();
         Assert.Equal(0f, odds[0, 0]);
         Assert.Equal(0.4f, odds[0, 3]);
         Assert.Equal(0.2f, odds[3, 2]);
         // The count follows the bait size asked for: 3 small, 1 normal, no big sizes.
         Size min, max;
-        Assert.Equal(3, data.GetMaxMinCreateSizeAndCount(Fish.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Small, out min, out max));
+        Assert.Equal(3, data.GetMaxMinCreateSizeAndCount(FishKind.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Small, out min, out max));
         Assert.Equal((Size.Big, Size.Small), (min, max));
-        Assert.Equal(1, data.GetMaxMinCreateSizeAndCount(Fish.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Nomal, out min, out max));
+        Assert.Equal(1, data.GetMaxMinCreateSizeAndCount(FishKind.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Nomal, out min, out max));
         Assert.Equal((Size.Monster, Size.Monster), (min, max));
-        Assert.Equal(0, data.GetMaxMinCreateSizeAndCount(Fish.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Big, out min, out max));
-        Assert.False(data.FishSizeActive(Fish.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Big));
+        Assert.Equal(0, data.GetMaxMinCreateSizeAndCount(FishKind.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Big, out min, out max));
+        Assert.False(data.FishSizeActive(FishKind.BluefinTrevally, BaitWindingAreaGenerate.CreateSize.Big));
     }
 }

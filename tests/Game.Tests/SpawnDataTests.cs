@@ -1,6 +1,6 @@
 using UnityEngine;
 using Xunit;
-using Fish = FishManager.FishType;
+using FishKind = FishManager.FishType;
 using Bait = BaitWindingAreaGenerate.CreateSize;
 
 /// <summary>
@@ -20,14 +20,14 @@ public class SpawnDataTests : EngineTest
         Assert.Equal(56.16, reef.GetStageGenerationRate((int)FishGenerationExcelData.StagePointLocation.Deep,
             GameManager.Season.Summer, 16f, GameManager.Weather.Cloudiness), 3);
         Assert.Equal(-30f, data.FishConditionGenerationRate[0].SeasonGenerationRate.GetSeasonRate(GameManager.Season.Winter));
-        Assert.Equal(Fish.GiantTrevally, data.GetBaitWindingFishKind(0));
+        Assert.Equal(FishKind.GiantTrevally, data.GetBaitWindingFishKind(0));
     }
 
     [Fact]
     public void RatesStackByTimeSlotAndFallBack()
     {
         FishGenerationExcelData data = Load();
-        FishConditionGenerationRate gt = data.FishConditionGenerationRate[(int)Fish.GiantTrevally];
+        FishConditionGenerationRate gt = data.FishConditionGenerationRate[(int)FishKind.GiantTrevally];
         // 18:00 belongs to the 15-18 slot (+20); 9:00 is in no slot; the result is cut to an int.
         Assert.Equal(46, gt.GetStageGenerationRate(50, GameManager.Season.Winter, 18f, GameManager.Weather.Rainy));
         Assert.Equal(38, gt.GetStageGenerationRate(50, GameManager.Season.Winter, 9f, GameManager.Weather.Rainy));
@@ -43,16 +43,16 @@ public class SpawnDataTests : EngineTest
     public void BaitWindingTablesFollowCourseAndCategory()
     {
         FishGenerationExcelData data = Load();
-        Assert.Equal(30, data.GetBaitWindingFishKindProbability(Fish.MahiMahi, Bait.Nomal));
-        Assert.Equal(-1, data.GetBaitWindingFishKindProbability(Fish.Any, Bait.Small));
-        Assert.Equal(new[] { 0, 0, 30, 70 }, data.GetBaitWindingSizeProbability(Fish.GiantTrevally, Bait.Small));
-        Assert.Equal(new[] { 100, 0, 0, 0 }, data.GetBaitWindingSizeProbability(Fish.BluefinTrevally, Bait.Nomal));
+        Assert.Equal(30, data.GetBaitWindingFishKindProbability(FishKind.MahiMahi, Bait.Nomal));
+        Assert.Equal(-1, data.GetBaitWindingFishKindProbability(FishKind.Any, Bait.Small));
+        Assert.Equal(new[] { 0, 0, 30, 70 }, data.GetBaitWindingSizeProbability(FishKind.GiantTrevally, Bait.Small));
+        Assert.Equal(new[] { 100, 0, 0, 0 }, data.GetBaitWindingSizeProbability(FishKind.BluefinTrevally, Bait.Nomal));
         // No big-bait entry for the small category: a fish that should not be made.
-        Assert.Null(data.GetBaitWindingSizeProbability(Fish.BluefinTrevally, Bait.Big));
-        Assert.Equal(170f, data.GetBaitWindingMaxSize(Fish.GiantTrevally, 200f));
-        Assert.Equal(0f, data.GetBaitWindingMaxSize(Fish.GiantTrevally, -5f));
-        Assert.Equal(14f, data.GetBaitWindingMaxWeight(Fish.BlackJack, 20f));
-        Assert.Equal(200f, data.GetBaitWindingMaxWeight(Fish.Any, 200f));
+        Assert.Null(data.GetBaitWindingSizeProbability(FishKind.BluefinTrevally, Bait.Big));
+        Assert.Equal(170f, data.GetBaitWindingMaxSize(FishKind.GiantTrevally, 200f));
+        Assert.Equal(0f, data.GetBaitWindingMaxSize(FishKind.GiantTrevally, -5f));
+        Assert.Equal(14f, data.GetBaitWindingMaxWeight(FishKind.BlackJack, 20f));
+        Assert.Equal(200f, data.GetBaitWindingMaxWeight(FishKind.Any, 200f));
         Assert.Equal(3, Logs.FindAll(l => l.StartsWith("Error")).Count);
     }
 }

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// The camera that keeps the cast point in view, in a window or full screen.
+/// </summary>
+public class CastPointCamera : CameraBase
+{
+	[SerializeField]
+	private FishRangeBox m_FishRangeBox;
+
+	public bool FishFlag { get; set; }
+	public int FishArrayIndex { get; set; } = -1;
+	public bool IsTargeting { get; private set; }
+	public bool IsFullScreen { get; private set; }
+
+	public void startFishTarget()
+	{
+		IsTargeting = true;
+	}
+
+	public void endFishTarget()
+	{
+		IsTargeting = false;
+	}
+
+	public void ScreenSwitching(bool fullScreen)
+	{
+		IsFullScreen = fullScreen;
+	}
+
+	public Vector3 GetFishRangeBoxPos()
+	{
+		return m_FishRangeBox.transform.position;
+	}
+
+	void Awake()
+	{
+		Singleton<StageCameraManager>.Instance.RegisterCastPointCamera(this);
+	}
+}

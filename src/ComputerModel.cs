@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// A computer angler's model.
+/// </summary>
+public class ComputerModel : MonoBehaviour
+{
+}

@@ -1,0 +1,80 @@
+using UnityEngine;
+
+/// <summary>
+/// The stage's screens: the HUD (CommonGUI) and the screen open over it, and the flags the fight's
+/// tutorial and HUD share.
+/// </summary>
+public class InGameGUIManager : Singleton<InGameGUIManager>
+{
+	public CommonGUI m_CommonGUI;
+
+	[SerializeField]
+	[Header("キャスティング中の画面")]
+	private GameObject m_CastingGUI;
+	[SerializeField]
+	[Header("ポーズボタン")]
+	private GameObject m_PauseButton;
+	[SerializeField]
+	[Header("ターゲット表示")]
+	private GameObject m_TargetGUI;
+	[SerializeField]
+	[Header("クリア画面")]
+	private GameObject m_ClearGUI;
+
+	private GUIBase mOpenGUI;
+
+	public bool IsActionStart1 { get; set; }
+	public bool IsFishOnMessageEnd { get; set; }
+	public bool IsPerfect { get; set; }
+	public bool IsReelIn { get; set; }
+	public bool FightEndTouchFlag { get; set; }
+	public bool IsPauseMenu { get; set; }
+	public bool TutorialLanding { get; set; }
+
+	public GameObject ClearGUI
+	{
+		get { return m_ClearGUI; }
+	}
+
+	/// <summary>Opens a screen over the HUD.</summary>
+	public void OpenGUI(GUIBase gui)
+	{
+		CloseGUI();
+		mOpenGUI = gui;
+		gui.Open();
+	}
+
+	/// <summary>Closes the screen open over the HUD.</summary>
+	public void CloseGUI()
+	{
+		if (mOpenGUI != null) {
+			mOpenGUI.Close();
+			mOpenGUI = null;
+		}
+	}
+
+	public void ChangeCastingGUI()
+	{
+		m_CastingGUI.SetActive(true);
+	}
+
+	public void changeButton(CommonGUI.ButtonType buttonType)
+	{
+		m_CommonGUI.changeButton(buttonType);
+	}
+
+	public void setPauseButtonActive(bool active)
+	{
+		m_PauseButton.SetActive(active);
+	}
+
+	public void TargetGUIActive(bool active)
+	{
+		m_TargetGUI.SetActive(active);
+	}
+
+	public void TargetItemCancel()
+	{
+		m_CommonGUI.TargetItemCancel();
+	}
+}

@@ -1,0 +1,45 @@
+using UnityEngine;
+
+/// <summary>
+/// The lure's action during a retrieve: the action chosen with the action buttons, whether those
+/// buttons are locked, and the reel-in switch; and the swisher parts of the double swisher lure.
+/// </summary>
+public class LureAction : MonoBehaviour
+{
+	private BassLure.ActionType mCurrentAction = BassLure.ActionType.LeeRingAndPause;
+	private bool mIsActionButtonLock;
+	private bool mIsReelInButton;
+
+	public GameObject DoubleSwisher0 { get; set; }
+	public GameObject DoubleSwisher1 { get; set; }
+
+	public void setLureActionType(BassLure.ActionType actionType)
+	{
+		mCurrentAction = actionType;
+	}
+
+	public BassLure.ActionType getCurrentLureAction()
+	{
+		return mCurrentAction;
+	}
+
+	public bool getIsActiongButtonLock()
+	{
+		return mIsActionButtonLock;
+	}
+
+	public void setIsActionButtonLock(bool isLock)
+	{
+		mIsActionButtonLock = isLock;
+	}
+
+	public void setIsReelInButton(bool isReelIn)
+	{
+		mIsReelInButton = isReelIn;
+	}
+
+	public bool getIsReelInButton()
+	{
+		return mIsReelInButton;
+	}
+}

@@ -1,0 +1,93 @@
+using UnityEngine;
+
+/// <summary>
+/// The player on the boat: the equipped rod and lure, the cast point, the reel's state and the
+/// fish being targeted.
+/// </summary>
+public class Player : MonoBehaviour
+{
+	public enum Direction
+	{
+		Front = 0,
+		Left,
+		Right,
+		FrontUp,
+		LeftUp,
+		RightUp,
+	}
+
+	[SerializeField]
+	[Header("キャストポイント")]
+	private GameObject m_CastPoint;
+	[SerializeField]
+	private PlayerModel m_PlayerModel;
+
+	private int mCastingNum;
+	private bool[] mGetFishFlag = new bool[5];
+
+	public BassLure.LureType CurrentEquipBassLure { get; set; }
+	public TackleManager.TackleType CurrentEquipRod { get; set; }
+	public bool ReelIn { get; set; }
+	public bool ReelOut { get; set; }
+	public float TapRetrieveSpeedCorrection { get; set; } = 1f;
+	public float MotionSpeed { get; private set; } = 1f;
+	public int TargetFishIndex { get; set; } = -1;
+	public GameObject Target3D { get; set; }
+	public Vector3 ViewportPosition { get; set; }
+	public bool IsLineDistDrawDelay { get; set; }
+	public int FishGetNum { get; set; }
+	public float Stamina { get; private set; }
+	public bool IsCastThrow { get; private set; }
+
+	public GameObject Cast_Point
+	{
+		get { return m_CastPoint; }
+	}
+
+	public bool[] GetFishFlag
+	{
+		get { return mGetFishFlag; }
+	}
+
+	void Start()
+	{
+		Stamina = Singleton<PlayerManager>.Instance.PlayerInfoData.PlayerStamina.DefaultStamina;
+	}
+
+	/// <summary>The line out: from the boat to the lure.</summary>
+	public float getBoatToLureDistance()
+	{
+		return Vector3.Distance(transform.position, Singleton<PlayerManager>.Instance.CastingInfo.lurePos);
+	}
+
+	public void SetMotionSpeed(float speed)
+	{
+		MotionSpeed = speed;
+	}
+
+	/// <summary>A landed fish gives back stamina, up to the maximum.</summary>
+	public void UpdateStamina()
+	{
+		PlayerStamina stamina = Singleton<PlayerManager>.Instance.PlayerInfoData.PlayerStamina;
+		Stamina = Mathf.Min(Stamina + stamina.GameRecoveryStamina, stamina.MaxStamina);
+	}
+
+	/// <summary>The lure leaves the rod: one more cast.</summary>
+	public void StartCastThrow()
+	{
+		IsCastThrow = true;
+		mCastingNum++;
+	}
+
+	public int GetCastingNum()
+	{
+		return mCastingNum;
+	}
+
+	/// <summary>The target camera lets the targeted fish go.</summary>
+	public void EndTargetCamera()
+	{
+		TargetFishIndex = -1;
+		Target3D = null;
+	}
+}

@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// A school of fish: each fish's base point and the area it keeps to around it.
+/// </summary>
+public class SchoolController : MonoBehaviour
+{
+	protected List<SchoolChild> _roamers = new List<SchoolChild>();
+	protected Vector3[] mBaseWaypoints = new Vector3[0];
+	protected Vector3[] mPosBuffer = new Vector3[0];
+	protected float mBaseArea;
+
+	public List<SchoolChild> Roamers { get { return _roamers; } }
+	public float BaseArea { get { return mBaseArea; } }
+
+	protected void Awake()
+	{
+	}
+
+	/// <summary>Puts the fish under the school.</summary>
+	protected void AddChildToParent(Transform child)
+	{
+		child.SetParent(transform, true);
+	}
+}

@@ -1,0 +1,27 @@
+// Stand-in for the interstitial ad wrapper (not an ad service): there is never an ad to show, so a
+// requested ad never loads.
+using UnityEngine;
+
+public class AdMobInterstitialManager : Singleton<AdMobInterstitialManager>
+{
+	GameObject mTarget;
+	string mMethod;
+
+	/// <summary>False: no interstitial is loaded.</summary>
+	public bool ShowInterstitial { get { return false; } }
+
+	/// <summary>Names who hears when a shown ad closes.</summary>
+	public void show_Action(GameObject target, string method, bool flag)
+	{
+		mTarget = target;
+		mMethod = method;
+	}
+
+	public void requestInterstitial()
+	{
+	}
+
+	public void SetNextRequest()
+	{
+	}
+}
