@@ -7,6 +7,8 @@
 //   { "name": "...", "active": false, "layer": "Ground", "tag": "...", "rect": true,
 //     "pos": [x,y,z], "rot": [x,y,z] (euler), "scale": [x,y,z],
 //     "components": { "TypeName": { "field": value, ... } }, "children": [ node, ... ] }
+// A child node with "prefab": "<Resources path>" is a copy of that prefab, its other keys applied
+// on top, so a scene can be put together from the views of its parts.
 // Field values: numbers, strings, bools, enum names; [x,y(,z(,w))] for vectors, colours and rects;
 // arrays; objects for [Serializable] classes. A reference field takes a Resources path, "#a/b" for
 // the object at that path under the prefab root ("#" alone is the root), a node object for a new
@@ -199,10 +201,20 @@ namespace UnityEngine
                     case "children":
                         foreach (JsonElement child in p.Value.EnumerateArray())
                         {
-                            GameObject cg = new GameObject("GameObject");
+                            GameObject cg;
+                            if (child.TryGetProperty("prefab", out JsonElement path))
+                            {
+                                GameObject src = Resources.Load<GameObject>(path.GetString());
+                                if (src == null) throw new InvalidDataException("Prefab " + m_Root.name + ": no prefab " + path.GetString());
+                                cg = Cloner.CloneSuspended(src);
+                                cg.name = src.name;
+                            }
+                            else cg = new GameObject("GameObject");
                             cg.transform.SetParent(go.transform, false);
                             Node(cg, child);
                         }
+                        break;
+                    case "prefab":
                         break;
                     default:
                         throw new InvalidDataException("Prefab " + m_Root.name + ": unknown key " + p.Name);

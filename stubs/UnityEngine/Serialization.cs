@@ -199,10 +199,7 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map)
         {
-            bool asset = EngineLoop.BuildingAsset;
-            EngineLoop.BuildingAsset = false;
             GameObject go = new GameObject(src.name);
-            EngineLoop.BuildingAsset = asset;
             go.m_ActiveSelf = src.m_ActiveSelf;
             go.layer = src.layer;
             go.tag = src.tag;
