@@ -94,17 +94,33 @@ namespace UnityEngine
         internal static Type FindType(string name)
         {
             if (s_Types.TryGetValue(name, out Type t)) return t;
+            t = Search(name);
+            if (t == null)
+            {
+                // The game's assembly loads on first use; load what sits beside the program.
+                foreach (string dll in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+                {
+                    try { System.Runtime.Loader.AssemblyLoadContext.Default.LoadFromAssemblyName(AssemblyName.GetAssemblyName(dll)); }
+                    catch (Exception) { }
+                }
+                t = Search(name);
+            }
+            if (t != null) s_Types[name] = t;
+            return t;
+        }
+
+        static Type Search(string name)
+        {
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 if (a.IsDynamic) continue;
                 Type[] types;
                 try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
-                t = types.FirstOrDefault(x => x.FullName == name || x.FullName?.Replace('+', '.') == name)
+                Type t = types.FirstOrDefault(x => x.FullName == name || x.FullName?.Replace('+', '.') == name)
                     ?? types.FirstOrDefault(x => x.Name == name && typeof(Object).IsAssignableFrom(x));
-                if (t != null) break;
+                if (t != null) return t;
             }
-            s_Types[name] = t;
-            return t;
+            return null;
         }
 
         /// <summary>Copies a serialized value: nested objects and arrays are new, references are remapped.</summary>
