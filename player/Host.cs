@@ -20,11 +20,15 @@ public static class Host
         EngineLoop.SetScreen(width, height);
     }
 
-    /// <summary>Makes the managers through the game's own classes and opens the first screen.</summary>
+    /// <summary>Makes the managers through the game's own classes and opens the main menu.</summary>
     public static void Boot()
     {
-        DefineTable table = Singleton<DefineTable>.Instance;
-        UnityEngine.Object.DontDestroyOnLoad(table.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(Singleton<DefineTable>.Instance.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(Singleton<SoundManager>.Instance.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(Singleton<DebugManager>.Instance.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(Singleton<NCMBEventManager>.Instance.gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(Singleton<AdmobRewardManager>.Instance.gameObject);
+        Singleton<GameManager>.Instance.LoadNextScene(GameManager.MainMenuScene);
         EngineLoop.Step();
     }
 
@@ -138,8 +142,9 @@ public static class Host
     {
         foreach (tk2dTextMesh t in go.GetComponents<tk2dTextMesh>())
             if (t.enabled) yield return "text \"" + t.text + "\"" + ColourOf(t.color);
+        Renderer renderer = go.GetComponent<Renderer>();
         foreach (tk2dBaseSprite s in go.GetComponents<tk2dBaseSprite>())
-            if (s.enabled) yield return "sprite " + s.CurrentSprite.name + ColourOf(s.color);
+            if (s.enabled && (renderer == null || renderer.enabled)) yield return "sprite " + s.CurrentSprite.name + ColourOf(s.color);
         foreach (UnityEngine.UI.Text t in go.GetComponents<UnityEngine.UI.Text>())
             if (t.enabled) yield return "text \"" + t.text + "\"" + ColourOf(t.color);
         foreach (UnityEngine.UI.Image i in go.GetComponents<UnityEngine.UI.Image>())

@@ -223,7 +223,7 @@ public class GameManager : Singleton<GameManager>
 		}
 	}
 
-	/// <summary>Reads the save; with none yet, a new player starts with the starter lures and rod.</summary>
+	/// <summary>Reads the save; with none yet, a new player starts with the first coins, the starter lures and rod.</summary>
 	public void Load()
 	{
 		if (File.Exists(SavePath)) {
@@ -231,6 +231,7 @@ public class GameManager : Singleton<GameManager>
 			return;
 		}
 		mPlayerData = new SaveData.PlayerData();
+		mPlayerData.Money = Bass3Define.FastStartCoin;
 		for (int i = 0; i < mPlayerData.LureLv.Length; i++) {
 			mPlayerData.LureLv[i] = Singleton<DefineTable>.Instance.LureParame.GetInitLureSet(i) ? 1 : 0;
 		}

@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class SaveData
 {
+	/// <summary>How many fish "My Water Tank" keeps (outside PlayerData, so the save does not hold it).</summary>
+	public const int FishSizeRankingMax = 10;
+
 	/// <summary>
 	/// The player's progress, written as one JSON file by GameManager.Save.
 	/// </summary>
@@ -22,9 +25,6 @@ public class SaveData
 			public float FishLength;
 			public float FishWeight;
 		}
-
-		/// <summary>How many fish "My Water Tank" keeps.</summary>
-		public const int FishSizeRankingMax = 10;
 
 		public int Money;
 		public int Exp;

@@ -12,7 +12,9 @@
 // Field values: numbers, strings, bools, enum names; [x,y(,z(,w))] for vectors, colours and rects;
 // arrays; objects for [Serializable] classes. A reference field takes a Resources path, "#a/b" for
 // the object at that path under the prefab root ("#" alone is the root), a node object for a new
-// child, null to stay empty, or, for an array of components, a count of new children.
+// child, null to stay empty, or, for an array of components, a count of new children. A Mesh is
+// given inline as { "vertices": [[x,y,z], ...] }. The components of a nested prefab keep what that
+// prefab gave them; the node only sets the fields it names.
 // Every reference field left unset gets a new child named after the field carrying the component
 // its type names (a bare child for GameObject or Transform), filled the same way.
 using System;
@@ -193,9 +195,10 @@ namespace UnityEngine
                             Type t = Serialization.FindType(c.Name);
                             if (t == null) throw new InvalidDataException("Prefab " + m_Root.name + ": no component type " + c.Name);
                             Component comp = go.GetComponent(t);
-                            if (comp == null || comp.GetType() != t) comp = go.AddComponent(t);
+                            bool made = comp == null || comp.GetType() != t;
+                            if (made) comp = go.AddComponent(t);
                             m_Pending.Add((comp, c.Value));
-                            m_ToFill.Add(comp);
+                            if (made) m_ToFill.Add(comp);
                         }
                         break;
                     case "children":
@@ -352,6 +355,8 @@ namespace UnityEngine
 
         object ReadReference(JsonElement e, Type t, Component owner, string fieldName)
         {
+            if (t == typeof(Mesh) && e.ValueKind == JsonValueKind.Object)
+                return new Mesh { vertices = (Vector3[])Read(e.GetProperty("vertices"), typeof(Vector3[]), null, null) };
             if (e.ValueKind == JsonValueKind.Object)
             {
                 if (owner == null) throw new InvalidDataException("A new object can only be made inside a prefab: " + fieldName);
