@@ -278,7 +278,7 @@ public class GameManager : Singleton<GameManager>
 
 	/// <summary>
 	/// Adds experience, corrected for low levels by the player settings, and raises the level as
-	/// often as it fills. Tells whether a new rod or a course opened at the levels reached.
+	/// often as it fills. A course opens at its level; tells whether a new rod or a course opened.
 	/// </summary>
 	public bool AddPlayerExp(int exp, out bool getTackle, out bool courseRelease)
 	{
@@ -297,8 +297,9 @@ public class GameManager : Singleton<GameManager>
 					getTackle = true;
 				}
 			}
-			for (int i = 0; i < Bass3Define.OpenNeedLv.Length; i++) {
+			for (int i = 0; i < data.CourseRelease.Length; i++) {
 				if (Bass3Define.OpenNeedLv[i] == data.Level) {
+					data.CourseRelease[i] = true;
 					courseRelease = true;
 				}
 			}
