@@ -10,9 +10,6 @@ public class CameraBase : MonoBehaviour
 	[Header("水中のカメラ")]
 	protected bool m_IsUnderWaterCamera;
 
-	/// <summary>How many times the camera has been re-initialised since the stage began.</summary>
-	protected int mPhaseCount;
-
 	public bool IsUnderWaterCamera
 	{
 		get { return m_IsUnderWaterCamera; }
@@ -25,7 +22,6 @@ public class CameraBase : MonoBehaviour
 
 	public virtual void PhaseInit()
 	{
-		mPhaseCount++;
 	}
 
 	public virtual void UpdateImmediately()

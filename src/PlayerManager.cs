@@ -28,8 +28,10 @@ public class PlayerManager : Singleton<PlayerManager>
 	[SerializeField]
 	[Header("ルアーをまとめる親")]
 	private GameObject m_SummaryLure;
-
+	[SerializeField]
+	[Header("装備中のルアーモデル")]
 	private GameObject mCurrentEquipLure;
+
 	private readonly CastingInfo mCastingInfo = new CastingInfo();
 	private readonly List<PlayerGetFishList> mGetFish = new List<PlayerGetFishList>();
 	private readonly List<FishManager.FishType> mFishKind = new List<FishManager.FishType>();

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -45,6 +46,20 @@ public class StageFlow : Singleton<StageFlow>
 	public float getTimesCountTimer()
 	{
 		return Minutes % 60;
+	}
+
+	void Start()
+	{
+		StartCoroutine(WaitCameraPreparation());
+	}
+
+	/// <summary>The stage opens on the player's camera once every camera has registered.</summary>
+	private IEnumerator WaitCameraPreparation()
+	{
+		while (!Singleton<StageCameraManager>.Instance.isCompletePreparation()) {
+			yield return null;
+		}
+		Singleton<StageCameraManager>.Instance.ChangeCamera(StageCameraManager.CameraType.PlayerCamera);
 	}
 
 	void Update()

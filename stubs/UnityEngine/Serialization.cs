@@ -258,6 +258,7 @@ namespace UnityEngine
                     object v = f.GetValue(src);
                     if (v is Object o) v = remap(o);
                     else if (v is Array a) v = a.Clone();
+                    else if (v is Dictionary<string, object> d) v = new Dictionary<string, object>(d);
                     f.SetValue(dst, v);
                 }
             }
