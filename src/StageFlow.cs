@@ -53,13 +53,16 @@ public class StageFlow : Singleton<StageFlow>
 		StartCoroutine(WaitCameraPreparation());
 	}
 
-	/// <summary>The stage opens on the player's camera once every camera has registered.</summary>
+	/// <summary>The stage opens on the player's camera and the course's map once every camera has registered.</summary>
 	private IEnumerator WaitCameraPreparation()
 	{
 		while (!Singleton<StageCameraManager>.Instance.isCompletePreparation()) {
 			yield return null;
 		}
 		Singleton<StageCameraManager>.Instance.ChangeCamera(StageCameraManager.CameraType.PlayerCamera);
+		// コースのマップを読み込む
+		int course = (int)Singleton<GameManager>.Instance.getCourseType();
+		Singleton<SceneMapLodeManager>.Instance.MapSceneLode(Singleton_Data<CourseSegmentManager>.Instance.DisplaySegmentNumber[course]);
 	}
 
 	void Update()
