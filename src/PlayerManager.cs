@@ -123,6 +123,18 @@ public class PlayerManager : Singleton<PlayerManager>
 		return type == FishManager.FishType.Any || fish.fishType == type;
 	}
 
+	/// <summary>The weight in the units the player reads: pounds in US English, else kilograms.</summary>
+	static float Weight(PlayerGetFishList fish)
+	{
+		return LanguageManager.Instance.CheckUSAEnglish() ? fish.weight * Bass3Define.OneLbs : fish.weight;
+	}
+
+	/// <summary>The length in the units the player reads: inches in US English, else centimetres.</summary>
+	static float Length(PlayerGetFishList fish)
+	{
+		return LanguageManager.Instance.CheckUSAEnglish() ? fish.length / Bass3Define.OneInch : fish.length;
+	}
+
 	public int getFishNum()
 	{
 		return mGetFish.Count;
@@ -133,31 +145,31 @@ public class PlayerManager : Singleton<PlayerManager>
 		return mGetFish.FindAll(f => IsType(f, type)).Count;
 	}
 
-	/// <summary>Fish of at least this weight.</summary>
+	/// <summary>Fish of at least this weight, given in the units the player reads, as the missions' goals are.</summary>
 	public int getFishNum(float weight)
 	{
-		return mGetFish.FindAll(f => f.weight >= weight).Count;
+		return mGetFish.FindAll(f => Weight(f) >= weight).Count;
 	}
 
 	public int getFishNum(FishManager.FishType type, float weight)
 	{
-		return mGetFish.FindAll(f => IsType(f, type) && f.weight >= weight).Count;
+		return mGetFish.FindAll(f => IsType(f, type) && Weight(f) >= weight).Count;
 	}
 
 	public int getFishNum(FishManager.FishType[] types, float weight)
 	{
-		return mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t)) && f.weight >= weight).Count;
+		return mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t)) && Weight(f) >= weight).Count;
 	}
 
-	/// <summary>Fish of at least this length.</summary>
+	/// <summary>Fish of at least this length, in the units the player reads.</summary>
 	public int getFishNum_Length(float length)
 	{
-		return mGetFish.FindAll(f => f.length >= length).Count;
+		return mGetFish.FindAll(f => Length(f) >= length).Count;
 	}
 
 	public int getFishNum_Length(FishManager.FishType type, float length)
 	{
-		return mGetFish.FindAll(f => IsType(f, type) && f.length >= length).Count;
+		return mGetFish.FindAll(f => IsType(f, type) && Length(f) >= length).Count;
 	}
 
 	public int getFishNum_SizeType(SchoolChild.SizeType size)
@@ -168,28 +180,28 @@ public class PlayerManager : Singleton<PlayerManager>
 	public float getTotalWeight()
 	{
 		float total = 0f;
-		mGetFish.ForEach(f => total += f.weight);
+		mGetFish.ForEach(f => total += Weight(f));
 		return total;
 	}
 
 	public float getTotalWeight(FishManager.FishType type)
 	{
 		float total = 0f;
-		mGetFish.FindAll(f => IsType(f, type)).ForEach(f => total += f.weight);
+		mGetFish.FindAll(f => IsType(f, type)).ForEach(f => total += Weight(f));
 		return total;
 	}
 
 	public float getTotalWeight(FishManager.FishType[] types)
 	{
 		float total = 0f;
-		mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t))).ForEach(f => total += f.weight);
+		mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t))).ForEach(f => total += Weight(f));
 		return total;
 	}
 
 	public float getMaxLength(FishManager.FishType[] types)
 	{
 		float max = 0f;
-		mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t))).ForEach(f => max = Mathf.Max(max, f.length));
+		mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t))).ForEach(f => max = Mathf.Max(max, Length(f)));
 		return max;
 	}
 }
