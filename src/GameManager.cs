@@ -278,7 +278,7 @@ public class GameManager : Singleton<GameManager>
 
 	/// <summary>
 	/// Adds experience, corrected for low levels by the player settings, and raises the level as
-	/// often as it fills. A course opens at its level; tells whether a new rod or a course opened.
+	/// often as it fills. A rod and a course are given at their level; tells whether one was.
 	/// </summary>
 	public bool AddPlayerExp(int exp, out bool getTackle, out bool courseRelease)
 	{
@@ -292,9 +292,10 @@ public class GameManager : Singleton<GameManager>
 			data.Exp -= NeedExp(data.Level);
 			data.Level++;
 			levelUp = true;
-			foreach (TackleStatus tackle in Tackle_Status) {
-				if (tackle.ReleaseLevel == data.Level) {
+			for (int i = 0; i < Tackle_Status.Length; i++) {
+				if (Tackle_Status[i].ReleaseLevel == data.Level) {
 					getTackle = true;
+					data.TacklePurchased[i] = true;
 				}
 			}
 			for (int i = 0; i < data.CourseRelease.Length; i++) {

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The fish sonar.
+/// The fish sonar: one SonarIcon for each fish in the water, made from the icon it holds as soon
+/// as FishManager has the fish.
 /// </summary>
 public class SonarManager : Singleton<SonarManager>
 {
@@ -9,5 +11,25 @@ public class SonarManager : Singleton<SonarManager>
 	{
 		Normal = 0,
 		Wide,
+	}
+
+	[SerializeField]
+	[Header("魚のアイコンの元(非表示)")]
+	private SonarIcon m_SonarIcon;
+
+	private readonly List<SonarIcon> mSonarIcon = new List<SonarIcon>();
+
+	void Update()
+	{
+		// 増えた魚にアイコンを付ける
+		Fish fish = Singleton<FishManager>.Instance.getFish(mSonarIcon.Count);
+		while (fish != null) {
+			SonarIcon icon = Instantiate(m_SonarIcon, m_SonarIcon.transform.parent);
+			icon.name = "FishIcon" + mSonarIcon.Count;
+			icon.setTargetFishIndex(mSonarIcon.Count, fish.getFishType(), fish.SizeType);
+			icon.gameObject.SetActive(true);
+			mSonarIcon.Add(icon);
+			fish = Singleton<FishManager>.Instance.getFish(mSonarIcon.Count);
+		}
 	}
 }

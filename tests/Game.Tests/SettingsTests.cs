@@ -50,8 +50,9 @@ public class SettingsTests : EngineTest
         // Lure number 34 shifts as 2; -1 (ALL) tests bit 31, which no set holds; 5 is in no set.
         Assert.Equal(new[] { 1, 4, 16, 4, -1, -1 }, new[] { 0, 2, 4, 34, -1, 5 }.Select(l.GetLureConditionSet));
         Assert.Equal(new[] { 0, 2, 4, 2, -1, -1 }, new[] { 0, 2, 4, 34, -1, 5 }.Select(l.GetLureConditionSetNum));
-        Assert.Equal(new[] { true, true, false, true, false }, new[] { 0, 1, 2, 33, 34 }.Select(l.GetInitLureSet));
-        Assert.Equal(0.8f, l.EnhancementLimitPower_Max(2f), 4);
+        // One starter lure of each set: 0, 2, 4, 6, 8.
+        Assert.Equal(new[] { true, false, true, false, true }, new[] { 0, 1, 2, 33, 34 }.Select(l.GetInitLureSet));
+        Assert.Equal(2.2f, l.EnhancementLimitPower_Max(2f), 4);
         Assert.Equal(6f, l.EnhancementLimitRange_Max(2f), 4);
         Assert.Equal(0.55f, l.GetHookStrange(55), 4);
     }

@@ -1,6 +1,7 @@
 // Stand-in for 2D Toolkit (not that library): a button keeps its target object and message name.
 // A touch (Press, or PressDown then Release) raises the down and up events, then the pressed
-// event, and sends the message to the target object.
+// event, and sends the message to the target object. A touch finds the button by its collider, so
+// a button whose collider is turned off is not touched.
 using UnityEngine;
 
 public class tk2dButton : MonoBehaviour
@@ -19,6 +20,8 @@ public class tk2dButton : MonoBehaviour
 	public void PressDown()
 	{
 		if (!isActiveAndEnabled) return;
+		Collider hit = GetComponent<Collider>();
+		if (hit != null && !hit.enabled) return;
 		IsDown = true;
 		if (ButtonDownEvent != null) ButtonDownEvent(this);
 	}
