@@ -105,11 +105,12 @@ public class ComputerAnglerTests : EngineTest
         }
         Assert.Equal(Line.Mode.Ritriave, npc.LineInfo.mode);
 
-        // A fish on: the lure sits in its mouth, whichever rig the fish has, and moves with it.
+        // A fish on: the lure sits in its mouth, whichever rig the fish has.
         FishManager fishes = Singleton<FishManager>.Instance;
+        Transform head = null;
         foreach (string rig in new[] { "Model/Root/head", "Model/Root/body/head" })
         {
-            Transform head = new GameObject("Fish").transform;
+            head = new GameObject("Fish").transform;
             foreach (string joint in rig.Split('/'))
             {
                 Transform child = new GameObject(joint).transform;
@@ -123,10 +124,12 @@ public class ComputerAnglerTests : EngineTest
             Assert.Same(head, lure.transform.parent);
             Near(new Vector3(0, -0.012f, 0.06f), lure.transform.localPosition);
             Assert.Equal(180f, lure.transform.localEulerAngles.y, 3);
-            head.root.position += new Vector3(1, 0, 0);
-            EngineLoop.Step();
-            Near(head.TransformPoint(0, -0.012f, 0.06f), lure.transform.position);
         }
+        // While the fight lasts the casting position does not pull it off, whatever the phase.
+        lure.StartCastHold();
+        head.root.position += new Vector3(1, 0, 0);
+        EngineLoop.Step();
+        Near(head.TransformPoint(0, -0.012f, 0.06f), lure.transform.position);
         // The fight over, the lure goes back to the casting position.
         fishes.IsFighting = false;
         EngineLoop.Step();
