@@ -53,6 +53,32 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		}
 	}
 
+	/// <summary>
+	/// The target camera item on the HUD: its mode starts once the item is in use while the
+	/// cast-point camera shows, the marker follows the targeted fish, sized by the fish's distance
+	/// from the cast point against the target range, and the mode ends with the item's time.
+	/// </summary>
+	void Update()
+	{
+		if (!m_CommonGUI.IsTargetItem) {
+			m_CommonGUI.startTargetMode();
+		}
+		if (!m_CommonGUI.IsTargetItem) {
+			return;
+		}
+		if (!Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA)) {
+			m_CommonGUI.endTargetTimeUp();
+			return;
+		}
+		Player player = Singleton<PlayerManager>.Instance.Player;
+		Fish fish = Singleton<FishManager>.Instance.getFish(player.TargetFishIndex);
+		if (fish != null) {
+			m_CommonGUI.TargetDist = Vector3.Distance(player.Cast_Point.transform.position, fish.transform.position);
+			m_CommonGUI.TargetDistMax = Bass3Define.MaxTargetRange;
+		}
+		m_CommonGUI.targetItemUpdate();
+	}
+
 	public void ChangeCastingGUI()
 	{
 		m_CastingGUI.SetActive(true);

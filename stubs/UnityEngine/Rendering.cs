@@ -186,7 +186,7 @@ namespace UnityEngine
 
     public class LineRenderer : Renderer
     {
-        Vector3[] m_Positions = new Vector3[0];
+        Vector3[] m_Positions = { Vector3.zero, new Vector3(0f, 0f, 1f) };  // Unity starts a line with these two points
         public bool useWorldSpace = true;
         public float startWidth = 1f, endWidth = 1f, widthMultiplier = 1f;
         public Color startColor = Color.white, endColor = Color.white;

@@ -8,7 +8,9 @@
 //     "pos": [x,y,z], "rot": [x,y,z] (euler), "scale": [x,y,z],
 //     "components": { "TypeName": { "field": value, ... } }, "children": [ node, ... ] }
 // A child node with "prefab": "<Resources path>" is a copy of that prefab, its other keys applied
-// on top, so a scene can be put together from the views of its parts.
+// on top, so a scene can be put together from the views of its parts. "parts": { "a/b": node, ... }
+// applies each node to the object at that path under the node, e.g. to join a nested prefab's
+// objects to others in the scene.
 // Field values: numbers, strings, bools, enum names; [x,y(,z(,w))] for vectors, colours and rects;
 // arrays; objects for [Serializable] classes. A reference field takes a Resources path, "#a/b" for
 // the object at that path under the prefab root ("#" alone is the root), a node object for a new
@@ -215,6 +217,14 @@ namespace UnityEngine
                             else cg = new GameObject("GameObject");
                             cg.transform.SetParent(go.transform, false);
                             Node(cg, child);
+                        }
+                        break;
+                    case "parts":
+                        foreach (JsonProperty part in p.Value.EnumerateObject())
+                        {
+                            Transform t = go.transform.Find(part.Name);
+                            if (t == null) throw new InvalidDataException("Prefab " + m_Root.name + ": no part " + part.Name + " under " + go.name);
+                            Node(t.gameObject, part.Value);
                         }
                         break;
                     case "prefab":
