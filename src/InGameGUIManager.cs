@@ -53,6 +53,18 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		}
 	}
 
+	/// <summary>
+	/// The fish on the line is landed: the landing screen opens with it, and its pop-ups start as
+	/// the screen's result animation ends.
+	/// </summary>
+	public void OpenLandingGUI()
+	{
+		LandingGUI landing = FindObjectOfType<LandingGUI>(true);
+		OpenGUI(landing);
+		landing.SettingText(Singleton<FishManager>.Instance.FightFishGameObject);
+		landing.SendMessage("startMissionClear");
+	}
+
 	public void ChangeCastingGUI()
 	{
 		m_CastingGUI.SetActive(true);

@@ -9,7 +9,7 @@ public class NCMBEventManager : Singleton<NCMBEventManager>
 	int mSyncFrames;
 
 	/// <summary>The backend's clock, as last synchronised.</summary>
-	public DateTime ServerTime { get; private set; } = DateTime.Now;
+	public DateTime ServerTime { get; set; } = DateTime.Now;
 	/// <summary>The last save handed to the cloud.</summary>
 	public string CloudData { get; private set; }
 
