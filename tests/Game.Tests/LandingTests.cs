@@ -102,6 +102,7 @@ public class LandingTests : ScreenTest
     [Fact]
     public void ReleaseNoticesTellATooSmallOrAnUntargetedCatch()
     {
+        Speak(SystemLanguage.English);
         // Tournament 2: bluefin trevally only; keepers from 30 cm.
         Play(GS.Tournament, 2);
         Land(FT.GiantTrevally, ST.Big, 25f, 100f);
@@ -154,6 +155,7 @@ public class LandingTests : ScreenTest
     [Fact]
     public void LevelUpTackleAndCourseOpenPopUpInTurnThenNextOrTheClearScreen()
     {
+        Speak(SystemLanguage.English);
         // Level 1: a small giant trevally's 30 exp makes level 3, where rod 2 and course 1 open.
         Play(GS.FreeFishing, 0, 1);
         Land(FT.GiantTrevally, ST.Small, 3f, 45f);
@@ -266,6 +268,7 @@ public class LandingTests : ScreenTest
         MissionMoveGUI.Instance.RenderEnabled(false);
         NpcGetFishIconGUI.Instance.HideSprite(false);
         Gui.setPauseButtonActive(false);
+        Gui.changeButton(CommonGUI.ButtonType.CameraController);
         ItemManager.Instance.FishSearcherTargetIndex = 2;
         Land(FT.BluefinTrevally, ST.Small, 1f, 35f);
         GameObject fish = Singleton<FishManager>.Instance.FightFish;
@@ -275,7 +278,8 @@ public class LandingTests : ScreenTest
         Assert.False(TormeToRectangle.Instance.IsDisplay);
         Assert.True(StageFlow.Instance.IsTimeTimer);
         Assert.Equal(StageCameraManager.CameraType.CastingCamera, StageCameraManager.Instance.getCameraType_Type());
-        Assert.True(Shown("InGameGUIManager/CastingGUI") && Shown("InGameGUIManager/PauseButton") && Shown("LandingGUI/LightUnder"));
+        Assert.True(Shown("InGameGUIManager/CastingGUI") && Shown("InGameGUIManager/CommonGUI/VirtualPad") && Shown("InGameGUIManager/CommonGUI/PauseButton"));
+        Assert.True(Shown("LandingGUI/LightUnder"));
         Assert.Null(Singleton<FishManager>.Instance.FightFish);
         Assert.All(MissionMoveGUI.Instance.GetComponentsInChildren<Renderer>(), r => Assert.True(r.enabled));
         Assert.True(Shown("NpcGetFishIconGUI/Icon1"));
