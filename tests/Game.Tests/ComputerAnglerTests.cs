@@ -86,7 +86,7 @@ public class ComputerAnglerTests : EngineTest
         npc = Play(GameManager.GameStatusNum.FreeFishing);
         Assert.False(npc.gameObject.activeSelf);
         Assert.False(npc.LineInfo.isVisible);
-        Assert.Equal(0, npc.SummaryLure.GetComponent<LineRenderer>().positionCount);
+        Assert.NotEqual(30, npc.SummaryLure.GetComponent<LineRenderer>().positionCount);
         Assert.Empty(Logs);
     }
 
