@@ -48,7 +48,7 @@ namespace UnityEngine
             if (prefab != null)
             {
                 GameObject go = Object.Instantiate(prefab);
-                go.name = name;
+                go.name = System.IO.Path.GetFileName(name);
                 return go;
             }
             Type t = Serialization.FindType(name);

@@ -59,11 +59,14 @@ namespace UnityEngine
             string file = FindFile(path, systemTypeInstance);
             if (file == null) return null;
             string key = file + "|" + (systemTypeInstance == typeof(TextAsset) ? "text" : "");
-            if (s_Cache.TryGetValue(key, out Object cached) && cached) return cached;
-            Object o = LoadFile(file, systemTypeInstance);
-            if (o != null) o.name = Path.GetFileNameWithoutExtension(file);
-            if (o != null && !systemTypeInstance.IsInstanceOfType(o)) o = o is GameObject g ? g.GetComponent(systemTypeInstance) as Object : null;
-            if (o != null) s_Cache[key] = o;
+            if (!s_Cache.TryGetValue(key, out Object o) || !o)
+            {
+                o = LoadFile(file, systemTypeInstance);
+                if (o == null) return null;
+                o.name = Path.GetFileNameWithoutExtension(file);
+                s_Cache[key] = o;
+            }
+            if (!systemTypeInstance.IsInstanceOfType(o)) o = o is GameObject g ? g.GetComponent(systemTypeInstance) as Object : null;
             return o;
         }
         public static T[] LoadAll<T>(string path) where T : Object

@@ -27,7 +27,7 @@ public class ItemWindowTests : StageScreenTest
         // The extension item is for tournaments: elsewhere its count is yellow and covered.
         Assert.Equal(Color.yellow, Host.Find("ItemWindowGUI/Item09/Num/Count").GetComponent<UnityEngine.UI.Text>().color);
         Assert.True(Host.Find("ItemWindowGUI/Item09/Cover").GetComponent<BoxCollider>().enabled);
-        Assert.False(Shown("OptionButton"));
+        Assert.False(Shown("InGameGUIManager/CommonGUI/VirtualPad"));
         Assert.False(hud.IsCameraIconDisplay);
 
         // The time counts down whole seconds while the window is open.
@@ -35,7 +35,7 @@ public class ItemWindowTests : StageScreenTest
         Assert.Equal("58", TextAt("ItemWindowGUI/Item03/Sec"));
         Tap("ItemWindowGUI/Close");
         Assert.False(window.activeSelf);
-        Assert.True(Shown("OptionButton"));
+        Assert.True(Shown("InGameGUIManager/CommonGUI/VirtualPad"));
         Assert.True(hud.IsCameraIconDisplay);
 
         // Run out, the item shows its count again.

@@ -18,7 +18,7 @@ public class LureWindowTests : StageScreenTest
         Assert.False(Shown(W));
         Tap("EquipWindow/LureButton");
         Assert.True(Shown("EquipWindow/TouchCover"));
-        Assert.False(Shown("OptionButton") || Shown("TackleEquipWindow/RodButton"));
+        Assert.False(Shown("InGameGUIManager/CommonGUI/VirtualPad") || Shown("TackleEquipWindow/RodButton"));
         Assert.False(Singleton<InGameGUIManager>.Instance.m_CommonGUI.IsCameraIconDisplay);
         // The starters and the bought swisher; the others locked with their purchase mark.
         Assert.Equal(new[] { "lure_icon00", "lure_icon01", "lure_icon02", "lure_icon03_lock" }, Icons(4));
@@ -37,7 +37,7 @@ public class LureWindowTests : StageScreenTest
         Assert.Equal(new[] { "ダブルスイッシャー", "8", "56" }, new[] { "Name", "Appeal", "Hook" }.Select(p => TextAt(W + p)));
         Tap(W + "Close");
         Assert.False(Shown(W) || Shown("EquipWindow/TouchCover"));
-        Assert.True(Shown("OptionButton") && Shown("TackleEquipWindow/RodButton"));
+        Assert.True(Shown("InGameGUIManager/CommonGUI/VirtualPad") && Shown("TackleEquipWindow/RodButton"));
         Assert.Equal(new[] { "gt3_lure01(Clone)" }, Models());
         Assert.Same(Players.SummaryLure.transform.Find("gt3_lure01(Clone)").gameObject, Players.CurrentEquipLure);
         Assert.Same(Players.CurrentEquipLure.transform.Find("body/swisher_1").gameObject, Players.SummaryLure.GetComponent<LureAction>().DoubleSwisher1);

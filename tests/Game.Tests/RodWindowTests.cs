@@ -17,7 +17,7 @@ public class RodWindowTests : StageScreenTest
         Go();
         TackleManager rod = Singleton<TackleManager>.Instance;
         Tap("TackleEquipWindow/RodButton");
-        Assert.False(Shown("OptionButton") || Shown("EquipWindow/LureButton"));
+        Assert.False(Shown("InGameGUIManager/CommonGUI/VirtualPad") || Shown("EquipWindow/LureButton"));
         Assert.Equal(new[] { "tackle_icon00", "tackle_icon01", "tackle_icon02_lock" }, Enumerable.Range(0, 3).Select(i => SpriteAt(W + "TackleEquip/Icon_" + i)));
         Assert.False(Shown(W + "TackleEquip/Icon_1/Lock") || Shown(W + "TackleEquip/Icon_1/Lv"));
         Assert.Equal("lure_equip_look", SpriteAt(W + "TackleEquip/Icon_2/Lock"));
@@ -37,7 +37,7 @@ public class RodWindowTests : StageScreenTest
         // Closing puts the rod on and saves it.
         Tap(W + "Close");
         Assert.False(Shown(W));
-        Assert.True(Shown("OptionButton") && Shown("EquipWindow/LureButton"));
+        Assert.True(Shown("InGameGUIManager/CommonGUI/VirtualPad") && Shown("EquipWindow/LureButton"));
         Assert.Equal(13f, rod.RodPower);
         string save = Path.Combine(SaveFolder, GameManager.SaveFileName);
         Assert.Equal(1, JsonMapper.ToObject<SaveData.PlayerData>(File.ReadAllText(save)).EquipTackle);

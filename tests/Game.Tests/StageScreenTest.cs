@@ -10,18 +10,12 @@ public abstract class StageScreenTest : ScreenTest
     protected static GameManager GM { get { return Singleton<GameManager>.Instance; } }
     protected static PlayerManager Players { get { return Singleton<PlayerManager>.Instance; } }
 
-    /// <summary>
-    /// Loads the stage. Where the stage has no HUD yet, one is made by the layout rule with its
-    /// CommonGUI not run, for the windows that hide and show its parts.
-    /// </summary>
+    /// <summary>Loads the stage with its HUD and windows.</summary>
     protected static void Go()
     {
         Speak(SystemLanguage.Japanese);
         GM.LoadGameScene();
-        EngineLoop.Step();
-        if (!Singleton<InGameGUIManager>.IsAlive)
-            EngineLoop.Open("InGameGUIManager").GetComponent<InGameGUIManager>().m_CommonGUI.enabled = false;
-        EngineLoop.Step();
+        EngineLoop.Step(2);
     }
 
     protected static void Tap(string path) { Host.Tap(Host.Find(path)); EngineLoop.Step(); }
