@@ -14,10 +14,6 @@ public class ComputerAnglerTests : EngineTest
         return Object.FindObjectOfType<NPCInformation>(true);
     }
 
-    static void Near(Vector3 expected, Vector3 actual)
-    {
-        Assert.True(Vector3.Distance(expected, actual) < 1E-4f, expected + " != " + actual);
-    }
 
     [Fact]
     public void InVsAndTournamentsTheAnglerRegistersAndItsBoatAndLureTakeTheirPlaces()
@@ -28,15 +24,15 @@ public class ComputerAnglerTests : EngineTest
         Assert.True(npc.isCompletePreparation());
         // Course 0's boat; the lure waits on the boat, 1 m up and 1.2 m ahead of it.
         Transform boat = npc.m_Boat.transform;
-        Near(new Vector3(-24, 0, 30), boat.position);
+        Near(new Vector3(-24, 0, 30), boat.position, 1E-4f);
         Assert.Equal(160f, boat.eulerAngles.y, 3);
-        Near(boat.TransformPoint(0, 1, 1.2f), npc.CastingInfo.lurePos);
-        Near(npc.CastingInfo.lurePos, npc.SummaryLure.transform.position);
+        Near(boat.TransformPoint(0, 1, 1.2f), npc.CastingInfo.lurePos, 1E-4f);
+        Near(npc.CastingInfo.lurePos, npc.SummaryLure.transform.position, 1E-4f);
         Assert.Equal(Vector3.zero, npc.CurrentEquipLureRoot.transform.localPosition);
 
         // A tournament on course 2 puts the boat at that course's place.
         npc = Play(GameManager.GameStatusNum.Tournament, GameManager.CourseType.Course02);
-        Near(new Vector3(-30, 0, 18), npc.m_Boat.transform.position);
+        Near(new Vector3(-30, 0, 18), npc.m_Boat.transform.position, 1E-4f);
         Assert.True(npc.isCompletePreparation());
         Assert.Empty(Logs);
     }
@@ -55,9 +51,9 @@ public class ComputerAnglerTests : EngineTest
         System.Action<float> sags = y =>
         {
             Assert.Equal(30, line.positionCount);
-            Near(tip, line.GetPosition(0));
-            Near(npc.CastingInfo.lurePos, line.GetPosition(29));
-            Near(tip + span * 20 / 30f + new Vector3(0, y, 0), line.GetPosition(20));
+            Near(tip, line.GetPosition(0), 1E-4f);
+            Near(npc.CastingInfo.lurePos, line.GetPosition(29), 1E-4f);
+            Near(tip + span * 20 / 30f + new Vector3(0, y, 0), line.GetPosition(20), 1E-4f);
         };
         Assert.True(info.isVisible);
         Assert.Equal(0.0023f, line.startWidth);
@@ -101,7 +97,7 @@ public class ComputerAnglerTests : EngineTest
         {
             start();
             EngineLoop.Step();
-            Near(castPoint, lure.transform.position);
+            Near(castPoint, lure.transform.position, 1E-4f);
         }
         Assert.Equal(Line.Mode.Ritriave, npc.LineInfo.mode);
 
@@ -122,18 +118,18 @@ public class ComputerAnglerTests : EngineTest
             fishes.IsFighting = true;
             EngineLoop.Step();
             Assert.Same(head, lure.transform.parent);
-            Near(new Vector3(0, -0.012f, 0.06f), lure.transform.localPosition);
+            Near(new Vector3(0, -0.012f, 0.06f), lure.transform.localPosition, 1E-4f);
             Assert.Equal(180f, lure.transform.localEulerAngles.y, 3);
         }
         // While the fight lasts the casting position does not pull it off, whatever the phase.
         lure.StartCastHold();
         head.root.position += new Vector3(1, 0, 0);
         EngineLoop.Step();
-        Near(head.TransformPoint(0, -0.012f, 0.06f), lure.transform.position);
+        Near(head.TransformPoint(0, -0.012f, 0.06f), lure.transform.position, 1E-4f);
         // The fight over, the lure goes back to the casting position.
         fishes.IsFighting = false;
         EngineLoop.Step();
-        Near(castPoint, lure.transform.position);
+        Near(castPoint, lure.transform.position, 1E-4f);
         Assert.Empty(Logs);
     }
 }

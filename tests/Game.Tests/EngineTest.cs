@@ -26,6 +26,11 @@ public abstract class EngineTest : IDisposable
 
     void OnLog(string message, string stack, LogType type) { Logs.Add(type + ": " + message); }
 
+    protected static void Near(Vector3 expected, Vector3 actual, float tolerance = 1E-3f)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < tolerance, expected + " != " + actual);
+    }
+
     public virtual void Dispose()
     {
         Application.logMessageReceived -= OnLog;

@@ -9,8 +9,6 @@ using Xunit;
 /// </summary>
 public class FightHudTests : ScreenTest
 {
-    static GameManager GM { get { return Singleton<GameManager>.Instance; } }
-    static PlayerManager Players { get { return Singleton<PlayerManager>.Instance; } }
     static FishManager Fishes { get { return Singleton<FishManager>.Instance; } }
     static StageCameraManager Cameras { get { return Singleton<StageCameraManager>.Instance; } }
     static CommonGUI Gui { get { return Singleton<InGameGUIManager>.Instance.m_CommonGUI; } }
@@ -45,10 +43,6 @@ public class FightHudTests : ScreenTest
         return fish;
     }
 
-    static void Near(Vector3 expected, Vector3 actual)
-    {
-        Assert.True(Vector3.Distance(expected, actual) < 1E-3f, expected + " != " + actual);
-    }
 
     [Fact]
     public void TheLineShowsInMetresOrFeetWithItsColoursAndTheCastAndLandingSpeed()

@@ -16,7 +16,6 @@ using GS = GameManager.GameStatusNum;
 public class LandingTests : ScreenTest
 {
     const string L = "LandingGUI/GUI/";
-    static GameManager GM { get { return Singleton<GameManager>.Instance; } }
     static InGameGUIManager Gui { get { return Singleton<InGameGUIManager>.Instance; } }
 
     /// <summary>Plays as the given player level, with no experience yet, so a catch levels up only where a test wants it.</summary>

@@ -11,7 +11,6 @@ using Xunit;
 /// </summary>
 public class MainMenuTests : ScreenTest
 {
-    static GameManager GM { get { return Singleton<GameManager>.Instance; } }
 
     /// <summary>Starts the game as the host does and lets the backend's time come in.</summary>
     static void Start()
@@ -21,10 +20,6 @@ public class MainMenuTests : ScreenTest
     }
 
     static void Tap(string path) { Host.Tap(Host.Find(path)); }
-    static bool Shown(string path) { return GameObject.Find(path) != null; }
-    static string TextAt(string path) { return Host.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
-    static string SpriteAt(string path) { return Host.Find(path).GetComponent<tk2dSprite>().CurrentSprite.name; }
-    static T View<T>() where T : Component { return UnityEngine.Object.FindObjectOfType<T>(true); }
 
     SaveData.PlayerData Saved()
     {

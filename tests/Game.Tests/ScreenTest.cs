@@ -15,6 +15,13 @@ public abstract class ScreenTest : EngineTest
         if (LanguageManager.Instance.IsNotUSA == usa) LanguageManager.Instance.ChangeEnglish();
     }
 
+    protected static GameManager GM { get { return Singleton<GameManager>.Instance; } }
+    protected static PlayerManager Players { get { return Singleton<PlayerManager>.Instance; } }
+    protected static bool Shown(string path) { return GameObject.Find(path) != null; }
+    protected static string SpriteAt(string path) { return Host.Find(path).GetComponent<tk2dSprite>().CurrentSprite.name; }
+    protected static string TextAt(string path) { return Host.Find(path).GetComponent<UnityEngine.UI.Text>().text; }
+    protected static T View<T>() where T : Component { return Object.FindObjectOfType<T>(true); }
+
     public override void Dispose()
     {
         Speak(mLanguage, mUsa);

@@ -29,9 +29,6 @@ public class SoloMissionTests : ScreenTest
         SoloMissionGUI.Instance.UpdateScore();
     }
 
-    internal static bool Shown(string path) { return GameObject.Find(path) != null; }
-    internal static string TextAt(string path) { return Host.Find(path).GetComponent<Text>().text; }
-    internal static string SpriteAt(string path) { return Host.Find(path).GetComponent<tk2dSprite>().CurrentSprite.name; }
 
     [Fact]
     public void TwoTargetMissionCountsEachTargetAndTheCastsLeftHidesAndOpensTheFishInfo()

@@ -15,10 +15,6 @@ public class SonarTests : StageScreenTest
         return fish;
     }
 
-    static void Near(Vector3 expected, Vector3 actual)
-    {
-        Assert.True(Vector3.Distance(expected, actual) < 1E-3f, expected + " != " + actual);
-    }
 
     [Fact]
     public void SonarPlacesNamesAndSizesABlipForEachFishWhileASonarItemWorks()

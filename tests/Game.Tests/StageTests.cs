@@ -31,10 +31,6 @@ public class StageTests : EngineTest
         return box;
     }
 
-    static void Near(Vector3 expected, Vector3 actual)
-    {
-        Assert.True(Vector3.Distance(expected, actual) < 1E-4f, expected + " != " + actual);
-    }
 
     [Fact]
     public void GoLoadsTheStageWhereTheCamerasRegisterAndThePlayerStandsWithRodAndLure()
@@ -168,9 +164,9 @@ public class StageTests : EngineTest
         EngineLoop.Step();
         Assert.True(curtain.activeSelf && bubbles.activeSelf);
         Assert.False(little.activeSelf);
-        Near(new Vector3(5f, 0f, 8f), effects.position);
+        Near(new Vector3(5f, 0f, 8f), effects.position, 1E-4f);
         // Turned to face back along the lure's heading, level.
-        Near(new Vector3(0f, 210f, 0f), effects.eulerAngles);
+        Near(new Vector3(0f, 210f, 0f), effects.eulerAngles, 1E-4f);
 
         Cameras.ChangeCamera(StageCameraManager.CameraType.FightCamera);
         EngineLoop.Step();
@@ -221,8 +217,8 @@ public class StageTests : EngineTest
         Players.SummaryLure.transform.position = new Vector3(0f, -0.5f, 4f);
         EngineLoop.Step();
         Assert.True(shadow.enabled);
-        Near(new Vector3(0f, -1.48f, 4.04f), shadow.transform.position);
-        Near(new Vector3(0.035f, 1f, 0.14f), shadow.transform.localScale);
+        Near(new Vector3(0f, -1.48f, 4.04f), shadow.transform.position, 1E-4f);
+        Near(new Vector3(0.035f, 1f, 0.14f), shadow.transform.localScale, 1E-4f);
         Singleton<FishManager>.Instance.IsFighting = true;
         EngineLoop.Step();
         Assert.False(shadow.enabled);

@@ -8,9 +8,6 @@ using Xunit;
 /// </summary>
 public class TargetFishTests : ScreenTest
 {
-    static bool Shown(string path) { return SoloMissionTests.Shown(path); }
-    static string TextAt(string path) { return SoloMissionTests.TextAt(path); }
-    static string SpriteAt(string path) { return SoloMissionTests.SpriteAt(path); }
     static void Tap(string path) { Host.Tap(Host.Find(path)); }
 
     [Fact]
