@@ -175,7 +175,6 @@ public class GameManager : Singleton<GameManager>
 	private SaveData.PlayerData mPlayerData;
 	private FreeFishingInfo mFreeFishingInfo = new FreeFishingInfo { startTimeHour = 5, endTimeHour = 8, waterTemperature = WaterTemperatureType.Normal };
 	private CourseType mCourseType;
-	private DateTime mNowDayTime;
 
 	public GameStatusNum GameStatus { get; set; }
 	public int MissionIndex { get; set; }
