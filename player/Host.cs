@@ -88,16 +88,16 @@ public static class Host
         return true;
     }
 
-    /// <summary>A number, true or false, the object at that path, or else the word itself.</summary>
+    /// <summary>True or false, a number, the object at that path, or else the word itself.</summary>
     static object ParseArgument(string word)
     {
         if (bool.TryParse(word, out bool b)) return b;
+        if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) return i;
+        if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
         if (word.Contains("/") || GameObject.Find(word) != null)
         {
             try { return Find(word); } catch (ArgumentException) { }
         }
-        if (int.TryParse(word, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) return i;
-        if (float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
         return word;
     }
 

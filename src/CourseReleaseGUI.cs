@@ -113,13 +113,12 @@ public class CourseReleaseGUI : MonoBehaviour {
         m_CoinTotalNum.text = Singleton<GameManager>.Instance.PlayerMoney.ToString();
 
         //必要なコインの値段
-        num = num == 0 ? 1 : num; //0の時は、１にする。解放するコースは0から1を選択するので、値段は１になる
+        int priceNum = num == 0 ? 1 : num; //0の時は、１にする。解放するコースは0から1を選択するので、値段は１になる
         // Price is 500 per missing level, clamped to 0..3000. For example OpenNeedLv 12 at level 7
         // gives 2500, and a player at or above the required level pays 0.
-        mReleaseCoin = Mathf.Clamp((Bass3Define.OpenNeedLv[num] - Singleton<GameManager>.Instance.PlayerLV) * DefaultBuyCoin, 0, MaxBuyCoin);
+        mReleaseCoin = Mathf.Clamp((Bass3Define.OpenNeedLv[priceNum] - Singleton<GameManager>.Instance.PlayerLV) * DefaultBuyCoin, 0, MaxBuyCoin);
         m_CoinNum.text = mReleaseCoin.ToString();
 
-        num = num == 1 ? 0 : num;
         mStageNum = num;
         isBuy = false;
 

@@ -276,8 +276,8 @@ public class GameManager : Singleton<GameManager>
 	}
 
 	/// <summary>
-	/// Adds experience, corrected for low levels by the player settings, and raises the level as
-	/// often as it fills. A rod and a course are given at their level; tells whether one was.
+	/// Adds experience, corrected for low levels by the player settings, and raises the level by one
+	/// when it fills. A rod and a course are given at their level; tells whether one was.
 	/// </summary>
 	public bool AddPlayerExp(int exp, out bool getTackle, out bool courseRelease)
 	{
@@ -287,7 +287,7 @@ public class GameManager : Singleton<GameManager>
 		int add = Mathf.RoundToInt(exp * Singleton<DefineTable>.Instance.PlayerParame.GetEXPCorrection(data.Level));
 		data.Exp = Mathf.Min(data.Exp + add, Bass3Define.ExpMax);
 		bool levelUp = false;
-		while (data.Exp >= NeedExp(data.Level)) {
+		if (data.Exp >= NeedExp(data.Level)) {
 			data.Exp -= NeedExp(data.Level);
 			data.Level++;
 			levelUp = true;

@@ -118,9 +118,16 @@ public class PlayerManager : Singleton<PlayerManager>
 		return mFishKind[index];
 	}
 
-	static bool IsType(PlayerGetFishList fish, FishManager.FishType type)
+	static bool IsType(PlayerGetFishList fish, FishManager.FishType[] types)
 	{
-		return type == FishManager.FishType.Any || fish.fishType == type;
+		for (int i = 0; i < types.Length; i++)
+		{
+			if (types[i] == FishManager.FishType.Any || fish.fishType == types[i])
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 	/// <summary>The weight in the units the player reads: pounds in US English, else kilograms.</summary>
@@ -135,73 +142,113 @@ public class PlayerManager : Singleton<PlayerManager>
 		return LanguageManager.Instance.CheckUSAEnglish() ? fish.length / Bass3Define.OneInch : fish.length;
 	}
 
+	/// <summary>The kept fish of these species; a fish too small or not a target was released and counts for nothing.</summary>
+	List<PlayerGetFishList> KeptFish(params FishManager.FishType[] types)
+	{
+		List<PlayerGetFishList> kept = new List<PlayerGetFishList>();
+		for (int i = 0; i < mGetFish.Count; i++)
+		{
+			if (mGetFish[i].smallOrMore && mGetFish[i].designationKind && IsType(mGetFish[i], types))
+			{
+				kept.Add(mGetFish[i]);
+			}
+		}
+		return kept;
+	}
+
 	public int getFishNum()
 	{
-		return mGetFish.Count;
+		return KeptFish(FishManager.FishType.Any).Count;
 	}
 
 	public int getFishNum(FishManager.FishType type)
 	{
-		return mGetFish.FindAll(f => IsType(f, type)).Count;
+		return KeptFish(type).Count;
 	}
 
 	/// <summary>Fish of at least this weight, given in the units the player reads, as the missions' goals are.</summary>
 	public int getFishNum(float weight)
 	{
-		return mGetFish.FindAll(f => Weight(f) >= weight).Count;
+		return getFishNum(new[] { FishManager.FishType.Any }, weight);
 	}
 
 	public int getFishNum(FishManager.FishType type, float weight)
 	{
-		return mGetFish.FindAll(f => IsType(f, type) && Weight(f) >= weight).Count;
+		return getFishNum(new[] { type }, weight);
 	}
 
 	public int getFishNum(FishManager.FishType[] types, float weight)
 	{
-		return mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t)) && Weight(f) >= weight).Count;
+		int num = 0;
+		foreach (PlayerGetFishList fish in KeptFish(types))
+		{
+			if (Weight(fish) >= weight)
+			{
+				num++;
+			}
+		}
+		return num;
 	}
 
 	/// <summary>Fish of at least this length, in the units the player reads.</summary>
 	public int getFishNum_Length(float length)
 	{
-		return mGetFish.FindAll(f => Length(f) >= length).Count;
+		return getFishNum_Length(FishManager.FishType.Any, length);
 	}
 
 	public int getFishNum_Length(FishManager.FishType type, float length)
 	{
-		return mGetFish.FindAll(f => IsType(f, type) && Length(f) >= length).Count;
+		int num = 0;
+		foreach (PlayerGetFishList fish in KeptFish(type))
+		{
+			if (Length(fish) >= length)
+			{
+				num++;
+			}
+		}
+		return num;
 	}
 
 	public int getFishNum_SizeType(SchoolChild.SizeType size)
 	{
-		return mGetFish.FindAll(f => f.scale == (int)size).Count;
+		int num = 0;
+		foreach (PlayerGetFishList fish in KeptFish(FishManager.FishType.Any))
+		{
+			if (fish.scale == (int)size)
+			{
+				num++;
+			}
+		}
+		return num;
 	}
 
 	public float getTotalWeight()
 	{
-		float total = 0f;
-		mGetFish.ForEach(f => total += Weight(f));
-		return total;
+		return getTotalWeight(FishManager.FishType.Any);
 	}
 
 	public float getTotalWeight(FishManager.FishType type)
 	{
-		float total = 0f;
-		mGetFish.FindAll(f => IsType(f, type)).ForEach(f => total += Weight(f));
-		return total;
+		return getTotalWeight(new[] { type });
 	}
 
 	public float getTotalWeight(FishManager.FishType[] types)
 	{
 		float total = 0f;
-		mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t))).ForEach(f => total += Weight(f));
+		foreach (PlayerGetFishList fish in KeptFish(types))
+		{
+			total += Weight(fish);
+		}
 		return total;
 	}
 
 	public float getMaxLength(FishManager.FishType[] types)
 	{
 		float max = 0f;
-		mGetFish.FindAll(f => System.Array.Exists(types, t => IsType(f, t))).ForEach(f => max = Mathf.Max(max, Length(f)));
+		foreach (PlayerGetFishList fish in KeptFish(types))
+		{
+			max = Mathf.Max(max, Length(fish));
+		}
 		return max;
 	}
 }

@@ -71,9 +71,9 @@ public class LandingTests : ScreenTest
         Assert.Equal("g_fishsize_big", SpriteAt(L + "Size"));
         Assert.True(Shown(L + "NewRecord"));
         Assert.False(Shown(L + "Double") || Shown(L + "ReleaseSmall"));
-        // 120 exp, half as much again below level 10: 180 makes level 6 (10+20+30+40+50) with 30 over.
+        // 120 exp, half as much again below level 10: 180 would fill five levels, but one catch raises one, with 170 kept.
         Assert.Equal(coins + 200, GM.PlayerMoney);
-        Assert.Equal(new[] { 6, 30 }, new[] { GM.PlayerLV, GM.PlayerData.Exp });
+        Assert.Equal(new[] { 2, 170 }, new[] { GM.PlayerLV, GM.PlayerData.Exp });
 
         // A lighter boss: the boss sprite, no new record.
         Land(FT.GiantTrevally, ST.Middle, 10f, 120f, true);
@@ -155,10 +155,10 @@ public class LandingTests : ScreenTest
     public void LevelUpTackleAndCourseOpenPopUpInTurnThenNextOrTheClearScreen()
     {
         Speak(SystemLanguage.English);
-        // Level 1: a small giant trevally's 30 exp makes level 3, where rod 2 and course 1 open.
+        // Level 1: a small giant trevally's 30 exp would fill two levels (10 + 20) and makes level 2, which gives nothing.
         Play(GS.FreeFishing, 0, 1);
         Land(FT.GiantTrevally, ST.Small, 3f, 45f);
-        Assert.Equal(3, GM.PlayerLV);
+        Assert.Equal(2, GM.PlayerLV);
         Assert.False(Shown(L + "Next") || Shown(L + "LevelUp") || Shown(L + "Share"));
         // The level-up window comes a second after the result.
         EngineLoop.Step(29);
@@ -166,26 +166,20 @@ public class LandingTests : ScreenTest
         EngineLoop.Step();
         Assert.True(Shown(L + "LevelUp"));
         Host.Tap(Host.Find(L + "LevelUp/OK"));
-        Assert.False(Shown(L + "LevelUp"));
+        Assert.False(Shown(L + "LevelUp") || Shown(L + "TackleOpen") || Shown(L + "FieldOpen"));
+        Assert.True(Shown(L + "Next"));
+
+        // A catch that clears VS mission 3 (a giant trevally of 3 kg and 60 cm) with exp for three levels from level 2:
+        // level 3, where rod 2 and course 1 open, then the clear screen after the pop-ups, and no Next.
+        Play(GS.VS, 3, 2);
+        Assert.False(Land(FT.GiantTrevally, ST.Big, 25f, 105f));
+        Assert.Equal(3, GM.PlayerLV);
+        EngineLoop.Step(30);
+        Host.Tap(Host.Find(L + "LevelUp/OK"));
         Assert.Equal(TextOf("Text/en/common/tackle_name_01"), TextAt(L + "TackleOpen/Name"));
         Assert.Equal("tackle_icon01", SpriteAt(L + "TackleOpen/Icon"));
         Host.Tap(Host.Find(L + "TackleOpen/OK"));
-        Assert.True(Shown(L + "FieldOpen"));
         Assert.True(GM.PlayerData.CourseRelease[1]);
-        Host.Tap(Host.Find(L + "FieldOpen/OK"));
-        Assert.False(Shown(L + "FieldOpen") || Gui.ClearGUI.activeSelf);
-        Assert.True(Shown(L + "Next"));
-
-        // No level: Next at once.
-        Land(FT.BluefinTrevally, ST.Small, 1f, 35f);
-        Assert.True(Shown(L + "Next"));
-        // A catch that clears VS mission 3 (a giant trevally of 3 kg and 60 cm) and levels up to 7
-        // (rod 3 at 6, course 3 at 7): the clear screen after the pop-ups, and no Next.
-        Play(GS.VS, 3, 3);
-        Assert.False(Land(FT.GiantTrevally, ST.Big, 25f, 105f));
-        EngineLoop.Step(30);
-        Host.Tap(Host.Find(L + "LevelUp/OK"));
-        Host.Tap(Host.Find(L + "TackleOpen/OK"));
         Assert.False(Gui.ClearGUI.activeSelf);
         Host.Tap(Host.Find(L + "FieldOpen/OK"));
         Assert.True(Gui.ClearGUI.activeSelf);
@@ -233,6 +227,51 @@ public class LandingTests : ScreenTest
         Speak(SystemLanguage.English);
         PlayMission(GS.VS, length);
         Assert.Equal(new[] { false, false, true }, new[] { Land(FT.GiantTrevally, ST.Small, 2.5f, 55f), Land(FT.GiantTrevally, ST.Small, 3.5f, 55f), Land(FT.GiantTrevally, ST.Small, 3.5f, 65f) });
+        Assert.Empty(Logs);
+    }
+
+    [Fact]
+    public void AReleasedCatchLeavesTheMissionsCountAndTotalAndAKeptOneMovesThem()
+    {
+        // Mission 0: three fish of any kind; keepers from 30 cm.
+        Play(GS.Mission, 0);
+        UnityEngine.UI.Text now = Part<UnityEngine.UI.Text>(View<SoloMissionGUI>().gameObject, "FishNum/Frame0/Now");
+        Assert.Equal(new[] { false, false, false }, new[] { Land(FT.GiantTrevally, ST.Small, 1f, 20f), Land(FT.GiantTrevally, ST.Small, 1f, 20f), Land(FT.MahiMahi, ST.Small, 1f, 29.9f) });
+        Assert.Equal("0", now.text);
+        Land(FT.MahiMahi, ST.Small, 1f, 30f);
+        Assert.Equal("1", now.text);
+
+        // Mission 2: 10 kg in all; a heavy fish too short to keep adds nothing.
+        Play(GS.Mission, 2);
+        now = Part<UnityEngine.UI.Text>(View<SoloMissionGUI>().gameObject, "TotalWeight/Now");
+        Assert.False(Land(FT.GiantTrevally, ST.Small, 12f, 25f));
+        Assert.Equal("0.00", now.text);
+        Assert.False(Land(FT.GiantTrevally, ST.Small, 6f, 40f));
+        Assert.Equal("6.00", now.text);
+    }
+
+    [Fact]
+    public void EveryMissionInTheDataPlaysToItsClearAndNotOnAReleasedCatch()
+    {
+        MapExcelData map = Resources.Load<MapExcelData>("Data/MapInfo");
+        FT[] course = map.MapInfo[0].FreeMap[0].FishType;
+        foreach (GS status in new[] { GS.Mission, GS.VS })
+        {
+            MapMissionInfo.MissionInfoExcelTbl[] missions = (status == GS.VS ? map.VSInfo[0] : map.MissionInfo[0]).MissionInfoTbl;
+            for (int index = 0; index < missions.Length; index++)
+            {
+                FT[] targets = missions[index].getFishInfo(0).targetFishName;
+                Play(status, index);
+                Assert.False(Land(targets[0] == FT.Any ? course[0] : targets[0], ST.Small, 0.2f, 20f));
+                bool clear = false;
+                for (int n = 0; n < 8 && !clear; n++)
+                {
+                    FT target = targets[n % targets.Length];
+                    clear = Land(target == FT.Any ? course[n % course.Length] : target, ST.Monster, 50f, 150f);
+                }
+                Assert.True(clear, status + " " + index);
+            }
+        }
         Assert.Empty(Logs);
     }
 

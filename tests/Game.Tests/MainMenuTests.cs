@@ -38,18 +38,16 @@ public class MainMenuTests : ScreenTest
         Assert.Equal(1, data.getLureLv(0));
 
         Start();
-        GM.AddPlayerExp(20, out bool tackle, out bool course);
-        Tap("StageSelectGUI/Course02");
+        Tap("StageSelectGUI/Course01");
         Tap("CourseReleaseGUI/Confirm/Buy");
         Assert.Equal(Bass3Define.FastStartCoin + 300 - 1000, GM.PlayerMoney);
 
         EngineLoop.Reset();
         Assert.Equal(300, GM.PlayerMoney);
-        Assert.Equal(3, GM.PlayerLV);
-        Assert.True(GM.PlayerData.CourseRelease[2]);
+        Assert.True(GM.PlayerData.CourseRelease[1]);
         Start();
-        Assert.False(Shown("StageSelectGUI/Course02/Lock"));
-        Assert.True(Shown("StageSelectGUI/Course03/Lock"));
+        Assert.False(Shown("StageSelectGUI/Course01/Lock"));
+        Assert.True(Shown("StageSelectGUI/Course02/Lock"));
     }
 
     [Fact]
@@ -117,16 +115,19 @@ public class MainMenuTests : ScreenTest
         Assert.Equal(1300, GM.PlayerMoney);
         Tap("StageSelectGUI/CoinErrorWindow/OK");
 
-        GM.AddPlayerExp(20, out bool tackle, out bool course);
-        Tap("StageSelectGUI/Course02");
+        // Course 1 at level 1 (level 3 asked): 1000, its own title, map and fish; course 0 stays as it was.
+        Tap("StageSelectGUI/Course01");
         Assert.Equal("1000", TextAt("CourseReleaseGUI/Confirm/CoinNum"));
+        Assert.Equal("moji_fieldopen_circle_jp", SpriteAt("CourseReleaseGUI/Confirm/Title"));
+        Assert.Equal("g_map01", SpriteAt("CourseReleaseGUI/Confirm/Map"));
+        Assert.Equal(TextOf("Text/jp/common/fish_name_13"), TextAt("CourseReleaseGUI/Confirm/Fish3"));
         Tap("CourseReleaseGUI/Confirm/Buy");
         Assert.True(Shown("CourseReleaseGUI/Complete"));
-        Assert.False(Shown("StageSelectGUI/Course02/Lock"));
+        Assert.False(Shown("StageSelectGUI/Course01/Lock"));
         Assert.Equal(300, GM.PlayerMoney);
-        Assert.True(Saved().CourseRelease[2]);
+        Assert.Equal(new[] { true, true, false }, Saved().CourseRelease.Take(3));
         Assert.Equal(300, Saved().Money);
-        Assert.Contains("Log: Analytics: BuyItem / ReleaseField_Course02 / Label / 0", Logs);
+        Assert.Contains("Log: Analytics: BuyItem / ReleaseField_Course01 / Label / 0", Logs);
         Assert.Contains("\"Money\":300", Singleton<NCMBEventManager>.Instance.CloudData);
         Tap("CourseReleaseGUI/Complete/OK");
         Assert.False(gui.gameObject.activeSelf);
@@ -273,6 +274,7 @@ public class MainMenuTests : ScreenTest
         Assert.Equal("ロッド01", Part<UnityEngine.UI.Text>(view, "Name").text);
         Assert.Equal("tackle_icon00", Part<tk2dSprite>(view, "Icon").CurrentSprite.name);
         view.SetActive(false);
+        GM.PlayerData.Level = 2;
         GM.AddPlayerExp(20, out bool tackle, out bool course);
         Assert.True(tackle);
         view.SetActive(true);

@@ -12,6 +12,7 @@ public class RodWindowTests : StageScreenTest
     public void TheRodWindowShowsOwnedAndLevelLockedRodsAndClosingPutsOnTheChosenOne()
     {
         // Level 3 gives the second rod.
+        GM.PlayerData.Level = 2;
         GM.AddPlayerExp(20, out bool tackle, out bool course);
         Assert.True(tackle);
         Go();

@@ -15,4 +15,15 @@ public class StartTests : EngineTest
         Assert.Contains("\nDefineTable\n", output.ToString());
         Assert.NotNull(Singleton<DefineTable>.Instance.GameParame);
     }
+
+    [Fact]
+    public void HostRouteFromTheMainMenuOpensAMissionByNumberThoughObjectsAreNamedLikeNumbers()
+    {
+        Host.Boot();
+        Assert.NotNull(UnityEngine.GameObject.Find("7"));
+        Host.Run(new StringReader("send GameManager set_GameStatus 3\nsend GameManager set_MissionIndex 7\nsend GameManager LoadGameScene\nframes 2\n"), new StringWriter());
+        Assert.Equal(GameManager.GameStatusNum.Mission, Singleton<GameManager>.Instance.GameStatus);
+        Assert.Equal(7, Singleton<GameManager>.Instance.MissionIndex);
+        Assert.NotNull(UnityEngine.GameObject.Find("SoloMissionGUI/FishNum/Frame1"));
+    }
 }

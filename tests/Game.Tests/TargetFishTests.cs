@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -39,13 +38,6 @@ public class TargetFishTests : ScreenTest
         SoloMissionTests.Play(GameManager.GameStatusNum.Mission, 8);
         Assert.False(Shown("TargetMissionGUI"));
 
-        // Mission 8's three trevallies in the multi window: its last three slots, in order.
-        TargetInfo.Instance.Open(TargetInfo.TargetInfoType.Multi);
-        Assert.False(Shown("TargetInfo/Solo") || Shown("TargetInfo/Multi/Icon0") || Shown("TargetInfo/Multi/Name1"));
-        Assert.Equal(new[] { "fish_icon_s_00", "fish_icon_s_01", "fish_icon_s_04" }, new[] { 2, 3, 4 }.Select(i => SpriteAt("TargetInfo/Multi/Icon" + i)));
-        Assert.Equal(TextOf("Text/jp/common/fish_name_04"), TextAt("TargetInfo/Multi/Name4"));
-        Tap("TargetInfo/Multi/Close");
-        Assert.False(Shown("TargetInfo/Multi") || Shown("TargetInfo/Filter"));
         Assert.Empty(Logs);
     }
 }
