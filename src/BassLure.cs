@@ -80,10 +80,17 @@ public class BassLure : MonoBehaviour
 		NowPhase = Phase.CastThrow;
 	}
 
-	/// <summary>The first push off the rod: the lure flies.</summary>
+	/// <summary>
+	/// The first push off the rod: the lure flies, and comes down at the cast point, ahead of the
+	/// player at the cast distance.
+	/// </summary>
 	public void FirstAddFource()
 	{
 		NowPhase = Phase.Fly;
+		Transform player = Singleton<PlayerManager>.Instance.Player.transform;
+		CastingInfo casting = Singleton<PlayerManager>.Instance.CastingInfo;
+		transform.position = player.position + player.forward * casting.castPointDist;
+		casting.lurePos = transform.position;
 	}
 
 	/// <summary>The lure model whose box collider marks how far the lure's appeal reaches.</summary>

@@ -72,11 +72,20 @@ public class Player : MonoBehaviour
 		Stamina = Mathf.Min(Stamina + stamina.GameRecoveryStamina, stamina.MaxStamina);
 	}
 
-	/// <summary>The lure leaves the rod: one more cast.</summary>
+	/// <summary>
+	/// The lure leaves the rod: one more cast, to the cast point ahead at the equipped rod's reach
+	/// (in metres; the rod's length is in feet in US English).
+	/// </summary>
 	public void StartCastThrow()
 	{
 		IsCastThrow = true;
 		mCastingNum++;
+		float reach = Singleton<TackleManager>.Instance.MaxCastLength;
+		if (LanguageManager.Instance.CheckUSAEnglish())
+		{
+			reach /= CommonGUI.Ft;
+		}
+		Singleton<PlayerManager>.Instance.CastingInfo.castPointDist = reach;
 	}
 
 	public int GetCastingNum()

@@ -44,28 +44,58 @@ public class FightHudTests : ScreenTest
     }
 
 
+    /// <summary>A cast as the angler's clip throws it: the hold ends, the lure leaves the rod.</summary>
+    static void Cast()
+    {
+        GameObject model = Players.Player.GetComponentInChildren<PlayerModel>().gameObject;
+        model.SendMessage("AnimatorReceiveCastHoldEnd");
+        model.SendMessage("AnimatorReceiveLureMove");
+        EngineLoop.Step();
+    }
+
+
     [Fact]
-    public void TheLineShowsInMetresOrFeetWithItsColoursAndTheCastAndLandingSpeed()
+    public void ACastReachesTheRodsLengthOnTheReadoutsInMetresOrFeetAndLengthensTheGroundProbe()
     {
         Go();
-        Text line = Hud<Text>("CommonGUI/LineLength/Length");
-        Players.CastingInfo.lurePos = new Vector3(0f, 0f, 20f);
+        Text cast = Hud<Text>("CommonGUI/CastLength/Length"), line = Hud<Text>("CommonGUI/LineLength/Length");
+        CastPoint probe = Players.Player.Cast_Point.GetComponent<CastPoint>();
+        GameObject wall = new GameObject("Wall") { layer = LayerMask.NameToLayer("Ground") };
+        wall.AddComponent<BoxCollider>();
+        wall.transform.position = new Vector3(0f, 0f, 2.6f);
+        EngineLoop.Step();
+        Assert.False(probe.IsHitRay);
+
+        // The first rod reaches 40 m: the lure comes down 40 ahead, and the probe looks 3 ahead.
+        Gui.setActiveCastLengthGUI(true);
+        Cast();
+        Assert.Equal("40.00", cast.text);
+        Near(new Vector3(0f, 0f, 40f), Players.SummaryLure.transform.position);
+        Assert.True(probe.IsHitRay);
+        Gui.setActiveCastLengthGUI(false);
         Gui.setActiveLineLengthGUI(true);
         EngineLoop.Step();
-        Assert.Equal("20.00", line.text);
+        Assert.Equal("40.00", line.text);
         Assert.Equal("num_a_m", Hud<tk2dSprite>("CommonGUI/LineLength/Unit").CurrentSprite.name);
+
+        // Another rod in US English: its 295 ft.
         Speak(SystemLanguage.English);
-        EngineLoop.Step();
-        Assert.Equal("65.62", line.text);
+        Players.Player.CurrentEquipRod = TackleManager.TackleType.Tackle_09;
+        Singleton<TackleManager>.Instance.ChangeRod();
+        Cast();
+        Assert.Equal("295.00", line.text);
         Assert.Equal("num_a_ft", Hud<tk2dSprite>("CommonGUI/LineLength/Unit").CurrentSprite.name);
-        Speak(SystemLanguage.Japanese);
         Gui.setActiveLineLengthGUI(false);
         Gui.setActiveCastLengthGUI(true);
-        Players.CastingInfo.castPointDist = 32.5f;
         EngineLoop.Step();
-        Assert.Equal("32.50", Hud<Text>("CommonGUI/CastLength/Length").text);
-        Gui.setActiveCastLengthGUI(false);
+        Assert.Equal("295.00", cast.text);
+        Assert.Empty(Logs);
+    }
 
+    [Fact]
+    public void TheFightLineShowsWithItsColoursAndTheLandingSpeed()
+    {
+        Go();
         // The fight: 100 m out, the fish takes line at 30 m/s: yellow, larger.
         Fish fish = Hook();
         Text fight = Hud<Text>("CommonGUI/FightGUI/Line/Length");
