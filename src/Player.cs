@@ -30,7 +30,6 @@ public class Player : MonoBehaviour
 	public bool ReelIn { get; set; }
 	public bool ReelOut { get; set; }
 	public float TapRetrieveSpeedCorrection { get; set; } = 1f;
-	public float MotionSpeed { get; private set; } = 1f;
 	public int TargetFishIndex { get; set; } = -1;
 	public GameObject Target3D { get; set; }
 	public Vector3 ViewportPosition { get; set; }
@@ -60,9 +59,10 @@ public class Player : MonoBehaviour
 		return Vector3.Distance(transform.position, Singleton<PlayerManager>.Instance.CastingInfo.lurePos);
 	}
 
+	/// <summary>The angler's motion runs at this speed (0 freezes it).</summary>
 	public void SetMotionSpeed(float speed)
 	{
-		MotionSpeed = speed;
+		m_PlayerModel.SetMotionSpeed(speed);
 	}
 
 	/// <summary>A landed fish gives back stamina, up to the maximum.</summary>

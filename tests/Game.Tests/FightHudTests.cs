@@ -327,6 +327,14 @@ public class FightHudTests : ScreenTest
         Assert.Equal(0, Players.ComboNum);
         Assert.InRange(life - fish.FishCurrentLife, 0.19f, 0.31f);
         Assert.False(damage.transform.parent.gameObject.activeSelf);
+
+        // The tap's end-touch animation event freezes the angler half a second later; a retrieve runs it again.
+        PlayerModel angler = Players.Player.GetComponentInChildren<PlayerModel>();
+        button.SendMessage("EndTouch");
+        EngineLoop.Step(16);
+        Assert.Equal(0f, angler.GetComponent<Animator>().speed);
+        angler.RitriaveDirection(Player.Direction.Front);
+        Assert.Equal(1f, angler.GetComponent<Animator>().speed);
     }
 
     [Fact]
