@@ -70,12 +70,13 @@ public class StageTests : EngineTest
     }
 
     [Fact]
-    public void ChangeCameraShowsOnlyThatCameraWithTheFogOfTheCourseWeatherAndTime()
+    public void ChangeCameraShowsOnlyThatCameraWithTheFogAndMaterialsOfTheCourseWeatherAndTime()
     {
         // Course 1, rainy, ending at 17: the evening slot of the map colours.
         Go(GameManager.CourseType.Course01, GameManager.Weather.Rainy, 17);
         GameObject fish = new GameObject("Fish");
         Renderer body = fish.AddComponent<MeshRenderer>();
+        Renderer ground = GameObject.Find("Ground").GetComponent<Renderer>();
         Singleton<FishManager>.Instance.FightFish = fish;
         GameObject frontWater = Singleton<StageFlow>.Instance.FrontWater.gameObject;
         FogOnCamera[] fogs = Cameras.GetComponentsInChildren<FogOnCamera>(true);
@@ -86,6 +87,7 @@ public class StageTests : EngineTest
         Assert.Same(Cameras.GetCameraBase(StageCameraManager.CameraType.AquaticCamera), Cameras.getCurrentCamera());
         Assert.False(frontWater.activeSelf);
         Assert.Equal("FishUnderWater", body.sharedMaterial.name);
+        Assert.Equal("StageUnderWater", ground.sharedMaterial.name);
         Assert.All(fogs, f => Assert.Equal(13f, f.FogEndDistance));
         Assert.All(fogs, f => Assert.Equal(new Color(0.08f, 0.22f, 0.22f), f.FogColor));
         Assert.All(fogs, f => Assert.Equal(new Color(0.1f, 0.26f, 0.24f), f.GetComponent<Camera>().backgroundColor));
@@ -97,6 +99,7 @@ public class StageTests : EngineTest
         Assert.Equal(StageCameraManager.CameraType.LandingCamera, Cameras.getCameraType_Type());
         Assert.True(frontWater.activeSelf);
         Assert.Equal("FishAquatic", body.sharedMaterial.name);
+        Assert.Equal("StageAquatic", ground.sharedMaterial.name);
         Assert.All(fogs, f => Assert.Equal(15f, f.FogStartDistance));
         Assert.All(fogs, f => Assert.Equal(160f, f.FogEndDistance));
         Assert.Equal(new Color(0.55f, 0.52f, 0.52f), RenderSettings.ambientSkyColor);
