@@ -96,9 +96,11 @@ public class FightHudTests : ScreenTest
     public void TheFightLineShowsWithItsColoursAndTheLandingSpeed()
     {
         Go();
-        // The fight: 100 m out, the fish takes line at 30 m/s: yellow, larger.
+        // The fight: one line readout, in metres; 100 m out, the fish takes line at 30 m/s: yellow, larger.
         Fish fish = Hook();
         Text fight = Hud<Text>("CommonGUI/FightGUI/Line/Length");
+        Assert.Equal(new[] { true, false }, new[] { Hud("CommonGUI/FightGUI/Line").activeSelf, Hud("CommonGUI/FightGUI/Line_en").activeSelf });
+        Assert.Equal("m", Hud<Text>("CommonGUI/FightGUI/Line/Unit").text);
         Gui.FishDistance = 100f;
         Players.CastingInfo.retrieveSpeed = -30f;
         EngineLoop.Step();
@@ -135,10 +137,12 @@ public class FightHudTests : ScreenTest
     }
 
     [Fact]
-    public void InFeetAFishWithNoLifeLeftIsPulledInFeetDownToThreeFeet()
+    public void InUsEnglishTheEnglishReadoutShowsFeetAndAFishWithNoLifeLeftIsPulledInFeetDownToThreeFeet()
     {
         Go(SystemLanguage.English);
         Fish fish = Hook();
+        Assert.Equal(new[] { false, true }, new[] { Hud("CommonGUI/FightGUI/Line").activeSelf, Hud("CommonGUI/FightGUI/Line_en").activeSelf });
+        Assert.Equal("ft", Hud<Text>("CommonGUI/FightGUI/Line_en/Unit").text);
         fish.FishCurrentLife = 0f;
         Gui.FishDistance = 100f;
         Players.CastingInfo.retrieveSpeed = 3f;
