@@ -21,6 +21,9 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 	[Header("クリア画面")]
 	private GameObject m_ClearGUI;
 	[SerializeField]
+	[Header("アイテムボタン")]
+	private GameObject[] m_ItemButton;
+	[SerializeField]
 	[Header("ファイト中のラインの距離(日本語)")]
 	private GameObject m_FightLine;
 	[SerializeField]
@@ -103,6 +106,17 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		OpenGUI(landing);
 		landing.SettingText(Singleton<FishManager>.Instance.FightFishGameObject);
 		landing.SendMessage("startMissionClear");
+	}
+
+	/// <summary>The HUD's item button: the item window opens in the item buttons' place.</summary>
+	public void OpenItemWindow()
+	{
+		for (int i = 0; i < m_ItemButton.Length; i++)
+		{
+			m_ItemButton[i].SetActive(false);
+		}
+		FindObjectOfType<ItemWindowGUI>(true).gameObject.SetActive(true);
+		Singleton<SoundManager>.Instance.PlaySE("seButton");
 	}
 
 	public void ChangeCastingGUI()
