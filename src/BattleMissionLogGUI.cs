@@ -1,7 +1,9 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The log of a VS mission.
+/// The log of a VS mission: the catches, as the fish log lists them. Its close starts the stage
+/// clock again.
 /// </summary>
 public class BattleMissionLogGUI : MonoBehaviour
 {
@@ -11,11 +13,22 @@ public class BattleMissionLogGUI : MonoBehaviour
 		Result,
 	}
 
+	[SerializeField]
+	[Header("釣果の一覧")]
+	private Text m_List;
+
 	public OpenType Type { get; private set; }
 
 	public void OpenBattleMissionLog(OpenType type)
 	{
 		Type = type;
+		m_List.text = FishLogGUI.CatchList();
 		gameObject.SetActive(true);
+	}
+
+	public void CloseBattleMissionLog()
+	{
+		gameObject.SetActive(false);
+		Singleton<StageFlow>.Instance.IsTimeTimer = true;
 	}
 }

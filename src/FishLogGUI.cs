@@ -1,7 +1,9 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
-/// The log of the fish caught.
+/// The log of the fish caught: a line for each catch with its species, weight and length in the
+/// player's units. Its close starts the stage clock again.
 /// </summary>
 public class FishLogGUI : MonoBehaviour
 {
@@ -11,11 +13,45 @@ public class FishLogGUI : MonoBehaviour
 		Result,
 	}
 
+	[SerializeField]
+	[Header("釣果の一覧")]
+	private Text m_List;
+
 	public OpenType Type { get; private set; }
 
 	public void OpenFishLog(OpenType type)
 	{
 		Type = type;
+		m_List.text = CatchList();
 		gameObject.SetActive(true);
+	}
+
+	public void CloseFishLog()
+	{
+		gameObject.SetActive(false);
+		Singleton<StageFlow>.Instance.IsTimeTimer = true;
+	}
+
+	/// <summary>
+	/// One line a catch, in pounds and inches in US English, else kilograms and centimetres,
+	/// truncated to two decimals as the landing screen shows them.
+	/// </summary>
+	public static string CatchList()
+	{
+		bool usa = LanguageManager.Instance.CheckUSAEnglish();
+		string list = "";
+		foreach (PlayerManager.PlayerGetFishList fish in Singleton<PlayerManager>.Instance.GetFishList)
+		{
+			float weight = usa ? fish.weight * Bass3Define.OneLbs : fish.weight;
+			float length = usa ? fish.length / Bass3Define.OneInch : fish.length;
+			if (list.Length > 0)
+			{
+				list += "\n";
+			}
+			list += AutoTextSetter.GetLocalizationText("common/fish_name_" + ((int)fish.fishType).ToString("D2"), 0, 1);
+			list += "  " + ((int)(weight * 100f) / 100f).ToString("f2") + (usa ? Bass3Define.WeightUnit_en : Bass3Define.WeightUnit_jp);
+			list += "  " + ((int)(length * 100f) / 100f).ToString("f2") + (usa ? Bass3Define.LengthUnit_en : Bass3Define.LengthUnit_jp);
+		}
+		return list;
 	}
 }

@@ -254,17 +254,29 @@ public class FightHudTests : ScreenTest
         Assert.Empty(Logs);
     }
 
+    /// <summary>A catch on the stage, as the landing records it.</summary>
+    static void Catch()
+    {
+        Players.SetGetFish(new PlayerManager.PlayerGetFishList { fishType = FishManager.FishType.GiantTrevally, weight = 3.25f, length = 47.75f });
+    }
+
+
     [Fact]
-    public void PauseOpensTheFishLogOrForAVsMissionTheBattleLog()
+    public void PauseOpensTheLogOfTheCatchesOrForAVsMissionTheBattleLogWhoseCloseResumesTheClock()
     {
         Go();
+        Catch();
         GM.NpcPauseFlag = true;
         Tap("CommonGUI/PauseButton");
         FishLogGUI fishLog = Hud<FishLogGUI>("CommonGUI/FishLogGUI");
         Assert.True(fishLog.gameObject.activeSelf);
         Assert.Equal(FishLogGUI.OpenType.PauseState, fishLog.Type);
+        Assert.Equal(TextOf("Text/jp/common/fish_name_00") + "  3.25kg  47.75cm", Hud<Text>("CommonGUI/FishLogGUI/List").text);
         Assert.False(GM.NpcPauseFlag || Singleton<StageFlow>.Instance.IsTimeTimer);
         Assert.Equal("seButton", Singleton<SoundManager>.Instance.SESource.lastPlayed.name);
+        Tap("CommonGUI/FishLogGUI/Close");
+        Assert.False(fishLog.gameObject.activeSelf);
+        Assert.True(Singleton<StageFlow>.Instance.IsTimeTimer);
 
         GM.GameStatus = GameManager.GameStatusNum.Mission;
         Go();
@@ -272,13 +284,19 @@ public class FightHudTests : ScreenTest
         Assert.True(Hud("CommonGUI/FishLogGUI").activeSelf);
         Assert.False(Hud("CommonGUI/BattleMissionLogGUI").activeSelf);
 
+        // A VS mission in US English: pounds and inches.
         GM.GameStatus = GameManager.GameStatusNum.VS;
-        Go();
+        Go(SystemLanguage.English);
+        Catch();
         Tap("CommonGUI/PauseButton");
         BattleMissionLogGUI battleLog = Hud<BattleMissionLogGUI>("CommonGUI/BattleMissionLogGUI");
         Assert.True(battleLog.gameObject.activeSelf);
         Assert.Equal(BattleMissionLogGUI.OpenType.PauseState, battleLog.Type);
         Assert.False(Hud("CommonGUI/FishLogGUI").activeSelf);
+        Assert.Equal("Giant Trevally  7.16lbs  18.79in", Hud<Text>("CommonGUI/BattleMissionLogGUI/List").text);
+        Tap("CommonGUI/BattleMissionLogGUI/Close");
+        Assert.False(battleLog.gameObject.activeSelf);
+        Assert.True(Singleton<StageFlow>.Instance.IsTimeTimer);
         Assert.Empty(Logs);
     }
 
