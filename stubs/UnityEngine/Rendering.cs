@@ -181,7 +181,17 @@ namespace UnityEngine
     public class MeshFilter : Component
     {
         public Mesh sharedMesh;
-        public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
+        Mesh m_Instance;
+        /// <summary>As Unity: the first read gives the filter its own copy of the shared mesh, or a new empty mesh.</summary>
+        public Mesh mesh
+        {
+            get
+            {
+                if (m_Instance == null || m_Instance != sharedMesh) sharedMesh = m_Instance = sharedMesh != null ? Instantiate(sharedMesh) : new Mesh();
+                return m_Instance;
+            }
+            set { sharedMesh = m_Instance = value; }
+        }
     }
 
     public class LineRenderer : Renderer

@@ -15,8 +15,8 @@
 // arrays; objects for [Serializable] classes. A reference field takes a Resources path, "#a/b" for
 // the object at that path under the prefab root ("#" alone is the root), a node object for a new
 // child, null to stay empty, or, for an array of components, a count of new children. A Mesh is
-// given inline as { "vertices": [[x,y,z], ...] }. The components of a nested prefab keep what that
-// prefab gave them; the node only sets the fields it names.
+// given inline as { "vertices": [[x,y,z], ...], "triangles": [i, ...] }. The components of a
+// nested prefab keep what that prefab gave them; the node only sets the fields it names.
 // Every reference field left unset gets a new child named after the field carrying the component
 // its type names (a bare child for GameObject or Transform), filled the same way.
 using System;
@@ -369,7 +369,11 @@ namespace UnityEngine
         object ReadReference(JsonElement e, Type t, Component owner, string fieldName)
         {
             if (t == typeof(Mesh) && e.ValueKind == JsonValueKind.Object)
-                return new Mesh { vertices = (Vector3[])Read(e.GetProperty("vertices"), typeof(Vector3[]), null, null) };
+                return new Mesh
+                {
+                    vertices = (Vector3[])Read(e.GetProperty("vertices"), typeof(Vector3[]), null, null),
+                    triangles = e.TryGetProperty("triangles", out JsonElement tris) ? (int[])Read(tris, typeof(int[]), null, null) : new int[0]
+                };
             if (e.ValueKind == JsonValueKind.Object)
             {
                 if (owner == null) throw new InvalidDataException("A new object can only be made inside a prefab: " + fieldName);

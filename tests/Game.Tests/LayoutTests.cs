@@ -31,10 +31,9 @@ public class LayoutTests : EngineTest
     }
 
     [Fact]
-    public void MeshAnalyzeLogsTheMeshAsCode()
+    public void MeshAnalyzeLogsItsMeshAsCode()
     {
-        GameObject go = EngineLoop.Open("MeshAnalyze");
-        go.GetComponent<MeshFilter>().sharedMesh = new Mesh { vertices = new[] { new Vector3(-1f, 0f, 0f), new Vector3(0f, 2f, 0f), new Vector3(1f, 0f, 0f) }, triangles = new[] { 0, 1, 2 } };
+        EngineLoop.Open("MeshAnalyze");
         EngineLoop.Step();
         Assert.Contains("Log: int[]  triangles= new int[] {0,1,2,};", Logs);
         Assert.Contains("Log: Vector3[] vertices = new Vector3[] {\nnew Vector3 (-1f,0f,0f),\nnew Vector3 (0f,2f,0f),\nnew Vector3 (1f,0f,0f),\n};", Logs);
