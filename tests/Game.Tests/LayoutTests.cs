@@ -4,12 +4,12 @@ using Xunit;
 public class LayoutTests : EngineTest
 {
     [Fact]
-    public void HelpViewFollowsA4To3Screen()
+    public void HelpViewBringsItsCameraAndFollowsA4To3Screen()
     {
         EngineLoop.SetScreen(1440, 1080);
-        Camera camera = EngineLoop.Open("GUICamera").GetComponent<Camera>();
         GameObject view = EngineLoop.Open("HelpGUI");
         EngineLoop.Step();
+        Camera camera = view.transform.Find("GUICamera").GetComponent<Camera>();
         Transform title = view.transform.Find("Title");
         RectTransform scroll = (RectTransform)view.transform.Find("Scroll");
 

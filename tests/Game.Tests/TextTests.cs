@@ -37,7 +37,6 @@ public class TextTests : ScreenTest
     public void HelpPagesLoopAndNonUsEnglishReadsTheOtherFile()
     {
         Speak(SystemLanguage.English, usa: true);
-        EngineLoop.Open("GUICamera");
         GameObject view = EngineLoop.Open("HelpGUI");
         EngineLoop.Step();
         Text text = Part<Text>(view, "Scroll/Text");
