@@ -42,8 +42,8 @@ public class FishLogGUI : MonoBehaviour
 		string list = "";
 		foreach (PlayerManager.PlayerGetFishList fish in Singleton<PlayerManager>.Instance.GetFishList)
 		{
-			float weight = usa ? fish.weight * Bass3Define.OneLbs : fish.weight;
-			float length = usa ? fish.length / Bass3Define.OneInch : fish.length;
+			float weight = PlayerManager.Weight(fish);
+			float length = PlayerManager.Length(fish);
 			if (list.Length > 0)
 			{
 				list += "\n";

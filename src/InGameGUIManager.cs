@@ -23,12 +23,6 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 	[SerializeField]
 	[Header("アイテムボタン")]
 	private GameObject[] m_ItemButton;
-	[SerializeField]
-	[Header("ファイト中のラインの距離(日本語)")]
-	private GameObject m_FightLine;
-	[SerializeField]
-	[Header("ファイト中のラインの距離(英語)")]
-	private GameObject m_FightLine_en;
 
 	private GUIBase mOpenGUI;
 
@@ -43,14 +37,6 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 	public GameObject ClearGUI
 	{
 		get { return m_ClearGUI; }
-	}
-
-	void Start()
-	{
-		// One of the fight's line readouts shows: the English one in English.
-		bool english = LanguageManager.Instance.NotJapaneseLanguage();
-		m_FightLine.SetActive(!english);
-		m_FightLine_en.SetActive(english);
 	}
 
 	/// <summary>Opens a screen over the HUD.</summary>

@@ -131,13 +131,13 @@ public class PlayerManager : Singleton<PlayerManager>
 	}
 
 	/// <summary>The weight in the units the player reads: pounds in US English, else kilograms.</summary>
-	static float Weight(PlayerGetFishList fish)
+	public static float Weight(PlayerGetFishList fish)
 	{
 		return LanguageManager.Instance.CheckUSAEnglish() ? fish.weight * Bass3Define.OneLbs : fish.weight;
 	}
 
 	/// <summary>The length in the units the player reads: inches in US English, else centimetres.</summary>
-	static float Length(PlayerGetFishList fish)
+	public static float Length(PlayerGetFishList fish)
 	{
 		return LanguageManager.Instance.CheckUSAEnglish() ? fish.length / Bass3Define.OneInch : fish.length;
 	}

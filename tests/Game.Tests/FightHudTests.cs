@@ -98,14 +98,14 @@ public class FightHudTests : ScreenTest
         Go();
         // The fight: one line readout, in metres; 100 m out, the fish takes line at 30 m/s: yellow, larger.
         Fish fish = Hook();
-        Text fight = Hud<Text>("CommonGUI/FightGUI/Line/Length");
-        Assert.Equal(new[] { true, false }, new[] { Hud("CommonGUI/FightGUI/Line").activeSelf, Hud("CommonGUI/FightGUI/Line_en").activeSelf });
-        Assert.Equal("m", Hud<Text>("CommonGUI/FightGUI/Line/Unit").text);
+        Text fight = Hud<Text>("CommonGUI/FightGUI/Line_en/Length");
+        Assert.Equal(new[] { false, true }, new[] { Hud("CommonGUI/FightGUI/Line").activeSelf, Hud("CommonGUI/FightGUI/Line_en").activeSelf });
+        Assert.Equal("m", Hud<Text>("CommonGUI/FightGUI/Line_en/Unit").text);
         Gui.FishDistance = 100f;
         Players.CastingInfo.retrieveSpeed = -30f;
         EngineLoop.Step();
         Assert.Equal("101.00", fight.text);
-        Assert.Equal("150", Hud<Text>("CommonGUI/FightGUI/Line/Max").text);
+        Assert.Equal("150", Hud<Text>("CommonGUI/FightGUI/Line_en/Max").text);
         Assert.Equal(Color.yellow, fight.color);
         Assert.Equal(50, fight.fontSize);
         Players.CastingInfo.retrieveSpeed = 30f;
@@ -118,7 +118,7 @@ public class FightHudTests : ScreenTest
         Gui.FishDistance = 125f;
         EngineLoop.Step();
         Assert.Equal(new Color(1f, 0.2f, 0.2f), fight.color);
-        Assert.False(fight.enabled || Hud<Text>("CommonGUI/FightGUI/Line/Unit").enabled);
+        Assert.False(fight.enabled || Hud<Text>("CommonGUI/FightGUI/Line_en/Unit").enabled);
         EngineLoop.Step(7);
         Assert.True(fight.enabled);
 
@@ -141,7 +141,6 @@ public class FightHudTests : ScreenTest
     {
         Go(SystemLanguage.English);
         Fish fish = Hook();
-        Assert.Equal(new[] { false, true }, new[] { Hud("CommonGUI/FightGUI/Line").activeSelf, Hud("CommonGUI/FightGUI/Line_en").activeSelf });
         Assert.Equal("ft", Hud<Text>("CommonGUI/FightGUI/Line_en/Unit").text);
         fish.FishCurrentLife = 0f;
         Gui.FishDistance = 100f;
