@@ -89,7 +89,7 @@ public class ComputerAnglerTests : EngineTest
     [Fact]
     public void TheLureKeepsItsCastingPositionThroughTheCastAndHoldsTheFishHeadInAFight()
     {
-        NPCInformation npc = Play(GameManager.GameStatusNum.Tournament);
+        NPCInformation npc = Play(GameManager.GameStatusNum.VS);
         NPCBassLure lure = npc.SummaryLure.GetComponent<NPCBassLure>();
         Vector3 castPoint = npc.m_Boat.transform.TransformPoint(0, 0, 15);
         npc.CastingInfo.lurePos = castPoint;
@@ -101,18 +101,20 @@ public class ComputerAnglerTests : EngineTest
         }
         Assert.Equal(Line.Mode.Ritriave, npc.LineInfo.mode);
 
-        // A fish on: the lure sits in its mouth, whichever rig the fish has.
+        // A fish on: the lure sits in its mouth, whichever rig the fish has: the fish prefabs' (as
+        // the host's `open Fish/Fish03` makes one) or one with the head under the body.
         FishManager fishes = Singleton<FishManager>.Instance;
-        Transform head = null;
-        foreach (string rig in new[] { "Model/Root/head", "Model/Root/body/head" })
+        Transform nested = new GameObject("Fish").transform;
+        foreach (string joint in "Model/Root/body/head".Split('/'))
         {
-            head = new GameObject("Fish").transform;
-            foreach (string joint in rig.Split('/'))
-            {
-                Transform child = new GameObject(joint).transform;
-                child.SetParent(head, false);
-                head = child;
-            }
+            Transform child = new GameObject(joint).transform;
+            child.SetParent(nested, false);
+            nested = child;
+        }
+        Transform head = null;
+        foreach (Transform joint in new[] { EngineLoop.Open("Fish/Fish03").transform.Find("Model/Root/head"), nested })
+        {
+            head = joint;
             head.root.position = castPoint + new Vector3(0, -2, 3);
             fishes.FightFish = head.root.gameObject;
             fishes.IsFighting = true;

@@ -74,8 +74,9 @@ public class StageTests : EngineTest
     {
         // Course 1, rainy, ending at 17: the evening slot of the map colours.
         Go(GameManager.CourseType.Course01, GameManager.Weather.Rainy, 17);
-        GameObject fish = new GameObject("Fish");
-        Renderer body = fish.AddComponent<MeshRenderer>();
+        // The fish on the line, as the host's `open Fish/Fish03` makes it: its body swaps material.
+        GameObject fish = EngineLoop.Open("Fish/Fish03");
+        Renderer body = fish.GetComponentInChildren<Renderer>();
         Singleton<FishManager>.Instance.FightFish = fish;
         GameObject frontWater = Singleton<StageFlow>.Instance.FrontWater.gameObject;
         FogOnCamera[] fogs = Cameras.GetComponentsInChildren<FogOnCamera>(true);
