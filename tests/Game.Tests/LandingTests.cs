@@ -34,11 +34,10 @@ public class LandingTests : ScreenTest
         Play(status, Array.FindIndex(missions, m => fits(m.getFishInfo(0))));
     }
 
-    /// <summary>Puts a fish on the line, and the stage lands it; true when the mission-clear screen shows.</summary>
+    /// <summary>Puts a fish on the line (made as the host's `open Fish/FishNN` makes it), and the stage lands it; true when the mission-clear screen shows.</summary>
     static bool Land(FT type, ST size, float kg, float cm, bool boss = false)
     {
-        Fish fish = new GameObject("Fish").AddComponent<Fish>();
-        fish.SetFishType(type);
+        Fish fish = EngineLoop.Open("Fish/Fish" + ((int)type).ToString("D2")).GetComponent<Fish>();
         fish.SizeType = size;
         fish.Weight = kg;
         fish.CentimeterSize = cm;
@@ -95,6 +94,26 @@ public class LandingTests : ScreenTest
         Assert.Equal(new[] { true, false, true, false, false }, saved.PointFishFlag.Take(5));
         Assert.Equal(3, saved.FishSizeRankingList.Count);
         Assert.Equal(new[] { true, true }, saved.WeeklyFishUpdate.Where((f, i) => i == 0 || i == 2));
+        Assert.Empty(Logs);
+    }
+
+    [Fact]
+    public void AFishOfAnotherCourseShowsItsOwnNameAndRewardsAndKeepsItsRecords()
+    {
+        // Course 2's fourth fish, the barracuda, in Japanese and then in US English.
+        Speak(SystemLanguage.Japanese);
+        GM.SetCourseType(GameManager.CourseType.Course02);
+        Play(GS.FreeFishing);
+        Land(FT.Barracuda, ST.Big, 10.5f, 100f);
+        Assert.Equal(new[] { "オニカマス", "10.50", "100.00", "145", "90" }, new[] { "Name", "Weight", "Length", "Coin", "Exp" }.Select(p => TextAt(L + p)));
+        Speak(SystemLanguage.English);
+        Land(FT.Barracuda, ST.Monster, 19f, 125f);
+        Assert.Equal(new[] { "Barracuda", "41.88", "49.21", "360", "215" }, new[] { "Name", "Weight", "Length", "Coin", "Exp" }.Select(p => TextAt(L + p)));
+        Assert.True(Shown(L + "NewRecord"));
+        SaveData.PlayerData saved = Saved();
+        Assert.Equal(new[] { 19.0, 125.0 }, new[] { saved.MaxWeight[(int)FT.Barracuda], saved.MaxLength[(int)FT.Barracuda] });
+        Assert.Equal(FT.Barracuda, saved.FishSizeRankingList[0].Fish);
+        Assert.True(GM.getPointFishFishingFlag(GameManager.CourseType.Course02, 3));
         Assert.Empty(Logs);
     }
 

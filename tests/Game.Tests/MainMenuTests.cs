@@ -203,18 +203,22 @@ public class MainMenuTests : ScreenTest
         }
         Assert.False(Shown("Aquarium/MyWaterTankGUI"));
         Assert.False(tank.GetComponent<MeshCollider>().enabled);
+        // The random fish are drawn from the table that holds every species' fish.
+        Assert.Equal(Enumerable.Range(0, (int)FishManager.FishType.Any).Select(i => (FishManager.FishType)i),
+            Resources.Load<FishPrefabTable>("Prefabs/FishPrefabTable").FishPrefab.Select(f => f.getFishType()));
 
-        // The records, longest first: a monster trevally, a big mahi-mahi, a middle black jack.
-        GM.PlayerData.SetFishRankingData(FishManager.FishType.MahiMahi, 100f, 9f);
-        GM.PlayerData.SetFishRankingData(FishManager.FishType.GiantTrevally, 150f, 45f);
-        GM.PlayerData.SetFishRankingData(FishManager.FishType.BlackJack, 50f, 2f);
+        // The records of three courses, longest first: a monster giant grouper (course 5), a big
+        // barracuda (course 2), a middle batfish (course 4).
+        GM.PlayerData.SetFishRankingData(FishManager.FishType.Barracuda, 100f, 9f);
+        GM.PlayerData.SetFishRankingData(FishManager.FishType.GiantGrouper, 150f, 45f);
+        GM.PlayerData.SetFishRankingData(FishManager.FishType.BatFish, 50f, 2f);
         Tap("Aquarium/Change");
         Assert.True(Saved().IsMyWaterTank);
         Assert.True(GM.IsAboutAquarium && GM.IsChangeAquarium);
         EngineLoop.Step();
         tank = View<AquariumFishGenerator>();
         Assert.True(Shown("Aquarium/MyWaterTankGUI"));
-        Assert.Equal(new[] { FishManager.FishType.GiantTrevally, FishManager.FishType.MahiMahi, FishManager.FishType.BlackJack },
+        Assert.Equal(new[] { FishManager.FishType.GiantGrouper, FishManager.FishType.Barracuda, FishManager.FishType.BatFish },
             tank.Roamers.Select(f => f.GetComponent<Fish>().getFishType()));
         Assert.Equal(new[] { SchoolChild.SizeType.Monster, SchoolChild.SizeType.Big, SchoolChild.SizeType.Middle }, tank.Roamers.Select(f => f.Size));
         // Between the forbidden area (4 x 0.375) and the tank's side (4), within its height (1.5).
