@@ -21,6 +21,24 @@ public class SpawnDataTests : EngineTest
             GameManager.Season.Summer, 16f, GameManager.Weather.Cloudiness), 3);
         Assert.Equal(-30f, data.FishConditionGenerationRate[0].SeasonGenerationRate.GetSeasonRate(GameManager.Season.Winter));
         Assert.Equal(FishKind.GiantTrevally, data.GetBaitWindingFishKind(0));
+
+        // Every course of the map data has its point rates, and its own fish for the bait, each
+        // with its rates, frequency and sizes.
+        BaseMapData.FreeMapData[] courses = Resources.Load<MapExcelData>("Data/MapInfo").MapInfo[0].FreeMap;
+        for (int course = 0; course < courses.Length; course++)
+        {
+            Singleton<GameManager>.Instance.SetCourseType((GameManager.CourseType)course);
+            Assert.NotNull(data.StageGenerationRate[course].GetPointCondition("Reef"));
+            for (int i = 0; i < courses[course].FishType.Length; i++)
+            {
+                FishKind kind = courses[course].FishType[i];
+                Assert.Equal(kind, data.GetBaitWindingFishKind(i));
+                Assert.Equal(kind.ToString(), data.FishConditionGenerationRate[(int)kind].Name);
+                Assert.NotEqual(-1, data.GetBaitWindingFishKindProbability(kind, Bait.Nomal));
+                Assert.NotNull(data.GetBaitWindingSizeProbability(kind, Bait.Small));
+            }
+        }
+        Assert.Empty(Logs);
     }
 
     [Fact]
