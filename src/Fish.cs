@@ -57,6 +57,15 @@ public class Fish : MonoBehaviour
 		set { mCurrentLife = Mathf.Max(value, 0f); }
 	}
 
+	/// <summary>A fish made on the stage comes into FishManager's water; the menu's aquarium has none.</summary>
+	private void Start()
+	{
+		if (Singleton<FishManager>.IsAlive)
+		{
+			Singleton<FishManager>.Instance.AddFish(this);
+		}
+	}
+
 	public MoveSelectSubPhase NowFightStatus()
 	{
 		return FightPhase;

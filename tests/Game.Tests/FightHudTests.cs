@@ -24,10 +24,10 @@ public class FightHudTests : ScreenTest
     static T Hud<T>(string path) where T : Component { return Hud(path).GetComponent<T>(); }
     static void Tap(string path) { Host.Tap(Hud(path)); EngineLoop.Step(); }
 
-    /// <summary>A fish of the first kind in the water at the position.</summary>
+    /// <summary>A fish in the water at the position, made as the host's `open Fish/Fish03` makes it.</summary>
     static Fish Water(Vector3 position)
     {
-        Fish fish = Object.Instantiate(Resources.Load<GameObject>("Prefabs/Fish/Fish00")).GetComponent<Fish>();
+        Fish fish = EngineLoop.Open("Fish/Fish03").GetComponent<Fish>();
         fish.transform.position = position;
         fish.Weight = 3f;
         return fish;
@@ -178,7 +178,8 @@ public class FightHudTests : ScreenTest
         Assert.True(Singleton<ItemManager>.Instance.UseItem(ItemManager.ItemName.Item02));
         // The pencil bait's box: 1.2 x 0.5 x 0.5 around (0, -0.5, 0); the fish is in it.
         Fish fish = Water(new Vector3(0f, -0.4f, 0f));
-        player.TargetFishIndex = Fishes.AddFish(fish);
+        // The first fish in the water: it comes in with the next frame.
+        player.TargetFishIndex = 0;
         player.Target3D = fish.gameObject;
         player.ViewportPosition = new Vector3(120f, 60f, 5f);
         EngineLoop.Step();
@@ -336,7 +337,7 @@ public class FightHudTests : ScreenTest
         LineRenderer[] lines = box.GetComponentsInChildren<LineRenderer>();
         Assert.Equal(12, lines.Length);
         Assert.All(lines, l => Assert.Equal(Color.white, l.startColor));
-        Fishes.AddFish(Water(new Vector3(0.5f, -0.5f, 0f)));
+        Water(new Vector3(0.5f, -0.5f, 0f));
         Cameras.IsFullScreen = true;
         EngineLoop.Step();
         Assert.All(lines, l => Assert.Equal(GM.FishInWireFrameColor, l.startColor));

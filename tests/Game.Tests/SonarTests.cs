@@ -5,13 +5,12 @@ using Xunit;
 
 public class SonarTests : StageScreenTest
 {
+    /// <summary>A fish of that kind made as the host's `open Fish/FishNN` makes it, where it swims.</summary>
     static Fish Swim(FishManager.FishType type, SchoolChild.SizeType size, Vector3 position)
     {
-        Fish fish = new GameObject("Fish").AddComponent<Fish>();
-        fish.SetFishType(type);
+        Fish fish = EngineLoop.Open("Fish/Fish" + ((int)type).ToString("D2")).GetComponent<Fish>();
         fish.SizeType = size;
         fish.transform.position = position;
-        Singleton<FishManager>.Instance.AddFish(fish);
         return fish;
     }
 
