@@ -11,10 +11,8 @@ public class ItemWindowTests : StageScreenTest
         GM.PlayerData.addItemPossessionNum((int)ItemManager.ItemName.Item00, 1);
         GM.PlayerData.addItemPossessionNum((int)ItemManager.ItemName.Item04, 2);
         Go();
-        // A fish in the water for the sonar, in FishManager's list as SonarTests put it.
-        Fish fish = new GameObject("Fish").AddComponent<Fish>();
-        fish.transform.position = new Vector3(0f, -2f, 5f);
-        Singleton<FishManager>.Instance.AddFish(fish);
+        // A fish in the water for the sonar.
+        EngineLoop.Open("Fish/Fish03").transform.position = new Vector3(0f, -2f, 5f);
         CommonGUI hud = Singleton<InGameGUIManager>.Instance.m_CommonGUI;
         GameObject window = View<ItemWindowGUI>().gameObject;
         Assert.False(window.activeSelf);
