@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's lure: the phase of the cast it is in, and the object whose box is its appeal
-/// range. Its flight and swimming are the lure's own motion.
+/// The player's lure: the phase of the cast it is in. Its flight and swimming are the lure's own
+/// motion.
 /// </summary>
 public class BassLure : MonoBehaviour
 {
@@ -58,7 +58,6 @@ public class BassLure : MonoBehaviour
 	}
 
 	public Phase NowPhase { get; private set; }
-	public GameObject AppealRangeCollider { get; private set; }
 
 	public void Reset()
 	{
@@ -93,9 +92,7 @@ public class BassLure : MonoBehaviour
 		casting.lurePos = transform.position;
 	}
 
-	/// <summary>The lure model whose box collider marks how far the lure's appeal reaches.</summary>
 	public void setAppealRangeCollider(GameObject lure)
 	{
-		AppealRangeCollider = lure;
 	}
 }

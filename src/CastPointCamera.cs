@@ -10,17 +10,14 @@ public class CastPointCamera : CameraBase
 
 	public bool FishFlag { get; set; }
 	public int FishArrayIndex { get; set; } = -1;
-	public bool IsTargeting { get; private set; }
 	public bool IsFullScreen { get; private set; }
 
 	public void startFishTarget()
 	{
-		IsTargeting = true;
 	}
 
 	public void endFishTarget()
 	{
-		IsTargeting = false;
 	}
 
 	public void ScreenSwitching(bool fullScreen)

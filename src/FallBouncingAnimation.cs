@@ -5,11 +5,8 @@ using UnityEngine;
 /// </summary>
 public class FallBouncingAnimation : MonoBehaviour
 {
-	public Vector3 TargetScale { get; private set; }
-
 	public void StartAnimation(Vector3 scale)
 	{
-		TargetScale = scale;
 		transform.localScale = scale;
 	}
 }

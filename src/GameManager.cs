@@ -511,7 +511,6 @@ public class GameManager : Singleton<GameManager>
 	public void AddEventData01(int value) { PlayerData.EventData01 += value; }
 	public void setEventData00(int value) { PlayerData.EventData00 = value; }
 	public void setEventData01(int value) { PlayerData.EventData01 = value; }
-	public int getEventData00() { return PlayerData.EventData00; }
 	public int getEventData01() { return PlayerData.EventData01; }
 
 	/// <summary>The bingo sheet's cells hold the first Bass3Define.BingoMax species; a catch opens its cell.</summary>

@@ -8,12 +8,8 @@ public class MissionMoveGUI : Singleton<MissionMoveGUI>
 	[SerializeField]
 	private Renderer[] m_Renderers;
 
-	public bool IsForcingRanking { get; private set; }
-
-	/// <summary>The ranking is shown again at once on its next update.</summary>
 	public void SetForcingRanking()
 	{
-		IsForcingRanking = true;
 	}
 
 	public void RenderEnabled(bool enabled)

@@ -35,7 +35,6 @@ public class Player : MonoBehaviour
 	public Vector3 ViewportPosition { get; set; }
 	public bool IsLineDistDrawDelay { get; set; }
 	public int FishGetNum { get; set; }
-	public float Stamina { get; private set; }
 	public bool IsCastThrow { get; private set; }
 
 	public GameObject Cast_Point
@@ -46,11 +45,6 @@ public class Player : MonoBehaviour
 	public bool[] GetFishFlag
 	{
 		get { return mGetFishFlag; }
-	}
-
-	void Start()
-	{
-		Stamina = Singleton<PlayerManager>.Instance.PlayerInfoData.PlayerStamina.DefaultStamina;
 	}
 
 	/// <summary>The line out: from the boat to the lure.</summary>
@@ -65,11 +59,8 @@ public class Player : MonoBehaviour
 		m_PlayerModel.SetMotionSpeed(speed);
 	}
 
-	/// <summary>A landed fish gives back stamina, up to the maximum.</summary>
 	public void UpdateStamina()
 	{
-		PlayerStamina stamina = Singleton<PlayerManager>.Instance.PlayerInfoData.PlayerStamina;
-		Stamina = Mathf.Min(Stamina + stamina.GameRecoveryStamina, stamina.MaxStamina);
 	}
 
 	/// <summary>

@@ -11,9 +11,6 @@ public class SchoolController : MonoBehaviour
 	protected Vector3[] mPosBuffer = new Vector3[0];
 	protected float mBaseArea;
 
-	public List<SchoolChild> Roamers { get { return _roamers; } }
-	public float BaseArea { get { return mBaseArea; } }
-
 	protected void Awake()
 	{
 	}

@@ -19,9 +19,6 @@ public class SoundManager : Singleton<SoundManager>
 	[SerializeField]
 	private AudioSource[] m_BGMSource = new AudioSource[2];
 
-	public AudioSource SESource { get { return m_SESource; } }
-	public AudioSource BGMSource(BGMType type) { return m_BGMSource[(int)type]; }
-
 	public void PlaySE(string name)
 	{
 		AudioClip clip = Resources.Load<AudioClip>(SoundPath + name);

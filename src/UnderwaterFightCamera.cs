@@ -12,17 +12,12 @@ public class UnderwaterFightCamera : CameraBase
 		LineBreak,
 	}
 
-	public Phase HookOffCameraMode { get; private set; }
-	public float MoveTime { get; private set; }
-
 	public void SetHookOffCameraMode(Phase value)
 	{
-		HookOffCameraMode = value;
 	}
 
 	public void InitMoveTime()
 	{
-		MoveTime = 0f;
 	}
 
 	void Awake()

@@ -5,11 +5,7 @@ using UnityEngine;
 /// </summary>
 public class VirtualPad : Singleton<VirtualPad>
 {
-	public Vector2 AnalogKeyPoint { get; private set; }
-
-	/// <summary>Puts the pad's stick back to its centre.</summary>
 	public void setInitAnalogKeyPoint()
 	{
-		AnalogKeyPoint = Vector2.zero;
 	}
 }

@@ -167,8 +167,8 @@ public class FightHudTests : ScreenTest
         Assert.False(Hud("CommonGUI/BackButton").activeSelf);
 
         Tap("CommonGUI/CameraFrame/FullScreenButton");
-        Assert.Equal("seButton", sound.SESource.lastPlayed.name);
-        Assert.Equal("bgmUnder", sound.BGMSource(SoundManager.BGMType.Primary).clip.name);
+        Assert.Equal("seButton", Part<AudioSource>(sound.gameObject, "m_SESource").lastPlayed.name);
+        Assert.Equal("bgmUnder", Part<AudioSource>(sound.gameObject, "m_BGMSource0").clip.name);
         Assert.True(Cameras.IsFullScreen && Cameras.getCastPointCamera().IsFullScreen);
         Assert.Same(Cameras.getCastPointCamera(), Cameras.getCurrentCamera());
         Near(Vector3.zero, mask.position);
@@ -179,7 +179,7 @@ public class FightHudTests : ScreenTest
         Assert.False(Hud("CommonGUI/CameraFrame/FullScreenButton").activeSelf);
 
         Tap("CommonGUI/BackButton");
-        Assert.Equal("bgmFishing", sound.BGMSource(SoundManager.BGMType.Primary).clip.name);
+        Assert.Equal("bgmFishing", Part<AudioSource>(sound.gameObject, "m_BGMSource0").clip.name);
         Assert.False(Cameras.IsFullScreen || Cameras.getCastPointCamera().IsFullScreen);
         Near(new Vector3(-300f, 160f, 0f), mask.position);
         Assert.Equal(new Vector2(320f, 180f), ((RectTransform)mask).sizeDelta);
@@ -222,7 +222,7 @@ public class FightHudTests : ScreenTest
         Near(new Vector3(-260f, 180f, 0f), marker.transform.position);
 
         Tap("CommonGUI/CameraFrame/FrameButton");
-        Assert.True(camera.FishFlag && camera.IsTargeting);
+        Assert.True(camera.FishFlag);
         Assert.Equal(player.TargetFishIndex, camera.FishArrayIndex);
         Assert.Equal(Color.yellow, marker.color);
         Assert.True(Hud("CommonGUI/CameraFrame/TargetText").activeSelf);
@@ -245,7 +245,7 @@ public class FightHudTests : ScreenTest
         Fishes.fishRangeBox.SendMessage("changeBox");
         EngineLoop.Step();
         Assert.Equal(-1, player.TargetFishIndex);
-        Assert.False(camera.FishFlag || camera.IsTargeting);
+        Assert.False(camera.FishFlag);
         Assert.Equal(Color.white, marker.color);
         Assert.True(Hud("CommonGUI/CameraFrame/FrameButton").activeSelf);
         Assert.False(Hud("CommonGUI/CameraFrame/TargetText").activeSelf);
@@ -273,7 +273,7 @@ public class FightHudTests : ScreenTest
         Assert.Equal(FishLogGUI.OpenType.PauseState, fishLog.Type);
         Assert.Equal(TextOf("Text/jp/common/fish_name_00") + "  3.25kg  47.75cm", Hud<Text>("CommonGUI/FishLogGUI/List").text);
         Assert.False(GM.NpcPauseFlag || Singleton<StageFlow>.Instance.IsTimeTimer);
-        Assert.Equal("seButton", Singleton<SoundManager>.Instance.SESource.lastPlayed.name);
+        Assert.Equal("seButton", Part<AudioSource>(Singleton<SoundManager>.Instance.gameObject, "m_SESource").lastPlayed.name);
         Tap("CommonGUI/FishLogGUI/Close");
         Assert.False(fishLog.gameObject.activeSelf);
         Assert.True(Singleton<StageFlow>.Instance.IsTimeTimer);

@@ -155,17 +155,17 @@ public class LandingTests : ScreenTest
         Land(FT.GiantTrevally, ST.Small, 3f, 45f);
         Land(FT.BlackJack, ST.Small, 3f, 45f);
         Assert.Equal(new[] { true, false, true }, new[] { 0, 1, 2 }.Select(GM.getTempHoleBingo));
-        Assert.Equal(0, GM.getEventData00());
+        Assert.Equal(0, GM.PlayerData.EventData00);
         Land(FT.BluefinTrevally, ST.Small, 1f, 35f);
         // The top row is full: one line; event points are the catches' experience.
-        Assert.Equal(new[] { 1, 20 + 12 + 10 }, new[] { GM.getEventData00(), GM.getEventData01() });
+        Assert.Equal(new[] { 1, 20 + 12 + 10 }, new[] { GM.PlayerData.EventData00, GM.getEventData01() });
 
         // Next week the monster party: monsters counted, the heaviest kept in hundredths.
         Day(7 * 4);
         Land(FT.GiantTrevally, ST.Monster, 50.255f, 150f);
         Land(FT.GiantTrevally, ST.Big, 60f, 160f);
         Land(FT.GiantTrevally, ST.Monster, 45f, 140f);
-        Assert.Equal(new[] { 2, 5025 }, new[] { GM.getEventData00(), GM.getEventData01() });
+        Assert.Equal(new[] { 2, 5025 }, new[] { GM.PlayerData.EventData00, GM.getEventData01() });
         Assert.False(GM.getTempHoleBingo(0));
         Assert.Equal(2, Saved().EventData00);
     }

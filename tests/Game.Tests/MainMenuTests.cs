@@ -131,7 +131,7 @@ public class MainMenuTests : ScreenTest
         Assert.Contains("\"Money\":300", Singleton<NCMBEventManager>.Instance.CloudData);
         Tap("CourseReleaseGUI/Complete/OK");
         Assert.False(gui.gameObject.activeSelf);
-        Assert.Equal("seButton", Singleton<SoundManager>.Instance.SESource.lastPlayed.name);
+        Assert.Equal("seButton", Part<AudioSource>(Singleton<SoundManager>.Instance.gameObject, "m_SESource").lastPlayed.name);
     }
 
     [Fact]
@@ -194,9 +194,9 @@ public class MainMenuTests : ScreenTest
         Start();
         AquariumFishGenerator tank = View<AquariumFishGenerator>();
         Transform[] points = tank.GetComponentInChildren<FishCreatePosManager>().FishCreatePos;
-        Assert.Equal(8, tank.Roamers.Count);
-        Assert.Equal(8, tank.Roamers.Select(f => f.basePos).Distinct().Count());
-        foreach (SchoolChild fish in tank.Roamers)
+        Assert.Equal(8, tank.GetComponentsInChildren<SchoolChild>().Length);
+        Assert.Equal(8, tank.GetComponentsInChildren<SchoolChild>().Select(f => f.basePos).Distinct().Count());
+        foreach (SchoolChild fish in tank.GetComponentsInChildren<SchoolChild>())
         {
             Assert.Same(tank, fish._spawner);
             Assert.Contains(points, p => Flat(p.position) == Flat(fish.transform.position));
@@ -219,10 +219,10 @@ public class MainMenuTests : ScreenTest
         tank = View<AquariumFishGenerator>();
         Assert.True(Shown("Aquarium/MyWaterTankGUI"));
         Assert.Equal(new[] { FishManager.FishType.GiantGrouper, FishManager.FishType.Barracuda, FishManager.FishType.BatFish },
-            tank.Roamers.Select(f => f.GetComponent<Fish>().getFishType()));
-        Assert.Equal(new[] { SchoolChild.SizeType.Monster, SchoolChild.SizeType.Big, SchoolChild.SizeType.Middle }, tank.Roamers.Select(f => f.Size));
+            tank.GetComponentsInChildren<SchoolChild>().Select(f => f.GetComponent<Fish>().getFishType()));
+        Assert.Equal(new[] { SchoolChild.SizeType.Monster, SchoolChild.SizeType.Big, SchoolChild.SizeType.Middle }, tank.GetComponentsInChildren<SchoolChild>().Select(f => f.Size));
         // Between the forbidden area (4 x 0.375) and the tank's side (4), within its height (1.5).
-        foreach (SchoolChild fish in tank.Roamers)
+        foreach (SchoolChild fish in tank.GetComponentsInChildren<SchoolChild>())
         {
             Vector3 offset = fish.transform.position - tank.transform.position;
             Assert.InRange(Flat(offset).magnitude, 1.5f - 1e-4f, 4f + 1e-4f);
@@ -232,7 +232,7 @@ public class MainMenuTests : ScreenTest
         Tap("Aquarium/Change");
         Assert.False(Saved().IsMyWaterTank);
         EngineLoop.Step();
-        Assert.Equal(8, View<AquariumFishGenerator>().Roamers.Count);
+        Assert.Equal(8, View<AquariumFishGenerator>().GetComponentsInChildren<SchoolChild>().Length);
     }
 
     [Fact]

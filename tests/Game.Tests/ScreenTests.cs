@@ -108,7 +108,7 @@ public class ScreenTests : ScreenTest
         GameObject view = EngineLoop.Open("HowToPlayGUI");
         view.GetComponent<HowToPlayGUI>().Open();
         EngineLoop.Step();
-        AudioSource se = Singleton<SoundManager>.Instance.SESource;
+        AudioSource se = Part<AudioSource>(Singleton<SoundManager>.Instance.gameObject, "m_SESource");
         AudioClip opened = se.lastPlayed;
         tk2dButton skip = Part<tk2dButton>(view, "Window/Skip");
         skip.PressDown();
