@@ -15,9 +15,12 @@ public class Boat : MonoBehaviour
 	void Awake()
 	{
 		mStartPosition = transform.position;
-		if (m_IsMenu) {
+		if (m_IsMenu)
+		{
 			Singleton<BoatManager>.Instance.RegisterBoatMenu(this);
-		} else {
+		}
+		else
+		{
 			Singleton<BoatManager>.Instance.RegisterBoat(this);
 		}
 	}

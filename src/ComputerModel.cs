@@ -16,7 +16,8 @@ public class ComputerModel : MonoBehaviour
 	void Awake()
 	{
 		m_NPCInformation.RegisterPlayer(this);
-		if (!IsVersus()) {
+		if (!IsVersus())
+		{
 			// 対戦相手のいないモード(フリーフィッシング、ソロミッション)には出ない
 			m_NPCInformation.gameObject.SetActive(false);
 		}
@@ -37,7 +38,8 @@ public class ComputerModel : MonoBehaviour
 	private static bool IsVersus()
 	{
 		GameManager game = Singleton<GameManager>.Instance;
-		if (game.GameStatus == GameManager.GameStatusNum.Tournament) {
+		if (game.GameStatus == GameManager.GameStatusNum.Tournament)
+		{
 			return true;
 		}
 		return (game.GameStatus == GameManager.GameStatusNum.Mission || game.GameStatus == GameManager.GameStatusNum.VS)

@@ -145,8 +145,10 @@ public class FishManager : Singleton<FishManager>
 	/// <summary>The index of the first fish inside the fish range box, or -1.</summary>
 	public int checkFishBox()
 	{
-		for (int i = 0; i < mFish.Count; i++) {
-			if (checkFishBox(i)) {
+		for (int i = 0; i < mFish.Count; i++)
+		{
+			if (checkFishBox(i))
+			{
 				return i;
 			}
 		}
@@ -156,7 +158,8 @@ public class FishManager : Singleton<FishManager>
 	public bool checkFishBox(int index)
 	{
 		Fish fish = getFish(index);
-		if (fish == null || fishRangeBox == null) {
+		if (fish == null || fishRangeBox == null)
+		{
 			return false;
 		}
 		Transform box = fishRangeBox.transform;
@@ -180,10 +183,12 @@ public class FishManager : Singleton<FishManager>
 
 	private void SetFightFishMaterial(Material material)
 	{
-		if (!mFightFish) {
+		if (!mFightFish)
+		{
 			return;
 		}
-		foreach (Renderer renderer in mFightFish.GetComponentsInChildren<Renderer>()) {
+		foreach (Renderer renderer in mFightFish.GetComponentsInChildren<Renderer>())
+		{
 			renderer.sharedMaterial = material;
 		}
 	}
@@ -191,7 +196,8 @@ public class FishManager : Singleton<FishManager>
 	/// <summary>The fish on the line is shown bigger under an underwater camera.</summary>
 	public void ChangeFishScale(StageCameraManager.CameraType cameraType)
 	{
-		if (!mFightFish) {
+		if (!mFightFish)
+		{
 			return;
 		}
 		bool under = Singleton<StageCameraManager>.Instance.GetCameraBase(cameraType).IsUnderWaterCamera;

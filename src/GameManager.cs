@@ -198,7 +198,8 @@ public class GameManager : Singleton<GameManager>
 	void Awake()
 	{
 		DontDestroyOnLoad(gameObject);
-		if (mPlayerData == null) {
+		if (mPlayerData == null)
+		{
 			Load();
 		}
 	}
@@ -214,8 +215,10 @@ public class GameManager : Singleton<GameManager>
 
 	public SaveData.PlayerData PlayerData
 	{
-		get {
-			if (mPlayerData == null) {
+		get
+		{
+			if (mPlayerData == null)
+			{
 				Load();
 			}
 			return mPlayerData;
@@ -225,13 +228,15 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>Reads the save; with none yet, a new player starts with the first coins, the starter lures and rod.</summary>
 	public void Load()
 	{
-		if (File.Exists(SavePath)) {
+		if (File.Exists(SavePath))
+		{
 			mPlayerData = JsonMapper.ToObject<SaveData.PlayerData>(File.ReadAllText(SavePath));
 			return;
 		}
 		mPlayerData = new SaveData.PlayerData();
 		mPlayerData.Money = Bass3Define.FastStartCoin;
-		for (int i = 0; i < mPlayerData.LureLv.Length; i++) {
+		for (int i = 0; i < mPlayerData.LureLv.Length; i++)
+		{
 			mPlayerData.LureLv[i] = Singleton<DefineTable>.Instance.LureParame.GetInitLureSet(i) ? 1 : 0;
 		}
 		mPlayerData.TacklePurchased[0] = true;
@@ -287,26 +292,33 @@ public class GameManager : Singleton<GameManager>
 		int add = Mathf.RoundToInt(exp * Singleton<DefineTable>.Instance.PlayerParame.GetEXPCorrection(data.Level));
 		data.Exp = Mathf.Min(data.Exp + add, Bass3Define.ExpMax);
 		bool levelUp = false;
-		if (data.Exp >= NeedExp(data.Level)) {
+		if (data.Exp >= NeedExp(data.Level))
+		{
 			data.Exp -= NeedExp(data.Level);
 			data.Level++;
 			levelUp = true;
-			for (int i = 0; i < Tackle_Status.Length; i++) {
-				if (Tackle_Status[i].ReleaseLevel == data.Level) {
+			for (int i = 0; i < Tackle_Status.Length; i++)
+			{
+				if (Tackle_Status[i].ReleaseLevel == data.Level)
+				{
 					getTackle = true;
 					data.TacklePurchased[i] = true;
 				}
 			}
-			for (int i = 0; i < data.CourseRelease.Length; i++) {
-				if (Bass3Define.OpenNeedLv[i] == data.Level) {
+			for (int i = 0; i < data.CourseRelease.Length; i++)
+			{
+				if (Bass3Define.OpenNeedLv[i] == data.Level)
+				{
 					data.CourseRelease[i] = true;
 					courseRelease = true;
 				}
 			}
 		}
 		PlayerRank[] ranks = PlayerInfo.PlayerRank;
-		for (int i = 0; i < ranks.Length; i++) {
-			if (data.Level >= ranks[i].ReleaseLv) {
+		for (int i = 0; i < ranks.Length; i++)
+		{
+			if (data.Level >= ranks[i].ReleaseLv)
+			{
 				data.PlayerRank = i;
 			}
 		}
@@ -340,7 +352,8 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>The mission being played, from the map data of the course (VS missions from its VS data).</summary>
 	public MissionInfoTbl.MissionInfo GetMissionInformation
 	{
-		get {
+		get
+		{
 			MapMissionInfo[] missions = GameStatus == GameStatusNum.VS ? MapData.VSInfo : MapData.MissionInfo;
 			return missions[(int)mCourseType].MissionInfoTbl[MissionIndex].getFishInfo(0);
 		}
@@ -360,11 +373,14 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>[course, slot]: the number of the fish at each slot of the course's fish list.</summary>
 	public int[,] GetFishFlgData
 	{
-		get {
+		get
+		{
 			BaseMapData.FreeMapData[] free = MapData.MapInfo[0].FreeMap;
 			int[,] data = new int[free.Length, 5];
-			for (int c = 0; c < free.Length; c++) {
-				for (int i = 0; i < 5 && i < free[c].FishType.Length; i++) {
+			for (int c = 0; c < free.Length; c++)
+			{
+				for (int i = 0; i < 5 && i < free[c].FishType.Length; i++)
+				{
 					data[c, i] = (int)free[c].FishType[i];
 				}
 			}
@@ -434,7 +450,8 @@ public class GameManager : Singleton<GameManager>
 	/// </summary>
 	public void setQuestFish(FishManager.FishType fish, SchoolChild.SizeType size)
 	{
-		if (Array.IndexOf(GetFreeMapInfoPoint().FishType, fish) < 0) {
+		if (Array.IndexOf(GetFreeMapInfoPoint().FishType, fish) < 0)
+		{
 			return;
 		}
 		FreeQuestConditions star = size == SchoolChild.SizeType.Monster ? FreeQuestConditions.ThreeStar
@@ -475,7 +492,8 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>Keeps the week's heaviest catch of the species; true when this catch is it.</summary>
 	public bool setWeeklyFishData(int fish, float weight, float length)
 	{
-		if (weight <= PlayerData.WeeklyFishWeight[fish]) {
+		if (weight <= PlayerData.WeeklyFishWeight[fish])
+		{
 			return false;
 		}
 		PlayerData.WeeklyFishWeight[fish] = weight;
@@ -495,9 +513,11 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>The event of the day: each event runs for Bass3Define.EventHoldingPeriod days in turn.</summary>
 	public EventType CurrentEvent
 	{
-		get {
+		get
+		{
 			int no = Singleton<NCMBEventManager>.Instance.EventCourseDay / Bass3Define.EventHoldingPeriod % Bass3Define.EventNum;
-			if (PlayerData.EventNo != no) {
+			if (PlayerData.EventNo != no)
+			{
 				PlayerData.EventNo = no;
 				PlayerData.EventData00 = 0;
 				PlayerData.EventData01 = 0;
@@ -517,7 +537,8 @@ public class GameManager : Singleton<GameManager>
 	public void setHoleBingo(Fish fish)
 	{
 		int cell = (int)fish.getFishType();
-		if (cell < Bass3Define.BingoMax) {
+		if (cell < Bass3Define.BingoMax)
+		{
 			PlayerData.HoleBingo[cell] = true;
 		}
 	}
@@ -540,7 +561,8 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>When the last login bonus was given.</summary>
 	public DateTime BonusDayTime
 	{
-		get {
+		get
+		{
 			DateTime day;
 			return DateTime.TryParse(PlayerData.BonusDay, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out day) ? day : DateTime.MinValue;
 		}
@@ -564,7 +586,8 @@ public class GameManager : Singleton<GameManager>
 
 	public void LoadNextScene(string sceneName)
 	{
-		if (sceneName == MainMenuScene) {
+		if (sceneName == MainMenuScene)
+		{
 			GameStatus = GameStatusNum.MainMenu;
 		}
 		SceneManager.LoadScene(sceneName);
@@ -573,7 +596,8 @@ public class GameManager : Singleton<GameManager>
 	/// <summary>Loads the stage; from the menu's conditions screen that is free fishing.</summary>
 	public void LoadGameScene()
 	{
-		if (GameStatus == GameStatusNum.MainMenu) {
+		if (GameStatus == GameStatusNum.MainMenu)
+		{
 			GameStatus = GameStatusNum.FreeFishing;
 		}
 		SceneManager.LoadScene(GameScene);

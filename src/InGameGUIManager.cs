@@ -50,7 +50,8 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 	/// <summary>Closes the screen open over the HUD.</summary>
 	public void CloseGUI()
 	{
-		if (mOpenGUI != null) {
+		if (mOpenGUI != null)
+		{
 			mOpenGUI.Close();
 			mOpenGUI = null;
 		}
@@ -63,19 +64,23 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 	/// </summary>
 	void Update()
 	{
-		if (!m_CommonGUI.IsTargetItem) {
+		if (!m_CommonGUI.IsTargetItem)
+		{
 			m_CommonGUI.startTargetMode();
 		}
-		if (!m_CommonGUI.IsTargetItem) {
+		if (!m_CommonGUI.IsTargetItem)
+		{
 			return;
 		}
-		if (!Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA)) {
+		if (!Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA))
+		{
 			m_CommonGUI.endTargetTimeUp();
 			return;
 		}
 		Player player = Singleton<PlayerManager>.Instance.Player;
 		Fish fish = Singleton<FishManager>.Instance.getFish(player.TargetFishIndex);
-		if (fish != null) {
+		if (fish != null)
+		{
 			m_CommonGUI.TargetDist = Vector3.Distance(player.Cast_Point.transform.position, fish.transform.position);
 			m_CommonGUI.TargetDistMax = Bass3Define.MaxTargetRange;
 		}

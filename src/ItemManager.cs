@@ -68,7 +68,8 @@ public class ItemManager : Singleton<ItemManager>
 	public bool UseItem(ItemName item)
 	{
 		int num = (int)item;
-		if (Singleton<GameManager>.Instance.PlayerData.getItemPossessionNum(num) <= 0) {
+		if (Singleton<GameManager>.Instance.PlayerData.getItemPossessionNum(num) <= 0)
+		{
 			return false;
 		}
 		Singleton<GameManager>.Instance.PlayerData.addItemPossessionNum(num, -1);
@@ -79,12 +80,15 @@ public class ItemManager : Singleton<ItemManager>
 
 	void Update()
 	{
-		for (int i = 0; i < ItemTimer.Length; i++) {
-			if (!FlagCheckNum(i)) {
+		for (int i = 0; i < ItemTimer.Length; i++)
+		{
+			if (!FlagCheckNum(i))
+			{
 				continue;
 			}
 			ItemTimer[i] -= Time.deltaTime;
-			if (ItemTimer[i] <= 0f) {
+			if (ItemTimer[i] <= 0f)
+			{
 				ItemTimer[i] = 0f;
 				mItemFlag &= ~Bass3Define.ItemFlags[i];
 			}

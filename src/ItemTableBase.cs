@@ -13,7 +13,8 @@ public class ItemTableBase
 	public Dictionary<int, ItemInfo> GetTable()
 	{
 		Dictionary<int, ItemInfo> table = new Dictionary<int, ItemInfo>();
-		for (int i = 0; i < m_Items.Length; i++) {
+		for (int i = 0; i < m_Items.Length; i++)
+		{
 			table.Add(i, m_Items[i]);
 		}
 		return table;

@@ -61,7 +61,8 @@ public class LureStrengtheningDialogGUI : MonoBehaviour
 	{
 		int price = Price(Singleton<GameManager>.Instance.PlayerData.getLureLv(mLureIndex));
 		// コインが足りない
-		if (Singleton<GameManager>.Instance.PlayerMoney < price) {
+		if (Singleton<GameManager>.Instance.PlayerMoney < price)
+		{
 			Singleton<SoundManager>.Instance.PlaySE("seCancel");
 			m_BuyCoinshortWindow.SetActive(true);
 			gameObject.SetActive(false);

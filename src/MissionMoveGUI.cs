@@ -14,7 +14,8 @@ public class MissionMoveGUI : Singleton<MissionMoveGUI>
 
 	public void RenderEnabled(bool enabled)
 	{
-		for (int i = 0; i < m_Renderers.Length; i++) {
+		for (int i = 0; i < m_Renderers.Length; i++)
+		{
 			m_Renderers[i].enabled = enabled;
 		}
 	}

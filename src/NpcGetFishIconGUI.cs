@@ -10,7 +10,8 @@ public class NpcGetFishIconGUI : Singleton<NpcGetFishIconGUI>
 
 	public void HideSprite(bool show)
 	{
-		for (int i = 0; i < m_Icons.Length; i++) {
+		for (int i = 0; i < m_Icons.Length; i++)
+		{
 			m_Icons[i].gameObject.SetActive(show);
 		}
 	}

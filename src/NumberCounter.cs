@@ -16,7 +16,8 @@ public class NumberCounter : MonoBehaviour
 	public void SetNum(int num)
 	{
 		int rest = Mathf.Abs(num);
-		for (int i = m_Digits.Length - 1; i >= 0; i--) {
+		for (int i = m_Digits.Length - 1; i >= 0; i--)
+		{
 			int place = m_Digits.Length - 1 - i;
 			m_Digits[i].SetSprite(m_SpritePrefix + (rest % 10));
 			m_Digits[i].gameObject.SetActive(m_ZeroFill || place == 0 || rest > 0);

@@ -98,7 +98,8 @@ public class PlayerManager : Singleton<PlayerManager>
 
 	public void setFishKind(FishManager.FishType type)
 	{
-		if (!mFishKind.Contains(type)) {
+		if (!mFishKind.Contains(type))
+		{
 			mFishKind.Add(type);
 		}
 	}

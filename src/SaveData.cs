@@ -98,7 +98,8 @@ public class SaveData
 			data.FishWeight = weight;
 			int index = FishSizeRankingList.FindIndex(r => r.FishLength < size);
 			FishSizeRankingList.Insert(index < 0 ? FishSizeRankingList.Count : index, data);
-			if (FishSizeRankingList.Count > FishSizeRankingMax) {
+			if (FishSizeRankingList.Count > FishSizeRankingMax)
+			{
 				FishSizeRankingList.RemoveAt(FishSizeRankingMax);
 			}
 		}

@@ -10,11 +10,14 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 
 	public static T Instance
 	{
-		get {
-			if (mInstance == null) {
+		get
+		{
+			if (mInstance == null)
+			{
 				mInstance = FindObjectOfType<T>(true);
 			}
-			if (mInstance == null) {
+			if (mInstance == null)
+			{
 				GameObject prefab = Resources.Load<GameObject>("Prefabs/" + typeof(T).Name);
 				GameObject obj = prefab != null ? Instantiate(prefab) : new GameObject(typeof(T).Name);
 				obj.name = typeof(T).Name;

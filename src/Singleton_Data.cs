@@ -7,8 +7,10 @@ public class Singleton_Data<T> where T : class, new()
 
 	public static T Instance
 	{
-		get {
-			if (mInstance == null) {
+		get
+		{
+			if (mInstance == null)
+			{
 				mInstance = new T();
 			}
 			return mInstance;

@@ -23,7 +23,8 @@ public class SonarManager : Singleton<SonarManager>
 	{
 		// 増えた魚にアイコンを付ける
 		Fish fish = Singleton<FishManager>.Instance.getFish(mSonarIcon.Count);
-		while (fish != null) {
+		while (fish != null)
+		{
 			SonarIcon icon = Instantiate(m_SonarIcon, m_SonarIcon.transform.parent);
 			icon.name = "FishIcon" + mSonarIcon.Count;
 			icon.setTargetFishIndex(mSonarIcon.Count, fish.getFishType(), fish.SizeType);

@@ -22,7 +22,8 @@ public class SoundManager : Singleton<SoundManager>
 	public void PlaySE(string name)
 	{
 		AudioClip clip = Resources.Load<AudioClip>(SoundPath + name);
-		if (clip == null) {
+		if (clip == null)
+		{
 			Debug.LogError("SoundManager: no sound " + name);
 			return;
 		}
@@ -35,14 +36,17 @@ public class SoundManager : Singleton<SoundManager>
 	public void PlayFadeBGM(string name, BGMType type, float fadeTime)
 	{
 		AudioClip clip = Resources.Load<AudioClip>(SoundPath + name);
-		if (clip == null) {
+		if (clip == null)
+		{
 			Debug.LogError("SoundManager: no sound " + name);
 			return;
 		}
 		StopAllCoroutines();
 		AudioSource source = m_BGMSource[(int)type];
-		for (int i = 0; i < m_BGMSource.Length; i++) {
-			if (m_BGMSource[i] != source) {
+		for (int i = 0; i < m_BGMSource.Length; i++)
+		{
+			if (m_BGMSource[i] != source)
+			{
 				StartCoroutine(Fade(m_BGMSource[i], 0f, fadeTime, true));
 			}
 		}
@@ -56,12 +60,14 @@ public class SoundManager : Singleton<SoundManager>
 	private IEnumerator Fade(AudioSource source, float to, float fadeTime, bool stopAtEnd)
 	{
 		float from = source.volume;
-		for (float t = 0f; t < fadeTime; t += Time.deltaTime) {
+		for (float t = 0f; t < fadeTime; t += Time.deltaTime)
+		{
 			source.volume = Mathf.Lerp(from, to, t / fadeTime);
 			yield return null;
 		}
 		source.volume = to;
-		if (stopAtEnd) {
+		if (stopAtEnd)
+		{
 			source.Stop();
 		}
 	}

@@ -56,7 +56,8 @@ public class StageFlow : Singleton<StageFlow>
 	/// <summary>The stage opens on the player's camera and the course's map once every camera has registered.</summary>
 	private IEnumerator WaitCameraPreparation()
 	{
-		while (!Singleton<StageCameraManager>.Instance.isCompletePreparation()) {
+		while (!Singleton<StageCameraManager>.Instance.isCompletePreparation())
+		{
 			yield return null;
 		}
 		Singleton<StageCameraManager>.Instance.ChangeCamera(StageCameraManager.CameraType.PlayerCamera);
@@ -67,7 +68,8 @@ public class StageFlow : Singleton<StageFlow>
 
 	void Update()
 	{
-		if (IsTimeTimer) {
+		if (IsTimeTimer)
+		{
 			mGameTime += Time.deltaTime;
 		}
 	}

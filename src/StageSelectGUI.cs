@@ -24,7 +24,8 @@ public class StageSelectGUI : MonoBehaviour
 
 	void Start()
 	{
-		for (int i = 0; i < m_CourseButton.Length; i++) {
+		for (int i = 0; i < m_CourseButton.Length; i++)
+		{
 			int course = i;
 			m_CourseButton[i].ButtonPressedEvent += (button) => SelectCourse(course);
 		}
@@ -34,11 +35,14 @@ public class StageSelectGUI : MonoBehaviour
 	void SelectCourse(int course)
 	{
 		Singleton<SoundManager>.Instance.PlaySE("seButton");
-		if (Singleton<GameManager>.Instance.PlayerData.CourseRelease[course]) {
+		if (Singleton<GameManager>.Instance.PlayerData.CourseRelease[course])
+		{
 			Singleton<GameManager>.Instance.SetCourseType((GameManager.CourseType)course);
 			gameObject.SetActive(false);
 			m_ConditionSelectGUI.SetActive(true);
-		} else {
+		}
+		else
+		{
 			m_CourseReleaseGUI.Open(course);
 		}
 	}
@@ -46,7 +50,8 @@ public class StageSelectGUI : MonoBehaviour
 	/// <summary>Shows the lock on each course not yet released; CourseReleaseGUI sends it after a purchase.</summary>
 	void SettingLockGUI()
 	{
-		for (int i = 0; i < m_LockIcon.Length; i++) {
+		for (int i = 0; i < m_LockIcon.Length; i++)
+		{
 			m_LockIcon[i].SetActive(!Singleton<GameManager>.Instance.PlayerData.CourseRelease[i]);
 		}
 	}

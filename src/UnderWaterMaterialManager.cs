@@ -15,7 +15,8 @@ public class UnderWaterMaterialManager : Singleton<UnderWaterMaterialManager>
 	public void MaterialUpdate()
 	{
 		bool under = Singleton<StageCameraManager>.Instance.getCurrentCamera().IsUnderWaterCamera;
-		for (int i = 0; i < m_Renderers.Length; i++) {
+		for (int i = 0; i < m_Renderers.Length; i++)
+		{
 			m_Renderers[i].sharedMaterial = under ? m_UnderWaterMaterial : m_AquaticMaterial;
 		}
 	}

@@ -21,12 +21,16 @@ public static class Utility
 	public static int[] MultipleRandom(int count, int min, int max)
 	{
 		int[] pool = new int[max - min];
-		for (int i = 0; i < pool.Length; i++) {
+		for (int i = 0; i < pool.Length; i++)
+		{
 			pool[i] = min + i;
 		}
-		for (int i = pool.Length - 1; i > 0; i--) {
+		for (int i = pool.Length - 1; i > 0; i--)
+		{
 			int j = UnityEngine.Random.Range(0, i + 1);
-			int tmp = pool[i]; pool[i] = pool[j]; pool[j] = tmp;
+			int tmp = pool[i];
+			pool[i] = pool[j];
+			pool[j] = tmp;
 		}
 		int[] result = new int[Mathf.Min(count, pool.Length)];
 		System.Array.Copy(pool, result, result.Length);
