@@ -6,7 +6,7 @@ using UnityEngine;
 public class LureIconSelect : MonoBehaviour
 {
 	[SerializeField]
-	private int LureIndex;
+	private int m_LureIndex;
 	[SerializeField]
 	private GameObject m_SelectCursor;
 	[SerializeField]
@@ -16,9 +16,9 @@ public class LureIconSelect : MonoBehaviour
 
 	public void pushLureIcon()
 	{
-		Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure = (BassLure.LureType)LureIndex;
+		Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure = (BassLure.LureType)m_LureIndex;
 
-		Transform icon = m_LureEquip.transform.Find("Icon_" + Singleton_Data<LureSegmentManager>.Instance.Get_DisplayNumber(LureIndex));
+		Transform icon = m_LureEquip.transform.Find("Icon_" + Singleton_Data<LureSegmentManager>.Instance.Get_DisplayNumber(m_LureIndex));
 		m_SelectCursor.transform.localPosition = new Vector3(icon.localPosition.x, icon.localPosition.y, m_SelectCursor.transform.localPosition.z);
 
 		m_EquipWindow.ChangeText();
