@@ -96,8 +96,16 @@ public class SaveData
 			data.Fish = fish;
 			data.FishLength = size;
 			data.FishWeight = weight;
-			int index = FishSizeRankingList.FindIndex(r => r.FishLength < size);
-			FishSizeRankingList.Insert(index < 0 ? FishSizeRankingList.Count : index, data);
+			int index = FishSizeRankingList.Count;
+			for (int i = 0; i < FishSizeRankingList.Count; i++)
+			{
+				if (FishSizeRankingList[i].FishLength < size)
+				{
+					index = i;
+					break;
+				}
+			}
+			FishSizeRankingList.Insert(index, data);
 			if (FishSizeRankingList.Count > FishSizeRankingMax)
 			{
 				FishSizeRankingList.RemoveAt(FishSizeRankingMax);

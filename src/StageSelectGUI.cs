@@ -26,10 +26,21 @@ public class StageSelectGUI : MonoBehaviour
 	{
 		for (int i = 0; i < m_CourseButton.Length; i++)
 		{
-			int course = i;
-			m_CourseButton[i].ButtonPressedEvent += (button) => SelectCourse(course);
+			m_CourseButton[i].ButtonPressedEvent += PushCourseButton;
 		}
 		SettingLockGUI();
+	}
+
+	void PushCourseButton(tk2dButton source)
+	{
+		for (int i = 0; i < m_CourseButton.Length; i++)
+		{
+			if (m_CourseButton[i] == source)
+			{
+				SelectCourse(i);
+				return;
+			}
+		}
 	}
 
 	void SelectCourse(int course)
