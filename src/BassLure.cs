@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's lure: the phase of the cast it is in. Its flight and swimming are the lure's own
-/// motion.
+/// The player's lure: the phase of the cast it is in.
 /// </summary>
 public class BassLure : MonoBehaviour
 {
@@ -79,10 +78,6 @@ public class BassLure : MonoBehaviour
 		NowPhase = Phase.CastThrow;
 	}
 
-	/// <summary>
-	/// The first push off the rod: the lure flies, and comes down at the cast point, ahead of the
-	/// player at the cast distance.
-	/// </summary>
 	public void FirstAddFource()
 	{
 		NowPhase = Phase.Fly;

@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The log of a VS mission: the catches, as the fish log lists them. Its close starts the stage
-/// clock again.
+/// The log of a VS mission's catches.
 /// </summary>
 public class BattleMissionLogGUI : MonoBehaviour
 {

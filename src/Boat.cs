@@ -40,7 +40,6 @@ public class Boat : MonoBehaviour
 		return mIsCasting;
 	}
 
-	/// <summary>Back to where the boat started, not casting.</summary>
 	public void resetParam()
 	{
 		transform.position = mStartPosition;

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the stage's cameras. StageCameraManager switches them with SetActive and re-initialises
-/// them with PhaseInit; the rigs' own motion belongs to each camera.
+/// Base of the stage's cameras.
 /// </summary>
 public class CameraBase : MonoBehaviour
 {

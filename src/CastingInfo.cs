@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Where the cast went: the lure's position, how far the cast point lies, and how fast the line is
-/// being wound.
+/// Where the cast went and how fast the line is wound.
 /// </summary>
 public class CastingInfo
 {

@@ -1,9 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A computer angler's model. It registers with its NPCInformation when it wakes. Computer anglers
-/// fish against the player only, in VS missions and tournaments; there its boat goes to its place
-/// in the course's boat table and its lure to its casting position.
+/// A computer angler's model; computer anglers fish only in VS missions and tournaments.
 /// </summary>
 public class ComputerModel : MonoBehaviour
 {
@@ -34,7 +32,6 @@ public class ComputerModel : MonoBehaviour
 		m_NPCInformation.ResetLurePos();
 	}
 
-	/// <summary>The player has opponents: a VS mission or a tournament (as LandingGUI tells them apart).</summary>
 	private static bool IsVersus()
 	{
 		GameManager game = Singleton<GameManager>.Instance;

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A fish: its species, size, weight and life, and where its fight stands. The swimming and
-/// fighting behaviour sets these; the screens and the reel read them.
+/// A fish: its species, size, weight and life, and where its fight stands.
 /// </summary>
 public class Fish : MonoBehaviour
 {

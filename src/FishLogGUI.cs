@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The log of the fish caught: a line for each catch with its species, weight and length in the
-/// player's units. Its close starts the stage clock again.
+/// The log of the fish caught on the stage.
 /// </summary>
 public class FishLogGUI : MonoBehaviour
 {
@@ -32,10 +31,6 @@ public class FishLogGUI : MonoBehaviour
 		Singleton<StageFlow>.Instance.IsTimeTimer = true;
 	}
 
-	/// <summary>
-	/// One line a catch, in pounds and inches in US English, else kilograms and centimetres,
-	/// truncated to two decimals as the landing screen shows them.
-	/// </summary>
 	public static string CatchList()
 	{
 		bool usa = LanguageManager.Instance.CheckUSAEnglish();

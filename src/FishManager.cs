@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The fish in the water and the one on the line: the fight's state that the reel, the gauge and
-/// the screens read, and the fish data.
+/// The fish in the water and the one on the line.
 /// </summary>
 public class FishManager : Singleton<FishManager>
 {
@@ -45,7 +44,6 @@ public class FishManager : Singleton<FishManager>
 		Any,
 	}
 
-	/// <summary>How a fish came off the hook.</summary>
 	public enum HookOffState
 	{
 		None = 0,
@@ -83,7 +81,6 @@ public class FishManager : Singleton<FishManager>
 		get { return Resources.Load("Data/FishInfo") as FishExcelData; }
 	}
 
-	/// <summary>The fish on the line.</summary>
 	public GameObject FightFish
 	{
 		get { return mFightFish; }
@@ -105,7 +102,6 @@ public class FishManager : Singleton<FishManager>
 		return FightFishGameObject != null ? FightFishGameObject.FishCurrentLife : 0f;
 	}
 
-	/// <summary>The line's tension on the fish on the line, 0 to 1000.</summary>
 	public float getTensionGaugeValue()
 	{
 		return FightFishGameObject != null ? FightFishGameObject.Tension : 0f;
@@ -125,7 +121,6 @@ public class FishManager : Singleton<FishManager>
 	//  水中の魚
 	//*************************************************
 
-	/// <summary>A fish comes into the water; its index is its number here.</summary>
 	public int AddFish(Fish fish)
 	{
 		mFish.Add(fish);
@@ -142,7 +137,6 @@ public class FishManager : Singleton<FishManager>
 		return getFish(index);
 	}
 
-	/// <summary>The index of the first fish inside the fish range box, or -1.</summary>
 	public int checkFishBox()
 	{
 		for (int i = 0; i < mFish.Count; i++)
@@ -193,7 +187,6 @@ public class FishManager : Singleton<FishManager>
 		}
 	}
 
-	/// <summary>The fish on the line is shown bigger under an underwater camera.</summary>
 	public void ChangeFishScale(StageCameraManager.CameraType cameraType)
 	{
 		if (!mFightFish)
@@ -204,13 +197,11 @@ public class FishManager : Singleton<FishManager>
 		mFightFish.transform.localScale = Vector3.one * (under ? m_UnderWaterFishScale : 1f);
 	}
 
-	/// <summary>The target camera's item ended: the fish may come to the lure's hit box again.</summary>
 	public void StartFightFlagDownHitBox()
 	{
 		IsFighting = false;
 	}
 
-	/// <summary>The big-fish searcher's icon goes once the fish is landed.</summary>
 	public void BigBassSearcherHideIcon()
 	{
 		Singleton<ItemManager>.Instance.FishSearcherTargetIndex = -1;

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the game's screens. Open shows the screen's GUI root and then runs OpenStart; Close runs
-/// CloseStart and then hides it.
+/// Base of the game's screens.
 /// </summary>
 public class GUIBase : MonoBehaviour
 {

@@ -9,7 +9,6 @@ public class GameGUIManager : Singleton<GameGUIManager>
 	[Header("釣りの設定画面")]
 	private GameObject m_FishingSettingGUI;
 
-	/// <summary>Opens the fishing settings from the conditions screen.</summary>
 	public void PressFishingGo()
 	{
 		m_FishingSettingGUI.SetActive(true);

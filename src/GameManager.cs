@@ -5,8 +5,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// The game's state across scenes: what is being played, the player's progress and its save, the
-/// mission, tournament and event of the day.
+/// The game's state across scenes, and the player's save.
 /// </summary>
 public class GameManager : Singleton<GameManager>
 {
@@ -70,9 +69,6 @@ public class GameManager : Singleton<GameManager>
 		Set04,
 	}
 
-	/// <summary>
-	/// The solo mission stands under Normal, SoloMisson and NORMAL.
-	/// </summary>
 	public enum MissionType
 	{
 		Normal = 0,
@@ -102,7 +98,6 @@ public class GameManager : Singleton<GameManager>
 		Condition,
 	}
 
-	/// <summary>How far the free-fishing quest of a course has come.</summary>
 	public enum FreeQuestConditions
 	{
 		None = 0,
@@ -139,9 +134,6 @@ public class GameManager : Singleton<GameManager>
 		MaxLength,
 	}
 
-	/// <summary>
-	/// The conditions chosen for free fishing.
-	/// </summary>
 	public class FreeFishingInfo
 	{
 		public int startTimeHour;
@@ -225,7 +217,6 @@ public class GameManager : Singleton<GameManager>
 		}
 	}
 
-	/// <summary>Reads the save; with none yet, a new player starts with the first coins, the starter lures and rod.</summary>
 	public void Load()
 	{
 		if (File.Exists(SavePath))
@@ -248,7 +239,6 @@ public class GameManager : Singleton<GameManager>
 		File.WriteAllText(SavePath, JsonMapper.ToJson(mPlayerData));
 	}
 
-	/// <summary>Saves, and hands the save to the cloud backend.</summary>
 	public void SetCloudData_SaveConnect()
 	{
 		Save();
@@ -274,16 +264,11 @@ public class GameManager : Singleton<GameManager>
 		get { return PlayerData.Level; }
 	}
 
-	/// <summary>Experience needed to rise from this level to the next.</summary>
 	public static int NeedExp(int level)
 	{
 		return Bass3Define.BaseExpNum * level * Bass3Define.BaseExpRate;
 	}
 
-	/// <summary>
-	/// Adds experience, corrected for low levels by the player settings, and raises the level by one
-	/// when it fills. A rod and a course are given at their level; tells whether one was.
-	/// </summary>
 	public bool AddPlayerExp(int exp, out bool getTackle, out bool courseRelease)
 	{
 		getTackle = false;
@@ -349,7 +334,6 @@ public class GameManager : Singleton<GameManager>
 		get { return Resources.Load<MapExcelData>("Data/MapInfo"); }
 	}
 
-	/// <summary>The mission being played, from the map data of the course (VS missions from its VS data).</summary>
 	public MissionInfoTbl.MissionInfo GetMissionInformation
 	{
 		get
@@ -364,7 +348,6 @@ public class GameManager : Singleton<GameManager>
 		get { return Resources.Load<TournamentDataTbl>("Data/TournamentInfo").TournamentDataList[TournamentIndex % Bass3Define.TournamentNum]; }
 	}
 
-	/// <summary>The free-fishing data of the course being played.</summary>
 	public BaseMapData.FreeMapData GetFreeMapInfoPoint()
 	{
 		return MapData.MapInfo[0].FreeMap[(int)mCourseType];
@@ -444,10 +427,6 @@ public class GameManager : Singleton<GameManager>
 		return (FreeQuestConditions)PlayerData.Quest[(int)course];
 	}
 
-	/// <summary>
-	/// A catch of one of the course's fish in free fishing gives the course's quest one star; a big
-	/// one two stars, a monster three.
-	/// </summary>
 	public void setQuestFish(FishManager.FishType fish, SchoolChild.SizeType size)
 	{
 		if (Array.IndexOf(GetFreeMapInfoPoint().FishType, fish) < 0)
@@ -489,7 +468,6 @@ public class GameManager : Singleton<GameManager>
 		PlayerData.MonsterNum[fish]++;
 	}
 
-	/// <summary>Keeps the week's heaviest catch of the species; true when this catch is it.</summary>
 	public bool setWeeklyFishData(int fish, float weight, float length)
 	{
 		if (weight <= PlayerData.WeeklyFishWeight[fish])
@@ -510,7 +488,6 @@ public class GameManager : Singleton<GameManager>
 	//  イベント
 	//*************************************************
 
-	/// <summary>The event of the day: each event runs for Bass3Define.EventHoldingPeriod days in turn.</summary>
 	public EventType CurrentEvent
 	{
 		get
@@ -533,7 +510,6 @@ public class GameManager : Singleton<GameManager>
 	public void setEventData01(int value) { PlayerData.EventData01 = value; }
 	public int getEventData01() { return PlayerData.EventData01; }
 
-	/// <summary>The bingo sheet's cells hold the first Bass3Define.BingoMax species; a catch opens its cell.</summary>
 	public void setHoleBingo(Fish fish)
 	{
 		int cell = (int)fish.getFishType();
@@ -552,13 +528,11 @@ public class GameManager : Singleton<GameManager>
 	//  ログインボーナス
 	//*************************************************
 
-	/// <summary>Now, by the backend's clock.</summary>
 	public DateTime NowDayTime
 	{
 		get { return Singleton<NCMBEventManager>.Instance.ServerTime; }
 	}
 
-	/// <summary>When the last login bonus was given.</summary>
 	public DateTime BonusDayTime
 	{
 		get
@@ -593,7 +567,6 @@ public class GameManager : Singleton<GameManager>
 		SceneManager.LoadScene(sceneName);
 	}
 
-	/// <summary>Loads the stage; from the menu's conditions screen that is free fishing.</summary>
 	public void LoadGameScene()
 	{
 		if (GameStatus == GameStatusNum.MainMenu)
@@ -607,13 +580,11 @@ public class GameManager : Singleton<GameManager>
 	//  広告とシェア
 	//*************************************************
 
-	/// <summary>The rectangle ad under the landing screen is closed.</summary>
 	public void CloseRectangle()
 	{
 		TormeToRectangle.Instance.Hide();
 	}
 
-	/// <summary>Hands the catch to the device's share sheet.</summary>
 	public void ShareAction()
 	{
 		Debug.Log("ShareAction");

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The stage's screens: the HUD (CommonGUI) and the screen open over it, and the flags the fight's
-/// tutorial and HUD share.
+/// The stage's screens: the HUD (CommonGUI) and the screen open over it.
 /// </summary>
 public class InGameGUIManager : Singleton<InGameGUIManager>
 {
@@ -39,7 +38,6 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		get { return m_ClearGUI; }
 	}
 
-	/// <summary>Opens a screen over the HUD.</summary>
 	public void OpenGUI(GUIBase gui)
 	{
 		CloseGUI();
@@ -47,7 +45,6 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		gui.Open();
 	}
 
-	/// <summary>Closes the screen open over the HUD.</summary>
 	public void CloseGUI()
 	{
 		if (mOpenGUI != null)
@@ -57,11 +54,6 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		}
 	}
 
-	/// <summary>
-	/// The target camera item on the HUD: its mode starts once the item is in use while the
-	/// cast-point camera shows, the marker follows the targeted fish, sized by the fish's distance
-	/// from the cast point against the target range, and the mode ends with the item's time.
-	/// </summary>
 	void Update()
 	{
 		if (!m_CommonGUI.IsTargetItem)
@@ -87,19 +79,15 @@ public class InGameGUIManager : Singleton<InGameGUIManager>
 		m_CommonGUI.targetItemUpdate();
 	}
 
-	/// <summary>
-	/// The fish on the line is landed: the landing screen opens with it, and its pop-ups start as
-	/// the screen's result animation ends.
-	/// </summary>
 	public void OpenLandingGUI()
 	{
 		LandingGUI landing = FindObjectOfType<LandingGUI>(true);
 		OpenGUI(landing);
 		landing.SettingText(Singleton<FishManager>.Instance.FightFishGameObject);
+		// 結果のアニメーションの終わりと同じくポップアップを始める
 		landing.SendMessage("startMissionClear");
 	}
 
-	/// <summary>The HUD's item button: the item window opens in the item buttons' place.</summary>
 	public void OpenItemWindow()
 	{
 		for (int i = 0; i < m_ItemButton.Length; i++)

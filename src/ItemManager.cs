@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The items in use on the stage: a bit flag for each item in use and its remaining time.
+/// The items in use on the stage and their remaining time.
 /// </summary>
 public class ItemManager : Singleton<ItemManager>
 {
@@ -19,7 +19,6 @@ public class ItemManager : Singleton<ItemManager>
 		Item09,		// 延長アイテム
 	}
 
-	/// <summary>The items as flag bits (Bass3Define.ItemFlags).</summary>
 	public enum ITEM_KIND
 	{
 		APPEAL_BOOSTER = 1,
@@ -46,25 +45,21 @@ public class ItemManager : Singleton<ItemManager>
 	public float[] ItemTimer = new float[Bass3Define.ItemKindMax];
 	public int FishSearcherTargetIndex = -1;
 
-	/// <summary>The reward multiplier while the booster is in use, else 1.</summary>
 	public float CoinUpCoefficient
 	{
 		get { return FlagCheck((int)ITEM_KIND.APPEAL_BOOSTER) ? m_CoinUpRate : 1f; }
 	}
 
-	/// <summary>True when any of the given flag bits is in use.</summary>
 	public bool FlagCheck(int flag)
 	{
 		return (mItemFlag & flag) != 0;
 	}
 
-	/// <summary>True when the item of that number is in use.</summary>
 	public bool FlagCheckNum(int num)
 	{
 		return FlagCheck(Bass3Define.ItemFlags[num]);
 	}
 
-	/// <summary>Uses one of the player's items: it works for the item time.</summary>
 	public bool UseItem(ItemName item)
 	{
 		int num = (int)item;

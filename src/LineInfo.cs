@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The line from the rod tip (line[0]) to the lure (line[1]): its mode, how much it sags (hari)
-/// and whether it shows.
+/// The line from the rod tip (line[0]) to the lure (line[1]).
 /// </summary>
 public class LineInfo
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The lure's action during a retrieve: the action chosen with the action buttons, whether those
-/// buttons are locked, and the reel-in switch; and the swisher parts of the double swisher lure.
+/// The lure's action during a retrieve.
 /// </summary>
 public class LureAction : MonoBehaviour
 {

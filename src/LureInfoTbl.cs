@@ -14,7 +14,6 @@ public class LureInfoTbl : MonoBehaviour
 	[SerializeField]
 	private CourseLureRangeBox[] m_CourseRangeBox;
 
-	/// <summary>The box of the lure on the course; level -1 is the lure's own size.</summary>
 	public Vector3 getLureRangeBox(int course, int lure, int level)
 	{
 		return m_CourseRangeBox[course].m_RangeBox[lure];

@@ -10,19 +10,16 @@ public class LureSegmentManager : Singleton_Data<LureSegmentManager>
 		mSegment = UnityEngine.Resources.Load<LureExcelData>("Data/LureInfo").pLureSegment;
 	}
 
-	/// <summary>The lure shown at icon index.</summary>
 	public int Get_DisplayNumber(int index)
 	{
 		return mSegment[index].DisplayNumber;
 	}
 
-	/// <summary>The model number of the lure.</summary>
 	public int Get_PluginSegment(int lure)
 	{
 		return mSegment[lure].PluginSegment;
 	}
 
-	/// <summary>The model number of the lure shown at icon index.</summary>
 	public int Get_PluginDisplaySegment(int index)
 	{
 		return mSegment[Get_DisplayNumber(index)].PluginSegment;

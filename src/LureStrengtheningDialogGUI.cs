@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The dialog that upgrades a lure by one level for the coins of that step
-/// (LureLevelUpAppealBase.priceCoin). Paid, it shows the end window; short of coins, the
-/// coin-shortage window. At the top level it only says so.
+/// The dialog that upgrades a lure by one level for coins.
 /// </summary>
 public class LureStrengtheningDialogGUI : MonoBehaviour
 {
@@ -50,7 +48,6 @@ public class LureStrengtheningDialogGUI : MonoBehaviour
 		gameObject.SetActive(true);
 	}
 
-	/// <summary>The coins to go up from level lv (1 to 9).</summary>
 	private int Price(int lv)
 	{
 		return Singleton<PlayerManager>.Instance.LureInfoData.pLureLevelUpAppealBase.priceCoin[lv - 1];

@@ -3,9 +3,6 @@
 /// </summary>
 public class MissionInfoTbl
 {
-	/// <summary>
-	/// One mission: its kind, the goal and the fish it asks for.
-	/// </summary>
 	[System.Serializable]
 	public class MissionInfo
 	{

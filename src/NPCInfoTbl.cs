@@ -4,9 +4,6 @@
 [System.Serializable]
 public class NPCInfoTbl
 {
-	/// <summary>
-	/// How one computer angler fishes.
-	/// </summary>
 	[System.Serializable]
 	public class NpcFishingData
 	{

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows a number through digit sprites named prefix + digit, the highest place first. Leading
-/// zeros are hidden unless zero fill is set.
+/// Shows a number through digit sprites, the highest place first.
 /// </summary>
 public class NumberCounter : MonoBehaviour
 {

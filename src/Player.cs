@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The player on the boat: the equipped rod and lure, the cast point, the reel's state and the
-/// fish being targeted.
+/// The player on the boat.
 /// </summary>
 public class Player : MonoBehaviour
 {
@@ -47,13 +46,11 @@ public class Player : MonoBehaviour
 		get { return mGetFishFlag; }
 	}
 
-	/// <summary>The line out: from the boat to the lure.</summary>
 	public float getBoatToLureDistance()
 	{
 		return Vector3.Distance(transform.position, Singleton<PlayerManager>.Instance.CastingInfo.lurePos);
 	}
 
-	/// <summary>The angler's motion runs at this speed (0 freezes it).</summary>
 	public void SetMotionSpeed(float speed)
 	{
 		m_PlayerModel.SetMotionSpeed(speed);
@@ -63,15 +60,12 @@ public class Player : MonoBehaviour
 	{
 	}
 
-	/// <summary>
-	/// The lure leaves the rod: one more cast, to the cast point ahead at the equipped rod's reach
-	/// (in metres; the rod's length is in feet in US English).
-	/// </summary>
 	public void StartCastThrow()
 	{
 		IsCastThrow = true;
 		mCastingNum++;
 		float reach = Singleton<TackleManager>.Instance.MaxCastLength;
+		// MaxCastLength is in feet in US English; the cast point lies in metres
 		if (LanguageManager.Instance.CheckUSAEnglish())
 		{
 			reach /= CommonGUI.Ft;
@@ -84,7 +78,6 @@ public class Player : MonoBehaviour
 		return mCastingNum;
 	}
 
-	/// <summary>The target camera lets the targeted fish go.</summary>
 	public void EndTargetCamera()
 	{
 		TargetFishIndex = -1;

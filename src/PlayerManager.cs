@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The player on the stage, the lure in use and the catch: every fish caught, the species caught
-/// and the tallies the missions count.
+/// The player on the stage and the catch.
 /// </summary>
 public class PlayerManager : Singleton<PlayerManager>
 {
@@ -51,7 +50,6 @@ public class PlayerManager : Singleton<PlayerManager>
 		get { return Resources.Load<LureExcelData>("Data/LureInfo"); }
 	}
 
-	/// <summary>The lure model in use; its root is the model itself.</summary>
 	public GameObject CurrentEquipLure
 	{
 		get { return mCurrentEquipLure; }
@@ -131,13 +129,11 @@ public class PlayerManager : Singleton<PlayerManager>
 		return false;
 	}
 
-	/// <summary>The weight in the units the player reads: pounds in US English, else kilograms.</summary>
 	public static float Weight(PlayerGetFishList fish)
 	{
 		return LanguageManager.Instance.CheckUSAEnglish() ? fish.weight * Bass3Define.OneLbs : fish.weight;
 	}
 
-	/// <summary>The length in the units the player reads: inches in US English, else centimetres.</summary>
 	public static float Length(PlayerGetFishList fish)
 	{
 		return LanguageManager.Instance.CheckUSAEnglish() ? fish.length / Bass3Define.OneInch : fish.length;
@@ -191,7 +187,6 @@ public class PlayerManager : Singleton<PlayerManager>
 		return num;
 	}
 
-	/// <summary>Fish of at least this length, in the units the player reads.</summary>
 	public int getFishNum_Length(float length)
 	{
 		return getFishNum_Length(FishManager.FishType.Any, length);

@@ -8,7 +8,6 @@ public class RodButtonGUI : MonoBehaviour
 	[SerializeField]
 	private tk2dSprite m_Evaluation;
 
-	/// <summary>Shows the rating: perfect, great, good or bad.</summary>
 	public void EvaluationDraw(string evaluation)
 	{
 		m_Evaluation.gameObject.SetActive(true);

@@ -6,12 +6,8 @@ using UnityEngine;
 /// </summary>
 public class SaveData
 {
-	/// <summary>How many fish "My Water Tank" keeps (outside PlayerData, so the save does not hold it).</summary>
 	public const int FishSizeRankingMax = 10;
 
-	/// <summary>
-	/// The player's progress, written as one JSON file by GameManager.Save.
-	/// </summary>
 	[System.Serializable]
 	public class PlayerData
 	{
@@ -63,7 +59,6 @@ public class SaveData
 			return ItemPossession[item];
 		}
 
-		/// <summary>Adds items, up to Bass3Define.ItemNumMax of each.</summary>
 		public void addItemPossessionNum(int item, int num)
 		{
 			ItemPossession[item] = Mathf.Clamp(ItemPossession[item] + num, 0, Bass3Define.ItemNumMax);
@@ -89,7 +84,6 @@ public class SaveData
 			return FishSizeRankingList.Count;
 		}
 
-		/// <summary>Keeps the catch if it is among the longest FishSizeRankingMax, longest first.</summary>
 		public void SetFishRankingData(FishManager.FishType fish, float size, float weight)
 		{
 			FishSizeRanking data = new FishSizeRanking();

@@ -15,7 +15,6 @@ public class SchoolController : MonoBehaviour
 	{
 	}
 
-	/// <summary>Puts the fish under the school.</summary>
 	protected void AddChildToParent(Transform child)
 	{
 		child.SetParent(transform, true);

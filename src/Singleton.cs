@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the game's MonoBehaviour singletons. Instance finds the live object, active or not, or
-/// makes it from the prefab Prefabs/&lt;T&gt;, or as a bare object carrying T when there is none.
+/// Base of the game's MonoBehaviour singletons: Instance finds the live object, or makes it
+/// from the prefab Prefabs/&lt;T&gt;.
 /// </summary>
 public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 {

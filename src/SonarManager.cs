@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The fish sonar: one SonarIcon for each fish in the water, made from the icon it holds as soon
-/// as FishManager has the fish.
+/// The fish sonar: one SonarIcon for each fish in the water.
 /// </summary>
 public class SonarManager : Singleton<SonarManager>
 {

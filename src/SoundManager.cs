@@ -30,9 +30,6 @@ public class SoundManager : Singleton<SoundManager>
 		m_SESource.PlayOneShot(clip);
 	}
 
-	/// <summary>
-	/// Fades the other track out and this one in over fadeTime seconds.
-	/// </summary>
 	public void PlayFadeBGM(string name, BGMType type, float fadeTime)
 	{
 		AudioClip clip = Resources.Load<AudioClip>(SoundPath + name);

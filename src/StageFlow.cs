@@ -2,8 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// The stage's clock: the game time runs while the timer is on, through the hours of
-/// Bass3Define.TimesOfDay from the start hour of the day being fished.
+/// The stage's clock.
 /// </summary>
 public class StageFlow : Singleton<StageFlow>
 {
@@ -23,26 +22,22 @@ public class StageFlow : Singleton<StageFlow>
 		get { return m_FrontWater; }
 	}
 
-	/// <summary>Seconds the stage has run with the timer on.</summary>
 	public float getGameTime()
 	{
 		return mGameTime;
 	}
 
-	/// <summary>Game minutes since the start hour.</summary>
 	private int Minutes
 	{
 		get { return (int)(mGameTime / m_SecondsPerMinute); }
 	}
 
-	/// <summary>The index in Bass3Define.TimesOfDay of the hour it is now.</summary>
 	public int getTimeIndex()
 	{
 		int start = System.Array.IndexOf(Bass3Define.TimesOfDay, Singleton<GameManager>.Instance.GetFreeFishingInfo.startTimeHour);
 		return Mathf.Clamp(Mathf.Max(start, 0) + Minutes / 60, 0, Bass3Define.TimesOfDay.Length - 1);
 	}
 
-	/// <summary>The minute of the hour it is now.</summary>
 	public float getTimesCountTimer()
 	{
 		return Minutes % 60;
@@ -53,7 +48,6 @@ public class StageFlow : Singleton<StageFlow>
 		StartCoroutine(WaitCameraPreparation());
 	}
 
-	/// <summary>The stage opens on the player's camera and the course's map once every camera has registered.</summary>
 	private IEnumerator WaitCameraPreparation()
 	{
 		while (!Singleton<StageCameraManager>.Instance.isCompletePreparation())

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The main menu's course select: a button per course, locked until the course is released. A
-/// released course goes on to the free-fishing conditions, a locked one opens its purchase.
+/// The main menu's course select.
 /// </summary>
 public class StageSelectGUI : MonoBehaviour
 {
@@ -58,7 +57,7 @@ public class StageSelectGUI : MonoBehaviour
 		}
 	}
 
-	/// <summary>Shows the lock on each course not yet released; CourseReleaseGUI sends it after a purchase.</summary>
+	/// <summary>CourseReleaseGUI sends this after a purchase.</summary>
 	void SettingLockGUI()
 	{
 		for (int i = 0; i < m_LockIcon.Length; i++)

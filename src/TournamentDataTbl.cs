@@ -10,9 +10,6 @@ public class TournamentDataTbl : ScriptableObject
 
 	public TournamentData[] TournamentDataList { get { return m_TournamentData; } }
 
-	/// <summary>
-	/// One tournament: its target fish, lure rule and how it is ranked.
-	/// </summary>
 	[System.Serializable]
 	public class TournamentData
 	{

@@ -5,19 +5,16 @@ using UnityEngine;
 /// </summary>
 public static class Utility
 {
-	/// <summary>A whole number from min up to, but not including, max.</summary>
 	public static int Random(int min, int max)
 	{
 		return UnityEngine.Random.Range(min, max);
 	}
 
-	/// <summary>A number from min to max.</summary>
 	public static float Random(float min, float max)
 	{
 		return UnityEngine.Random.Range(min, max);
 	}
 
-	/// <summary>count different whole numbers from min up to, but not including, max, in random order.</summary>
 	public static int[] MultipleRandom(int count, int min, int max)
 	{
 		int[] pool = new int[max - min];
@@ -37,7 +34,6 @@ public static class Utility
 		return result;
 	}
 
-	/// <summary>The screen's size against the 960 x 540 layout size, per axis.</summary>
 	public static Vector2 GetResolutionScale()
 	{
 		return new Vector2(Screen.width / Bass3Define.OriginalWidth, Screen.height / Bass3Define.OriginalHeight);
