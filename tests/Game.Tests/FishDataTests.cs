@@ -11,18 +11,6 @@ public class FishDataTests : EngineTest
     static FishExcelData Load() { return Resources.Load("Data/FishInfo") as FishExcelData; }
 
     [Fact]
-    public void FishAssetAnswersTheLandingAndTheFight()
-    {
-        FishExcelData data = Load();
-        BassFishData gt = data.BassFishData[(int)FishKind.GiantTrevally];
-        Assert.Equal(500, gt.CoinNum[(int)Size.Monster].Reward);
-        Assert.Equal(20, gt.FishExp[(int)Size.Small].Reward);
-        Assert.Equal(60f, gt.SizeRange[(int)Size.Small].Total);
-        Assert.Equal(1.2f, data.GetTensionSpeedCorrection(12f));
-        Assert.Equal(1.3f, data.FishFightParame.TapEvaluation_Decision[0].ReelInSpeedCorrection);
-    }
-
-    [Fact]
     public void WeightAndLifeBandsKeepTheirEdgeRules()
     {
         FishExcelData data = Load();

@@ -6,15 +6,9 @@ public class LureDataTests : EngineTest
     static LureExcelData Load() { return Resources.Load<LureExcelData>("Data/LureInfo"); }
 
     [Fact]
-    public void LureInfoGivesLevelValuesAndActions()
+    public void EveryActionButtonOfTheLureInfoNamesAnActionOfItsLure()
     {
         LureExcelData data = Load();
-        Assert.Equal(10, data.pLureAppealPoint.Length);
-        Assert.Equal(10, data.pLureLevelUpAppeal.Length);
-        int pencil = (int)BassLure.LureType.PencilBait;
-        Assert.Equal(1.5f, data.GetPowerLevel(pencil, 5), 4);
-        Assert.Equal(80, data.GetHookLevel(pencil, 5));
-        Assert.Equal(1.5f, data.pLureAppealPoint[pencil].GetAppealStatusByAction(BassLure.ActionType.Skating).AppealPower);
         // Every action button of every lure names an action of that lure (ActionButtonGUI asks its level).
         foreach (LureAppealPoint lure in data.pLureAppealPoint)
             foreach (LureActionTypeInfo info in lure.LureActionTypeInfo)

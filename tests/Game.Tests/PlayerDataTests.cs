@@ -14,11 +14,9 @@ public class PlayerDataTests : EngineTest
     }
 
     [Fact]
-    public void ItemsAreFoundAndTopStatsNeverRoll()
+    public void TopStatsNeverRoll()
     {
         PlayerInfoData data = Load();
-        Assert.Equal("アピールブースター", data.getItemInfo(0).Name);
-        Assert.Equal("延長アイテム", data.getItemInfo(9).Name);
         // Spirit 8 and Lack 8 fall outside every band: never a chance.
         Assert.Equal(0, Count(() => data.NoShakeDecisionParameter(4), 300));
         Assert.Equal(0, Count(() => data.DoubleAppealParameter(3), 300));

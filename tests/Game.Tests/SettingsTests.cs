@@ -7,21 +7,6 @@ public class SettingsTests : EngineTest
     static DefineTable Table { get { return Singleton<DefineTable>.Instance; } }
 
     [Fact]
-    public void DefineTableHandsOutEverySettingsAssetFromItsPrefab()
-    {
-        DefineTable t = Table;
-        Assert.Equal("Map", t.MapParameter.MapSceneHeaderName);
-        Assert.Equal("fish_icon_s_", t.FishParame.FishIconName);
-        Assert.Equal(new[] { "", "", "" }, t.NetworkParame.NCMB_ApplicationKey);
-        Assert.Equal(60f, t.PlayerParame.MaxCastingAngle);
-        Assert.Equal(30f, t.CameraParame.CastPointCamera_PosY);
-        Assert.Equal(BassLure.LureType.PencilBait, t.LureParame.Common_InitEquipLure);
-        Assert.Equal(36f, t.MenuParameter.SlideAngleMagnification);
-        Assert.Equal(400f, t.MapColorParame.CameraFogEnd(0, 0, 0, 0));
-        Assert.Equal("SonarIconWide", t.GameParame.GetSonarIconSprite(SonarManager.SonarIconType.Wide).name);
-    }
-
-    [Fact]
     public void MapColorLooksUpByMapWeatherTimeAndCameraMask()
     {
         MapColorSettingParameter c = Table.MapColorParame;

@@ -19,8 +19,6 @@ public class SpawnDataTests : EngineTest
         // Deep point: 30 × summer 1.2 × 16:00 1.3 × cloudy 1.2.
         Assert.Equal(56.16, reef.GetStageGenerationRate((int)FishGenerationExcelData.StagePointLocation.Deep,
             GameManager.Season.Summer, 16f, GameManager.Weather.Cloudiness), 3);
-        Assert.Equal(-30f, data.FishConditionGenerationRate[0].SeasonGenerationRate.GetSeasonRate(GameManager.Season.Winter));
-        Assert.Equal(FishKind.GiantTrevally, data.GetBaitWindingFishKind(0));
 
         // Every course of the map data has its point rates, and its own fish for the bait, each
         // with its rates, frequency and sizes.

@@ -136,6 +136,10 @@ public class StageTests : EngineTest
         Assert.False(SceneManager.GetSceneByName("Map12").IsValid());
         Assert.Equal(GameManager.GameScene, SceneManager.GetActiveScene().name);
         Assert.True(Cameras.isCompletePreparation());
+        // The stage opens its course's map: course 1 lies on map segment 2 of the map data.
+        Go(GameManager.CourseType.Course01);
+        EngineLoop.Step();
+        Assert.True(SceneManager.GetSceneByName("Map02").isLoaded);
     }
 
     [Fact]
