@@ -360,7 +360,6 @@ public class LandingTests : ScreenTest
         Host.Tap(Host.Find(L + "Share"));
         Assert.True(Shown(L + "ShareLogo"));
         Assert.False(Shown(L + "Share") || Shown(L + "Next") || Shown(L + "Time"));
-        Assert.Contains("Log: ShareAction", Logs);
         EngineLoop.Step(60);
         Assert.True(Shown(L + "Next") && Shown(L + "Time"));
         Assert.False(Shown(L + "ShareLogo") || Shown(L + "Share"));

@@ -18,15 +18,12 @@ public class LanguageTests : EngineTest
         CultureInfo before = CultureInfo.CurrentCulture;
         try
         {
-            LanguageManager jp = StartIn("ja-JP");
-            Assert.Equal(SystemLanguage.Japanese, jp.inLanguage);
-            Assert.False(jp.CheckUSAEnglish());
-            LanguageManager us = StartIn("en-US");
-            Assert.Equal(SystemLanguage.English, us.inLanguage);
-            Assert.True(us.CheckUSAEnglish());
-            LanguageManager gb = StartIn("en-GB");
-            Assert.True(gb.NotJapaneseLanguage());
-            Assert.False(gb.CheckUSAEnglish());
+            Assert.Equal(SystemLanguage.Japanese, StartIn("ja-JP").inLanguage);
+            // Any other system language starts in English; the device's plugin tells a US player.
+            LanguageManager fr = StartIn("fr-FR");
+            Assert.Equal(SystemLanguage.English, fr.inLanguage);
+            Assert.False(fr.CheckUSAEnglish());
+            Assert.True(StartIn("en-US").CheckUSAEnglish());
         }
         finally { StartIn(before.Name); }
     }

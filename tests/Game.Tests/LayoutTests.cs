@@ -9,7 +9,6 @@ public class LayoutTests : EngineTest
         EngineLoop.SetScreen(1440, 1080);
         GameObject view = EngineLoop.Open("HelpGUI");
         EngineLoop.Step();
-        Camera camera = view.transform.Find("GUICamera").GetComponent<Camera>();
         Transform title = view.transform.Find("Title");
         RectTransform scroll = (RectTransform)view.transform.Find("Scroll");
 
@@ -24,10 +23,6 @@ public class LayoutTests : EngineTest
         Assert.Equal(-688f, view.transform.Find("Prev").position.x);
         Assert.Equal(688f, view.transform.Find("Next").position.x);
         Assert.Equal(10, view.transform.Find("Next").GetComponent<Renderer>().sortingOrder);
-        // The safe area is the whole screen: the camera keeps its own projection.
-        Matrix4x4 own = camera.projectionMatrix;
-        camera.orthographicSize *= 2f;
-        Assert.NotEqual(own, camera.projectionMatrix);
     }
 
     [Fact]

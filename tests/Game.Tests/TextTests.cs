@@ -65,7 +65,7 @@ public class TextTests : ScreenTest
     }
 
     [Fact]
-    public void JpSpritesTurnToEnglishOnWakeAndOnSetSprite()
+    public void JpSpritesTurnToEnglishOnWakeAndThroughSpriteLocalization()
     {
         Speak(SystemLanguage.English);
         GameObject view = EngineLoop.Open("HowToPlayGUI");
@@ -74,16 +74,16 @@ public class TextTests : ScreenTest
         Assert.Equal("howtoplay_01_en", page.CurrentSprite.name);
 
         Speak(SystemLanguage.Japanese);
-        page.SetSprite("howtoplay_02_en");
+        SpriteLocalization.SetSpriteWrapper(page, "howtoplay_02_en");
         Assert.Equal("howtoplay_02_jp", page.CurrentSprite.name);
 
         // A sprite marked for US English keeps its _jp art in other English.
         page.IsEnglishLocalize = true;
         Speak(SystemLanguage.English, usa: false);
-        page.SetSprite("howtoplay_03_jp");
+        SpriteLocalization.SetSpriteWrapper(page, "howtoplay_03_jp");
         Assert.Equal("howtoplay_03_jp", page.CurrentSprite.name);
         Speak(SystemLanguage.English, usa: true);
-        page.SetSprite("howtoplay_03_jp");
+        SpriteLocalization.SetSpriteWrapper(page, "howtoplay_03_jp");
         Assert.Equal("howtoplay_03_en", page.CurrentSprite.name);
     }
 }
