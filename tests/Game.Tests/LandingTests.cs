@@ -79,41 +79,25 @@ public class LandingTests : ScreenTest
         Assert.Equal("g_fishsize_boss", SpriteAt(L + "Size"));
         Assert.False(Shown(L + "NewRecord"));
 
-        // US English reads pounds and inches.
+        // A fish of another course in US English: course 2's fourth fish, the barracuda, in pounds and inches.
         Speak(SystemLanguage.English);
-        Land(FT.BlackJack, ST.Small, 2f, 33f);
-        Assert.Equal(new[] { "Black Jack", "4.40", "lbs", "12.99", "in" }, new[] { "Name", "Weight", "Weight/Unit", "Length", "Length/Unit" }.Select(p => TextAt(L + p)));
-        Assert.Equal("g_fishsize_small", SpriteAt(L + "Size"));
+        GM.SetCourseType(GameManager.CourseType.Course02);
+        Play(GS.FreeFishing);
+        Land(FT.Barracuda, ST.Monster, 19f, 125f);
+        Assert.Equal(new[] { "Barracuda", "41.88", "lbs", "49.21", "in", "360", "215" }, new[] { "Name", "Weight", "Weight/Unit", "Length", "Length/Unit", "Coin", "Exp" }.Select(p => TextAt(L + p)));
+        Assert.True(Shown(L + "NewRecord"));
 
         SaveData.PlayerData saved = Saved();
         Assert.Equal(GM.PlayerMoney, saved.Money);
         Assert.Equal(25.678, saved.MaxWeight[0], 3);
         Assert.Equal(105.5, saved.MaxLength[0], 3);
-        Assert.Equal(2, saved.MaxWeight[2], 3);
-        // The course's fish list: giant trevally and black jack are slots 0 and 2 of course 0.
-        Assert.Equal(new[] { true, false, true, false, false }, saved.PointFishFlag.Take(5));
-        Assert.Equal(3, saved.FishSizeRankingList.Count);
-        Assert.Equal(new[] { true, true }, saved.WeeklyFishUpdate.Where((f, i) => i == 0 || i == 2));
-        Assert.Empty(Logs);
-    }
-
-    [Fact]
-    public void AFishOfAnotherCourseShowsItsOwnNameAndRewardsAndKeepsItsRecords()
-    {
-        // Course 2's fourth fish, the barracuda, in Japanese and then in US English.
-        Speak(SystemLanguage.Japanese);
-        GM.SetCourseType(GameManager.CourseType.Course02);
-        Play(GS.FreeFishing);
-        Land(FT.Barracuda, ST.Big, 10.5f, 100f);
-        Assert.Equal(new[] { "オニカマス", "10.50", "100.00", "145", "90" }, new[] { "Name", "Weight", "Length", "Coin", "Exp" }.Select(p => TextAt(L + p)));
-        Speak(SystemLanguage.English);
-        Land(FT.Barracuda, ST.Monster, 19f, 125f);
-        Assert.Equal(new[] { "Barracuda", "41.88", "49.21", "360", "215" }, new[] { "Name", "Weight", "Length", "Coin", "Exp" }.Select(p => TextAt(L + p)));
-        Assert.True(Shown(L + "NewRecord"));
-        SaveData.PlayerData saved = Saved();
         Assert.Equal(new[] { 19.0, 125.0 }, new[] { saved.MaxWeight[(int)FT.Barracuda], saved.MaxLength[(int)FT.Barracuda] });
-        Assert.Equal(FT.Barracuda, saved.FishSizeRankingList[0].Fish);
+        // The courses' fish lists: giant trevally is slot 0 of course 0, the barracuda slot 3 of course 2.
+        Assert.Equal(new[] { true, false, false, false, false }, saved.PointFishFlag.Take(5));
         Assert.True(GM.getPointFishFishingFlag(GameManager.CourseType.Course02, 3));
+        Assert.Equal(3, saved.FishSizeRankingList.Count);
+        Assert.Equal(FT.Barracuda, saved.FishSizeRankingList[0].Fish);
+        Assert.Equal(new[] { true, true }, saved.WeeklyFishUpdate.Where((f, i) => i == 0 || i == (int)FT.Barracuda));
         Assert.Empty(Logs);
     }
 

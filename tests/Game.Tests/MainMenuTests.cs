@@ -27,30 +27,6 @@ public class MainMenuTests : ScreenTest
     }
 
     [Fact]
-    public void CoinsSpentOnACourseAreSavedAndThereAfterANewStart()
-    {
-        // No save yet: a new player with the first coins, the starter lures and rod, the first course.
-        SaveData.PlayerData data = GM.PlayerData;
-        Assert.Equal(Bass3Define.FastStartCoin, GM.PlayerMoney);
-        Assert.Equal(1, GM.PlayerLV);
-        Assert.Equal(new[] { true, false }, data.CourseRelease.Take(2));
-        Assert.True(data.getTacklePurchased(TackleManager.TackleType.Tackle_00));
-        Assert.Equal(1, data.getLureLv(0));
-
-        Start();
-        Tap("StageSelectGUI/Course01");
-        Tap("CourseReleaseGUI/Confirm/Buy");
-        Assert.Equal(Bass3Define.FastStartCoin + 300 - 1000, GM.PlayerMoney);
-
-        EngineLoop.Reset();
-        Assert.Equal(300, GM.PlayerMoney);
-        Assert.True(GM.PlayerData.CourseRelease[1]);
-        Start();
-        Assert.False(Shown("StageSelectGUI/Course01/Lock"));
-        Assert.True(Shown("StageSelectGUI/Course02/Lock"));
-    }
-
-    [Fact]
     public void DailyBonusWaitsForTheServerTimeAndGivesTheDaysCoinsOrItemOnce()
     {
         Speak(SystemLanguage.English);
@@ -91,8 +67,16 @@ public class MainMenuTests : ScreenTest
     }
 
     [Fact]
-    public void CourseReleaseShowsThePriceAndBuysOnlyWithEnoughCoins()
+    public void CourseReleaseShowsThePriceBuysOnlyWithEnoughCoinsAndTheCoinsSpentAreThereAfterANewStart()
     {
+        // No save yet: a new player with the first coins, the starter lures and rod, the first course.
+        SaveData.PlayerData data = GM.PlayerData;
+        Assert.Equal(Bass3Define.FastStartCoin, GM.PlayerMoney);
+        Assert.Equal(1, GM.PlayerLV);
+        Assert.Equal(new[] { true, false }, data.CourseRelease.Take(2));
+        Assert.True(data.getTacklePurchased(TackleManager.TackleType.Tackle_00));
+        Assert.Equal(1, data.getLureLv(0));
+
         Speak(SystemLanguage.Japanese);
         Start();
         CourseReleaseGUI gui = View<CourseReleaseGUI>();
@@ -132,6 +116,14 @@ public class MainMenuTests : ScreenTest
         Tap("CourseReleaseGUI/Complete/OK");
         Assert.False(gui.gameObject.activeSelf);
         Assert.Equal("seButton", Singleton<SoundManager>.Instance.SESource.lastPlayed.name);
+
+        // A new start reads the save back: the coins spent and the course bought.
+        EngineLoop.Reset();
+        Assert.Equal(300, GM.PlayerMoney);
+        Assert.True(GM.PlayerData.CourseRelease[1]);
+        Start();
+        Assert.False(Shown("StageSelectGUI/Course01/Lock"));
+        Assert.True(Shown("StageSelectGUI/Course02/Lock"));
     }
 
     [Fact]

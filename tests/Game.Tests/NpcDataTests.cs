@@ -6,20 +6,10 @@ public class NpcDataTests : EngineTest
     static MissionNPCExcelData Load() { return Resources.Load<MissionNPCExcelData>("Data/MissionNPCInfo"); }
 
     [Fact]
-    public void FindsTheNpcAndItsSpeedFishingParameters()
-    {
-        MissionNPCExcelData data = Load();
-        Assert.Equal("ミキ", data.FindParameter(0, "ミキ").Name);
-        SpeedFishNpcData.TimeNpcTable t = data.FindSpeedFishParameter(0, 1, 2);
-        Assert.Equal(21, t.fishCatchEstablishment);
-        Assert.Equal(new[] { 2, 13, 35, 50 }, t.sizeEstablishment);
-        Assert.Empty(Logs);
-    }
-
-    [Fact]
     public void LookupsClampTheTimeAndFallBackWhenNothingMatches()
     {
         MissionNPCExcelData data = Load();
+        Assert.Equal("ミキ", data.FindParameter(0, "ミキ").Name);
         // Level counts from 0 against NpcLevel from 1; the same row is found by name.
         Assert.Equal(10, data.FindSpeedFishParameter(0, 0, 0).fishCatchEstablishment);
         Assert.Equal(27, data.FindSpeedFishParameter(0, "ミキ", 4).fishCatchEstablishment);

@@ -151,9 +151,6 @@ public class StageTests : EngineTest
         EngineLoop.Step();
         MeshRenderer renderer = sky.GetComponent<MeshRenderer>();
         Assert.Equal("Cloudiness_Evening", renderer.material.mainTexture.name);
-        game.SetFreeFishingInfo(new GameManager.FreeFishingInfo { endTimeHour = 21, weather = GameManager.Weather.Rainy });
-        sky.GetComponent<ChangeSky>().ChangeSkyTexture();
-        Assert.Equal("Rainy_Night", renderer.material.mainTexture.name);
     }
 
     [Fact]

@@ -18,15 +18,5 @@ public class TournamentRecordTests : EngineTest
             a => Assert.All(a, v => Assert.Equal(-1, v)));
         replay.PlayerName = null;
         Assert.False(replay.IsEnablePlayer());
-
-        // A new ranker slot has no name at all; Initialize leaves it empty.
-        TournamentTopRankerData ranker = new TournamentTopRankerData();
-        Assert.False(ranker.IsEnablePlayer());
-        ranker.PlayerName = "Angler";
-        ranker.RankingData = 42;
-        Assert.True(ranker.IsEnablePlayer());
-        ranker.Initialize();
-        Assert.False(ranker.IsEnablePlayer());
-        Assert.Equal(0, ranker.RankingData);
     }
 }

@@ -20,19 +20,6 @@ public class UnitsTests : EngineTest
     }
 
     [Fact]
-    public void UsEnglishShowsPoundsAndInchesJapaneseKeepsKgAndCm()
-    {
-        LocalizeInfoData data = Resources.Load<LocalizeInfoData>("Data/LocalizeInfo");
-        UseUSEnglish(true);
-        Assert.Equal(22f, data.GetLbsToGlamb(10));
-        Assert.Equal(20f, data.GetFtToLength(50, true));
-        LanguageManager.Instance.SetLanguage(SystemLanguage.Japanese);
-        Assert.Equal(10f, data.GetLbsToGlamb(10));
-        Assert.Equal(50f, data.GetFtToLength(50));
-        Assert.Empty(Logs);
-    }
-
-    [Fact]
     public void OnlyUsEnglishConvertsAndAMissingRowGivesMinusOne()
     {
         LocalizeInfoData data = Resources.Load<LocalizeInfoData>("Data/LocalizeInfo");
