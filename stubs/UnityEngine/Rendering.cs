@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's assets and rendering (not Unity itself): textures, sprites,
 // sounds, materials and meshes are plain holders of what is set on them; nothing is drawn.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -16,17 +15,12 @@ namespace UnityEngine
     }
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; internal set; }
-        public Rect rect { get; internal set; }
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, rect = rect }; }
     }
     public sealed class AudioClip : Object
     {
-        public float length { get { return 0f; } }
     }
     public sealed class Shader : Object
     {
-        public static Shader Find(string name) { return new Shader { name = name }; }
     }
 
     public class Material : Object
@@ -36,15 +30,8 @@ namespace UnityEngine
         public Material(Material source) { shader = source.shader; m_Values = new Dictionary<string, object>(source.m_Values); name = source.name; }
         public Shader shader { get; set; }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public int renderQueue { get; set; }
-        public void SetColor(string n, Color c) { m_Values[n] = c; }
-        public Color GetColor(string n) { return m_Values.TryGetValue(n, out object v) ? (Color)v : Color.white; }
-        public void SetFloat(string n, float f) { m_Values[n] = f; }
-        public float GetFloat(string n) { return m_Values.TryGetValue(n, out object v) ? (float)v : 0f; }
         public void SetTexture(string n, Texture t) { m_Values[n] = t; }
         public Texture GetTexture(string n) { return m_Values.TryGetValue(n, out object v) ? (Texture)v : null; }
-        public bool HasProperty(string n) { return true; }
         public bool SetPass(int pass) { return true; }
     }
 
@@ -52,26 +39,11 @@ namespace UnityEngine
     {
         public Vector3[] vertices { get; set; } = new Vector3[0];
         public int[] triangles { get; set; } = new int[0];
-        public Vector2[] uv { get; set; } = new Vector2[0];
-        public Vector3[] normals { get; set; } = new Vector3[0];
-        public int vertexCount { get { return vertices.Length; } }
-        public Bounds bounds { get; set; }
-        public void Clear() { vertices = new Vector3[0]; triangles = new int[0]; }
-        public void RecalculateBounds()
-        {
-            if (vertices.Length == 0) { bounds = new Bounds(); return; }
-            Bounds b = new Bounds(vertices[0], Vector3.zero);
-            foreach (Vector3 v in vertices) b.Encapsulate(v);
-            bounds = b;
-        }
-        public void RecalculateNormals() { }
     }
 }
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
-
     /// <summary>A camera: projects points with its field of view or orthographic size; renders nothing.</summary>
     public class Camera : Behaviour
     {
@@ -80,21 +52,15 @@ namespace UnityEngine
         public float farClipPlane = 1000f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float depth;
-        public int cullingMask = -1;
         public Color backgroundColor = new Color(0.192f, 0.302f, 0.475f, 0f);
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public Rect rect = new Rect(0f, 0f, 1f, 1f);
         bool m_CustomProjection;
         Matrix4x4 m_Projection;
 
-        public static Camera main { get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); } }
         /// <summary>The camera being rendered; the stand-in renders nothing, so there is none.</summary>
         public static Camera current { get { return null; } }
 
         public float aspect { get { return Screen.width * rect.width / (Screen.height * rect.height); } }
-        public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
-        public int pixelHeight { get { return (int)(Screen.height * rect.height); } }
         public Matrix4x4 projectionMatrix
         {
             get
@@ -106,7 +72,6 @@ namespace UnityEngine
             }
             set { m_Projection = value; m_CustomProjection = true; }
         }
-        public void ResetProjectionMatrix() { m_CustomProjection = false; }
 
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
@@ -116,41 +81,12 @@ namespace UnityEngine
             float t = Mathf.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f);
             return new Vector3(0.5f + local.x / (local.z * t * aspect) * 0.5f, 0.5f + local.y / (local.z * t) * 0.5f, local.z);
         }
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            Vector3 v = WorldToViewportPoint(position);
-            return new Vector3(v.x * pixelWidth, v.y * pixelHeight, v.z);
-        }
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            Vector3 local;
-            if (orthographic)
-                local = new Vector3((position.x - 0.5f) * 2f * orthographicSize * aspect, (position.y - 0.5f) * 2f * orthographicSize, position.z);
-            else
-            {
-                float t = Mathf.Tan(fieldOfView * Mathf.Deg2Rad * 0.5f);
-                local = new Vector3((position.x - 0.5f) * 2f * position.z * t * aspect, (position.y - 0.5f) * 2f * position.z * t, position.z);
-            }
-            return transform.position + transform.rotation * local;
-        }
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            return ViewportToWorldPoint(new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z));
-        }
-        public Ray ViewportPointToRay(Vector3 position)
-        {
-            Vector3 far = ViewportToWorldPoint(new Vector3(position.x, position.y, 1f));
-            Vector3 origin = orthographic ? ViewportToWorldPoint(new Vector3(position.x, position.y, 0f)) : transform.position;
-            return new Ray(origin, orthographic ? transform.forward : far - origin);
-        }
-        public Ray ScreenPointToRay(Vector3 position) { return ViewportPointToRay(new Vector3(position.x / pixelWidth, position.y / pixelHeight, 0f)); }
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
         Material[] m_Materials = new Material[0];
         bool m_Instanced;
 
@@ -173,11 +109,9 @@ namespace UnityEngine
             m_Instanced = true;
             for (int i = 0; i < m_Materials.Length; i++) if (m_Materials[i] != null) m_Materials[i] = new Material(m_Materials[i]);
         }
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
-        public Bounds bounds { get { return new Bounds(transform.position, transform.lossyScale); } }
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public class SkinnedMeshRenderer : Renderer { }
     public class MeshFilter : Component
     {
         public Mesh sharedMesh;
@@ -197,9 +131,8 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] m_Positions = { Vector3.zero, new Vector3(0f, 0f, 1f) };  // Unity starts a line with these two points
-        public bool useWorldSpace = true;
-        public float startWidth = 1f, endWidth = 1f, widthMultiplier = 1f;
-        public Color startColor = Color.white, endColor = Color.white;
+        public float startWidth = 1f, widthMultiplier = 1f;
+        public Color startColor = Color.white;
         public int positionCount
         {
             get { return m_Positions.Length; }
@@ -208,45 +141,28 @@ namespace UnityEngine
         public void SetVertexCount(int count) { positionCount = count; }
         public void SetPosition(int index, Vector3 position) { m_Positions[index] = position; }
         public Vector3 GetPosition(int index) { return m_Positions[index]; }
-        public void SetPositions(Vector3[] positions) { m_Positions = (Vector3[])positions.Clone(); }
-        public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-        public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
+        public void SetWidth(float start, float end) { startWidth = start; }
+        public void SetColors(Color start, Color end) { startColor = start; }
     }
 
-    public enum LightType { Spot = 0, Directional = 1, Point = 2 }
     public class Light : Behaviour
     {
-        public Color color = Color.white;
-        public float intensity = 1f;
-        public float range = 10f;
-        public LightType type = LightType.Directional;
     }
 
     public static class RenderSettings
     {
         public static Color ambientSkyColor { get; set; } = Color.gray;
-        public static Color ambientLight { get { return ambientSkyColor; } set { ambientSkyColor = value; } }
-        public static Color fogColor { get; set; } = Color.gray;
-        public static bool fog { get; set; }
-        public static float fogStartDistance { get; set; }
-        public static float fogEndDistance { get; set; } = 300f;
-        public static float fogDensity { get; set; } = 0.01f;
-        public static Material skybox { get; set; }
     }
 
     /// <summary>Immediate-mode drawing: nothing is drawn.</summary>
     public static class GL
     {
-        public const int LINES = 1, TRIANGLES = 4, QUADS = 7;
+        public const int LINES = 1;
         public static void PushMatrix() { }
         public static void PopMatrix() { }
-        public static void LoadOrtho() { }
-        public static void MultMatrix(Matrix4x4 m) { }
         public static void Begin(int mode) { }
         public static void End() { }
         public static void Vertex3(float x, float y, float z) { }
-        public static void Vertex(Vector3 v) { }
-        public static void Color(Color c) { }
     }
 
     /// <summary>Keeps its parameters and the state last played; nothing is animated.</summary>
@@ -257,15 +173,7 @@ namespace UnityEngine
         public string CurrentState { get; private set; } = "";
         public void SetBool(string name, bool value) { m_Parameters[name] = value; }
         public bool GetBool(string name) { return m_Parameters.TryGetValue(name, out object v) && (bool)v; }
-        public void SetInteger(string name, int value) { m_Parameters[name] = value; }
-        public int GetInteger(string name) { return m_Parameters.TryGetValue(name, out object v) ? (int)v : 0; }
-        public void SetFloat(string name, float value) { m_Parameters[name] = value; }
-        public float GetFloat(string name) { return m_Parameters.TryGetValue(name, out object v) ? (float)v : 0f; }
-        public void SetTrigger(string name) { m_Parameters[name] = true; }
-        public void ResetTrigger(string name) { m_Parameters[name] = false; }
         public void Play(string stateName) { CurrentState = stateName; }
-        public void Play(string stateName, int layer) { CurrentState = stateName; }
-        public void Play(string stateName, int layer, float normalizedTime) { CurrentState = stateName; }
     }
 
     /// <summary>Keeps the clip it was told to play; no sound is made.</summary>
@@ -273,17 +181,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         public bool isPlaying { get; private set; }
         public AudioClip lastPlayed { get; private set; }
         public void Play() { isPlaying = clip != null; lastPlayed = clip; }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
         public void PlayOneShot(AudioClip c) { lastPlayed = c; }
-        public void PlayOneShot(AudioClip c, float volumeScale) { lastPlayed = c; }
     }
-    public class AudioListener : Behaviour { }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        public Material material { get; set; }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
     }
 
@@ -23,6 +22,5 @@ namespace UnityEngine.UI
     public class Image : MaskableGraphic
     {
         public Sprite sprite;
-        public float fillAmount = 1f;
     }
 }
