@@ -15,39 +15,10 @@ namespace UnityEngine
         internal float m_Seconds;
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current { get { return null; } }
-        public bool MoveNext() { return keepWaiting; }
-        public void Reset() { }
-    }
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float m_Until;
-        public WaitForSecondsRealtime(float time) { m_Until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_Until; } }
-    }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour m_Owner;
-        internal IEnumerator m_Root;
         internal string m_MethodName;
         internal readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         internal bool m_Done;
@@ -64,7 +35,7 @@ namespace UnityEngine
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
         {
             if (routine == null) return null;
-            Coroutine co = new Coroutine { m_Owner = owner, m_Root = routine, m_MethodName = methodName };
+            Coroutine co = new Coroutine { m_Owner = owner, m_MethodName = methodName };
             co.m_Stack.Push(routine);
             if (!owner.gameObject.activeInHierarchy)
             {
@@ -115,13 +86,10 @@ namespace UnityEngine
                 }
                 object y = top.Current;
                 co.m_Frame = Time.frameCount;
-                if (y is IEnumerator nested && !(y is CustomYieldInstruction)) { co.m_Stack.Push(nested); continue; }
-                if (y is CustomYieldInstruction cyi) { co.m_Ready = () => !cyi.keepWaiting; return; }
+                if (y is IEnumerator nested) { co.m_Stack.Push(nested); continue; }
                 if (y is Coroutine other) { co.m_Ready = () => other.m_Done; return; }
                 if (y is WaitForSeconds w) { float until = Time.time + w.m_Seconds; co.m_Ready = () => Time.time >= until - 1E-5f; return; }
                 if (y is AsyncOperation op) { co.m_Ready = () => op.isDone; return; }
-                if (y is WaitForEndOfFrame) { co.m_Phase = Phase.EndOfFrame; co.m_Frame = -1; return; }
-                if (y is WaitForFixedUpdate) { co.m_Phase = Phase.Fixed; return; }
                 return;
             }
         }

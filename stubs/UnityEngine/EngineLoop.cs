@@ -180,10 +180,6 @@ namespace UnityEngine
         {
             s_Invokes.RemoveAll(e => e.owner == (object)mb && (method == null || e.method == method));
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return s_Invokes.Any(e => e.owner == (object)mb && (method == null || e.method == method));
-        }
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_Invokes.Where(e => e.time <= Time.time + 1E-5f).ToList())
@@ -212,8 +208,6 @@ namespace UnityEngine
             s_Cache[(t, name)] = found;
             return found;
         }
-
-        internal static bool Has(object target, string name) { return Find(target.GetType(), name).Length > 0; }
 
         /// <summary>Calls the method if the target has one; a throw is logged, as the engine logs it.</summary>
         internal static bool Send(object target, string name, object arg, bool withArg)
@@ -264,13 +258,7 @@ namespace UnityEngine
         static float s_Time, s_DeltaTime = 1f / 30f;
         static int s_FrameCount;
         public static float deltaTime { get { return s_DeltaTime * timeScale; } set { s_DeltaTime = value; } }
-        public static float unscaledDeltaTime { get { return s_DeltaTime; } }
-        public static float fixedDeltaTime { get { return s_DeltaTime; } set { } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
         public static float time { get { return s_Time; } }
-        public static float timeSinceLevelLoad { get { return s_Time - SceneManager.s_LoadTime; } }
-        public static float unscaledTime { get { return s_Time; } }
-        public static float realtimeSinceStartup { get { return s_Time; } }
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get { return s_FrameCount; } }
         internal static void BeginFrame() { s_FrameCount++; s_Time += deltaTime; }

@@ -33,12 +33,10 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly string m_Text;
-        readonly byte[] m_Bytes;
         public TextAsset() : this("") { }
-        public TextAsset(string text) { m_Text = text; m_Bytes = System.Text.Encoding.UTF8.GetBytes(text); }
-        internal TextAsset(byte[] bytes) { m_Bytes = bytes; m_Text = System.Text.Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); }
+        public TextAsset(string text) { m_Text = text; }
+        internal TextAsset(byte[] bytes) { m_Text = System.Text.Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); }
         public string text { get { return m_Text; } }
-        public byte[] bytes { get { return m_Bytes; } }
         public override string ToString() { return m_Text; }
     }
 
@@ -69,14 +67,6 @@ namespace UnityEngine
             if (!systemTypeInstance.IsInstanceOfType(o)) o = o is GameObject g ? g.GetComponent(systemTypeInstance) as Object : null;
             return o;
         }
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            string dir = Path.Combine(s_Root, path);
-            if (!Directory.Exists(dir)) return new T[0];
-            return Directory.GetFiles(dir).Select(f => Load<T>(Path.Combine(path, Path.GetFileNameWithoutExtension(f)))).Where(o => o != null).Distinct().ToArray();
-        }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(true); }
-        public static void UnloadAsset(Object assetToUnload) { }
 
         static string FindFile(string path, Type t)
         {

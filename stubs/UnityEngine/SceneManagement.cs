@@ -14,11 +14,7 @@ namespace UnityEngine
         internal bool m_Done;
         internal Action m_Work;
         public AsyncOperation() { }
-        internal AsyncOperation(bool done) { m_Done = done; }
         public bool isDone { get { return m_Done; } }
-        public float progress { get { return m_Done ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
         public event Action<AsyncOperation> completed;
         internal void Complete() { m_Work?.Invoke(); m_Done = true; completed?.Invoke(this); }
     }
@@ -32,15 +28,10 @@ namespace UnityEngine.SceneManagement
     {
         internal int m_Handle;
         internal Scene(int handle) { m_Handle = handle; }
-        public int handle { get { return m_Handle; } }
         public string name { get { return SceneManager.Get(m_Handle)?.name; } }
         public bool isLoaded { get { return SceneManager.Get(m_Handle)?.loaded ?? false; } }
-        public int buildIndex { get { return -1; } }
-        public int rootCount { get { return GetRootGameObjects().Length; } }
         public bool IsValid() { return SceneManager.Get(m_Handle) != null; }
         public GameObject[] GetRootGameObjects() { return SceneManager.Get(m_Handle)?.roots.ToArray() ?? new GameObject[0]; }
-        public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
-        public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
         public override bool Equals(object o) { return o is Scene s && s.m_Handle == m_Handle; }
         public override int GetHashCode() { return m_Handle; }
     }
@@ -55,11 +46,9 @@ namespace UnityEngine.SceneManagement
         static readonly List<AsyncOperation> s_Pending = new List<AsyncOperation>();
         static int s_NextHandle = 1;
         static int s_Active;
-        internal static float s_LoadTime;
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static event Action<Scene> sceneUnloaded;
-        public static event Action<Scene, Scene> activeSceneChanged;
 
         static SceneManager() { Reset(); }
 
@@ -116,14 +105,6 @@ namespace UnityEngine.SceneManagement
 
         public static int sceneCount { get { return s_Scenes.Count; } }
         public static Scene GetActiveScene() { return new Scene(s_Active); }
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!scene.IsValid()) return false;
-            Scene old = GetActiveScene();
-            s_Active = scene.m_Handle;
-            activeSceneChanged?.Invoke(old, scene);
-            return true;
-        }
         public static Scene GetSceneAt(int index) { return new Scene(s_Scenes[index].handle); }
         public static Scene GetSceneByName(string name)
         {
@@ -133,7 +114,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
         public static void LoadScene(string sceneName, LoadSceneMode mode) { DoLoad(sceneName, mode); }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             AsyncOperation op = new AsyncOperation();
@@ -141,7 +121,6 @@ namespace UnityEngine.SceneManagement
             s_Pending.Add(op);
             return op;
         }
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             if (!scene.IsValid()) return null;
@@ -171,7 +150,6 @@ namespace UnityEngine.SceneManagement
             {
                 EngineLoop.ProcessDestroys();
                 foreach (SceneData old in s_Scenes.ToList()) Unload(old);
-                s_LoadTime = Time.time;
             }
             SceneData s = new SceneData { handle = s_NextHandle++, name = sceneName, loaded = true };
             s_Scenes.Add(s);
