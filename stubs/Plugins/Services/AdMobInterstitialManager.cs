@@ -4,17 +4,12 @@ using UnityEngine;
 
 public class AdMobInterstitialManager : Singleton<AdMobInterstitialManager>
 {
-	GameObject mTarget;
-	string mMethod;
-
 	/// <summary>False: no interstitial is loaded.</summary>
 	public bool ShowInterstitial { get { return false; } }
 
 	/// <summary>Names who hears when a shown ad closes.</summary>
 	public void show_Action(GameObject target, string method, bool flag)
 	{
-		mTarget = target;
-		mMethod = method;
 	}
 
 	public void requestInterstitial()

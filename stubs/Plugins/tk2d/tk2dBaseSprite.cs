@@ -45,5 +45,4 @@ public class tk2dBaseSprite : MonoBehaviour
 		Bounds b = CurrentSprite.GetBounds();
 		return new Bounds(b.center, Vector3.Scale(b.size, _scale));
 	}
-	public Bounds GetUntrimmedBounds() { return GetBounds(); }
 }

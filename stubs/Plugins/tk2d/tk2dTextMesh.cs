@@ -5,11 +5,9 @@ public class tk2dTextMesh : MonoBehaviour
 {
 	[SerializeField] string _text = "";
 	[SerializeField] Color _color = Color.white;
-	[SerializeField] Vector3 _scale = Vector3.one;
 
 	public string text { get { return _text; } set { _text = value; } }
 	public Color color { get { return _color; } set { _color = value; } }
-	public Vector3 scale { get { return _scale; } set { _scale = value; } }
 	/// <summary>Rebuilds the mesh; there is no mesh to build here.</summary>
 	public void ForceBuild() { }
 }
