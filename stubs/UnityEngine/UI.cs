@@ -1,6 +1,5 @@
 // Stand-in for Unity's UI package (not Unity itself): texts, images and buttons keep what is set on
 // them; nothing is drawn.
-using System;
 
 namespace UnityEngine.UI
 {

@@ -1,6 +1,5 @@
 // Stand-in for the MessagePack writer that BoxingPacker calls (not that library): each value is
 // encoded by the MessagePack package and written straight to the stream.
-using System;
 using System.Buffers;
 using System.IO;
 using MessagePack;

@@ -1,7 +1,6 @@
 // Stand-in for the cloud-backend wrapper (not the backend): no network is used. Its server time
 // is this machine's clock, a time sync takes one frame, and cloud saves are kept in memory.
 using System;
-using UnityEngine;
 
 public class NCMBEventManager : Singleton<NCMBEventManager>
 {
