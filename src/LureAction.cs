@@ -27,11 +27,6 @@ public class LureAction : MonoBehaviour
 		return mIsActionButtonLock;
 	}
 
-	public void setIsActionButtonLock(bool isLock)
-	{
-		mIsActionButtonLock = isLock;
-	}
-
 	public void setIsReelInButton(bool isReelIn)
 	{
 		mIsReelInButton = isReelIn;

@@ -40,15 +40,8 @@ public class ActionButtonTests : StageScreenTest
         Assert.Equal(new[] { "button_action_fast", "button_action_dog_walk", "button_action_skating", "button_action_step", "button_action_none" }, Buttons());
         Tap("ActionButtonGUI/Button4");
         Assert.Equal(BassLure.ActionType.Step, action.getCurrentLureAction());
-        // The action lock greys every action and takes the touches.
-        action.setIsActionButtonLock(true);
-        EngineLoop.Step();
-        Assert.Equal(new[] { "button_action_fast_n", "button_action_dog_walk_n", "button_action_skating_n", "button_action_step_n", "button_action_none" }, Buttons());
-        Tap("ActionButtonGUI/Button2");
-        Assert.Equal(BassLure.ActionType.Step, action.getCurrentLureAction());
 
         // Reeling in with reel-and-pause: a fall lure shows slow, another the pause.
-        action.setIsActionButtonLock(false);
         action.setLureActionType(BassLure.ActionType.LeeRingAndPause);
         Players.Player.ReelIn = true;
         EngineLoop.Step();
