@@ -16,11 +16,8 @@ public class BattleMissionLogGUI : MonoBehaviour
 	[Header("釣果の一覧")]
 	private Text m_List;
 
-	public OpenType Type { get; private set; }
-
 	public void OpenBattleMissionLog(OpenType type)
 	{
-		Type = type;
 		m_List.text = FishLogGUI.CatchList();
 		gameObject.SetActive(true);
 	}

@@ -16,11 +16,8 @@ public class FishLogGUI : MonoBehaviour
 	[Header("釣果の一覧")]
 	private Text m_List;
 
-	public OpenType Type { get; private set; }
-
 	public void OpenFishLog(OpenType type)
 	{
-		Type = type;
 		m_List.text = CatchList();
 		gameObject.SetActive(true);
 	}

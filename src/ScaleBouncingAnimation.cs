@@ -5,11 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ScaleBouncingAnimation : MonoBehaviour
 {
-	public bool IsPlaying { get; private set; }
-
 	public void StartAnimation()
 	{
-		IsPlaying = true;
 		gameObject.SetActive(true);
 	}
 }

@@ -270,7 +270,6 @@ public class FightHudTests : ScreenTest
         Tap("CommonGUI/PauseButton");
         FishLogGUI fishLog = Hud<FishLogGUI>("CommonGUI/FishLogGUI");
         Assert.True(fishLog.gameObject.activeSelf);
-        Assert.Equal(FishLogGUI.OpenType.PauseState, fishLog.Type);
         Assert.Equal(TextOf("Text/jp/common/fish_name_00") + "  3.25kg  47.75cm", Hud<Text>("CommonGUI/FishLogGUI/List").text);
         Assert.False(GM.NpcPauseFlag || Singleton<StageFlow>.Instance.IsTimeTimer);
         Assert.Equal("seButton", Part<AudioSource>(Singleton<SoundManager>.Instance.gameObject, "m_SESource").lastPlayed.name);
@@ -291,7 +290,6 @@ public class FightHudTests : ScreenTest
         Tap("CommonGUI/PauseButton");
         BattleMissionLogGUI battleLog = Hud<BattleMissionLogGUI>("CommonGUI/BattleMissionLogGUI");
         Assert.True(battleLog.gameObject.activeSelf);
-        Assert.Equal(BattleMissionLogGUI.OpenType.PauseState, battleLog.Type);
         Assert.False(Hud("CommonGUI/FishLogGUI").activeSelf);
         Assert.Equal("Giant Trevally  7.16lbs  18.79in", Hud<Text>("CommonGUI/BattleMissionLogGUI/List").text);
         Tap("CommonGUI/BattleMissionLogGUI/Close");
