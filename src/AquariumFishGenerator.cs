@@ -45,6 +45,9 @@ public class AquariumFishGenerator : SchoolController
             // centred on their origin.
             mAquariumRadius = mAquariumRadius < testV[i].x ? testV[i].x : mAquariumRadius;
             mAquariumHeight = mAquariumHeight < testV[i].y ? testV[i].y : mAquariumHeight;
+        }
+        for ( int i = 0; i < testV2.Length; ++i )
+        {
             mForbiddenEntry = mForbiddenEntry < testV2[i].x ? testV2[i].x : mForbiddenEntry;
         }
 
@@ -66,8 +69,8 @@ public class AquariumFishGenerator : SchoolController
 
         if (m_FishCreatePosManager)
         {
-            // Each fish num reads mNumNumber[num] as its preset spawn point, so the array needs at
-            // least as many entries as there are fish.
+            // Each fish num reads mNumNumber[num] as its preset spawn point. Past the ten points the
+            // fish share them in turn.
             mNumNumber = new int[m_FishNum];
             mNumNumber = Utility.MultipleRandom(10, 0, 10);
         }
@@ -121,9 +124,8 @@ public class AquariumFishGenerator : SchoolController
     /// <param name="num">生成する個数</param>
     private void RandomCreateFish(int num)
     {
-        // The clamp keeps the prefab index inside the array whatever Utility.Random returns for
-        // the widened upper bound.
-        int nFish = Mathf.Clamp(Utility.Random(0, m_FishPrefab.FishPrefab.Length + 1), 0, m_FishPrefab.FishPrefab.Length - 1);
+        // Utility.Random leaves out its upper bound, so every prefab is as likely.
+        int nFish = Mathf.Clamp(Utility.Random(0, m_FishPrefab.FishPrefab.Length), 0, m_FishPrefab.FishPrefab.Length - 1);
         float angle = (float)Utility.Random( -180, 180 );
         float angle_h = angle * Mathf.Deg2Rad;
         Vector3 rot = new Vector3(Mathf.Cos(angle_h), Mathf.Sin(angle_h),0 );
@@ -154,7 +156,7 @@ public class AquariumFishGenerator : SchoolController
         {
             // When preset spawn points exist, they replace the ring position. Only the random
             // height is kept, added to the preset's y.
-            massPos = m_FishCreatePosManager.FishCreatePos[mNumNumber[num]].position;
+            massPos = m_FishCreatePosManager.FishCreatePos[mNumNumber[num % mNumNumber.Length]].position;
         }
 
         massPos.y = height + massPos.y;
@@ -253,7 +255,7 @@ public class AquariumFishGenerator : SchoolController
         // were first spawned.
         for (int i = 0; i < _roamers.Count; ++i)
         {
-            int nFish = Mathf.Clamp(Utility.Random(0, m_FishPrefab.FishPrefab.Length + 1), 0, m_FishPrefab.FishPrefab.Length - 1);
+            int nFish = Mathf.Clamp(Utility.Random(0, m_FishPrefab.FishPrefab.Length), 0, m_FishPrefab.FishPrefab.Length - 1);
             float angle = (float)Utility.Random(-180, 180);
             float angle_h = angle * Mathf.Deg2Rad;
             Vector3 rot = new Vector3(Mathf.Cos(angle_h), Mathf.Sin(angle_h), 0);
@@ -280,7 +282,7 @@ public class AquariumFishGenerator : SchoolController
             if (m_FishCreatePosManager)
             {
                 // Uses index i into mNumNumber, the same mapping each fish got at creation.
-                massPos = m_FishCreatePosManager.FishCreatePos[mNumNumber[i]].position;
+                massPos = m_FishCreatePosManager.FishCreatePos[mNumNumber[i % mNumNumber.Length]].position;
             }
             massPos.y = height + massPos.y;
 

@@ -96,9 +96,9 @@ public class RoundShadow : MonoBehaviour {
 				Vector3 diff = PlayerManager.Instance.SummaryLure.transform.position - PlayerManager.Instance.Player.gameObject.transform.position;
 				diff.y=0;
 				diff =  Vector3.Normalize( diff );
-				// Sets the shadow to the lure's height minus the hit distance, plus 0.02. The
+				// Sets the shadow to the ray's start height minus the hit distance, plus 0.02. The
 				// small lift keeps it just above the ground so it does not flicker against it.
-				shadowPos.y = PlayerManager.Instance.CurrentEquipLureRoot.transform.position.y - (  hit.distance - 0.02f) ;	// 見た目調整
+				shadowPos.y = pos.y - (  hit.distance - 0.02f) ;	// 見た目調整
 				// Moves the shadow back toward the player along the flat player-to-lure direction,
 				// by the distance set for the selected lure.
 				transform.position = shadowPos - (diff * Bass3Define.LureShadowOffsetPosZ[selectedLure] ) ;

@@ -72,13 +72,16 @@ public class SceneMapLodeManager : Singleton<SceneMapLodeManager>
     {   //今どっかのマップが起動してたらそのマップをアンロードする
         if (mLodeMapName != null)
         {
-            // Unlike the load path, there is no validity check here before unloading.
             Scene deleteScene = SceneManager.GetSceneByName(mLodeMapName);
-            //アンロードするまで待つ
-            AsyncOperation unlodeAsync = SceneManager.UnloadSceneAsync(deleteScene);
-            while (!unlodeAsync.isDone)
+            //存在チェック
+            if (deleteScene.IsValid())
             {
-                yield return null;
+                //アンロードするまで待つ
+                AsyncOperation unlodeAsync = SceneManager.UnloadSceneAsync(deleteScene);
+                while (!unlodeAsync.isDone)
+                {
+                    yield return null;
+                }
             }
         }
         //アンロード済みの状態になるから再度アンロードさせないためにnullにしておく

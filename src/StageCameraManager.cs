@@ -73,12 +73,12 @@ public class StageCameraManager : Singleton<StageCameraManager>
 			}
 			RenderSettings.ambientSkyColor	= Singleton<DefineTable>.Instance.MapColorParame.FishFightAmbientFog(course, weather, endTime, getCameraType());
 			// FishViewCamera is turned on again every frame while LandingCamera is active.
-			if(mCamera[(int)CameraType.LandingCamera].isActiveAndEnabled)
+			if(mCamera[(int)CameraType.LandingCamera] && mCamera[(int)CameraType.LandingCamera].isActiveAndEnabled)
 			{
 				mCamera[(int)CameraType.FishViewCamera].SetActive(true);
 				RenderSettings.ambientSkyColor = Singleton<DefineTable>.Instance.MapColorParame.FishJumpAmbientFog(course, weather, endTime, getCameraType());
 			}
-			if(mCamera[(int)CameraType.FishJumpCamera].isActiveAndEnabled)
+			if(mCamera[(int)CameraType.FishJumpCamera] && mCamera[(int)CameraType.FishJumpCamera].isActiveAndEnabled)
 			{
 				RenderSettings.ambientSkyColor	= Singleton<DefineTable>.Instance.MapColorParame.FishJumpAmbientFog(course, weather, endTime, getCameraType());
 			}

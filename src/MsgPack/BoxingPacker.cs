@@ -141,6 +141,7 @@ namespace MsgPack
                 }
                 return;
             }
+            throw new System.NotSupportedException();
         }
 
         public object Unpack(Stream strm)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using LitJson;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -225,6 +226,25 @@ public class MainMenuTests : ScreenTest
         Assert.False(Saved().IsMyWaterTank);
         EngineLoop.Step();
         Assert.Equal(8, View<AquariumFishGenerator>().GetComponentsInChildren<SchoolChild>().Length);
+    }
+
+    [Fact]
+    public void AquariumSizesFromAllItsVerticesAndSharesItsTenPointsAmongMoreFish()
+    {
+        // A box-shaped tank, eight corners around the two-vertex forbidden area, and twelve fish.
+        GameObject prefab = Resources.Load<GameObject>("Prefabs/Aquarium");
+        prefab.GetComponent<MeshCollider>().sharedMesh.vertices = Enumerable.Range(0, 8).Select(i => new Vector3(i % 2 == 0 ? -4f : 4f, i % 4 < 2 ? -1.5f : 1.5f, i < 4 ? -4f : 4f)).ToArray();
+        typeof(AquariumFishGenerator).GetField("m_FishNum", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(prefab.GetComponent<AquariumFishGenerator>(), 12);
+        Start();
+        AquariumFishGenerator tank = View<AquariumFishGenerator>();
+        Assert.Contains("Log: AquariumFishGenerator:4 1.5", Logs);
+        Transform[] points = tank.GetComponentInChildren<FishCreatePosManager>().FishCreatePos;
+        Assert.Equal(12, tank.GetComponentsInChildren<SchoolChild>().Length);
+        tank.ChangeBassPoint();
+        foreach (SchoolChild fish in tank.GetComponentsInChildren<SchoolChild>())
+        {
+            Assert.Contains(points, p => Flat(p.position) == Flat(fish.transform.position));
+        }
     }
 
     [Fact]

@@ -28,6 +28,7 @@ public class MessagePackTests
     {
         BoxingPacker packer = new BoxingPacker();
         Assert.Throws<NotSupportedException>(() => packer.Pack('x'));
+        Assert.Throws<NotSupportedException>(() => packer.Pack(new object[] { 1, "text" }));
         byte[] packed = packer.Pack(new object[] { 1, 2, 3 });
         Assert.Throws<FormatException>(() => packer.Unpack(packed, 0, packed.Length - 1));
     }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -136,6 +137,14 @@ public class StageTests : EngineTest
         Assert.False(SceneManager.GetSceneByName("Map12").IsValid());
         Assert.Equal(GameManager.GameScene, SceneManager.GetActiveScene().name);
         Assert.True(Cameras.isCompletePreparation());
+        // A map already unloaded elsewhere is passed over, and the unload still ends.
+        maps.MapSceneLode(3);
+        EngineLoop.Step();
+        SceneManager.UnloadSceneAsync(SceneManager.GetSceneByName("Map03"));
+        EngineLoop.Step();
+        maps.MapSceneUnload();
+        EngineLoop.Step();
+        Assert.False(maps.IsNowLoading);
         // The stage opens its course's map: course 1 lies on map segment 2 of the map data.
         Go(GameManager.CourseType.Course01);
         EngineLoop.Step();
@@ -222,6 +231,10 @@ public class StageTests : EngineTest
         Players.SummaryLure.transform.position = new Vector3(0f, -0.5f, 4f);
         EngineLoop.Step();
         Assert.True(shadow.enabled);
+        Near(new Vector3(0f, -1.48f, 4.04f), shadow.transform.position, 1E-4f);
+        // A ray started higher above the lure lays it on the ground all the same.
+        typeof(RoundShadow).GetField("raycastOffsetHeight", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(shadow.GetComponent<RoundShadow>(), 0.5f);
+        EngineLoop.Step();
         Near(new Vector3(0f, -1.48f, 4.04f), shadow.transform.position, 1E-4f);
         Near(new Vector3(0.035f, 1f, 0.14f), shadow.transform.localScale, 1E-4f);
         Singleton<FishManager>.Instance.IsFighting = true;
