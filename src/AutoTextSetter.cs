@@ -181,7 +181,8 @@ public class AutoTextSetter : MonoBehaviour {
 
 		if( mTextMesh == null && mText == null)
 		{
-			Init();
+			mTextMesh = gameObject.GetComponent<tk2dTextMesh>();
+			mText = gameObject.GetComponent<Text>();
 			//mTextMeshつきがくっついていないとだめ
 			if( mTextMesh == null && mText == null)
 			{

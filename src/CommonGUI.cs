@@ -453,9 +453,8 @@ public class CommonGUI : MonoBehaviour
 							mDistanceMeter -= Singleton<PlayerManager>.Instance.CastingInfo.retrieveSpeed * Time.deltaTime * Bass3Define.AutoReelSpeedRate;
 						}
 						
-						// The shortest line shown is 1.5 in metres or 3 in feet. The same floor is
-						// also applied to mDistanceMeter, so in US English the metre value is held
-						// at 3 as well.
+						// The shortest line shown is 1.5 in metres or 3 in feet. mDistanceMeter
+						// keeps the metre floor.
 						float endLine = 1.5f;
 						
 						if(LanguageManager.Instance.CheckUSAEnglish())
@@ -468,9 +467,9 @@ public class CommonGUI : MonoBehaviour
 							mDistance = endLine;	
 						}
 						
-						if(mDistanceMeter < endLine)
+						if(mDistanceMeter < 1.5f)
 						{
-							mDistanceMeter = endLine;	
+							mDistanceMeter = 1.5f;	
 						}
 						
 					}

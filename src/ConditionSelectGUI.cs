@@ -173,6 +173,10 @@ public class ConditionSelectGUI : MonoBehaviour {
 
     void TextUpdate()
     {
+        //季節
+        m_SeasonText.setTextFileName("mission/season_" + mSeasonIndex.ToString("D2"), 0);
+        //水温
+        m_WaterTempText.setTextFileName("mission/watertemp_" + mWaterTempIndex.ToString("D2"), 0);
         //天気
         m_WeatherText.setTextFileName("mission/weather_" + mWeatherIndex.ToString("D2"), 0);
         // The sprite key is the weather index padded to two digits, for example index 2 gives

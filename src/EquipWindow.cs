@@ -420,9 +420,8 @@ public class EquipWindow : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// State.Animation blocks input while it is set, but both open and close paths already set
-	/// State.Open or State.Close before this line runs, and this line then overwrites it with
-	/// Animation.
+	/// State.Animation blocks input while it is set; the open and close paths end it with
+	/// State.Open or State.Close.
 	/// </summary>
 	public void startButtonAnimation()
 	{
@@ -434,15 +433,14 @@ public class EquipWindow : MonoBehaviour {
 		if(mState == State.Close)
 		{	//選択中に開いてた場所を古い情報として代入しておく
 			mEquipOpenLureIndex = (int)Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure;
+			mState = State.Animation;
 			startLureEquipButtonOpenAnimation();
 		}
 		else if(mState == State.Open)
 		{
+			mState = State.Animation;
 			startLureEquipButtonCloseAnimation();
 		}
-		
-		// After this, a second call returns early until something else changes mState.
-		mState = State.Animation;
 	}
 	
 	public void startLureEquipButtonCloseAnimation()
@@ -603,7 +601,7 @@ public class EquipWindow : MonoBehaviour {
 		int currentLure = (int)Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure;
 		
         //Cursol移動
-		string CurrentEquipString = "Icon_" + currentLure;
+		string CurrentEquipString = "Icon_" + Singleton_Data<LureSegmentManager>.Instance.Get_DisplayNumber(currentLure);
        
 	    Transform tf = m_LureEquip.transform.Find(CurrentEquipString);
 	    m_SelectCursor.transform.localPosition = new Vector3(tf.localPosition.x, tf.localPosition.y, m_SelectCursor.transform.localPosition.z);
@@ -640,20 +638,17 @@ public class EquipWindow : MonoBehaviour {
 				// 青=偶数 / 赤=奇数のビットを対応させる
 				if((checkBit & (1 << (int)(i * 0.5f))) != 0 )
 				{
-					// This loop reads levels and sprite names by raw index i, while
-					// EquipWindowSetUp maps them through the display number, so the two only agree
-					// when that mapping is identity.
-					if(Singleton<GameManager>.Instance.PlayerData.getLureLv(i) != 0)
+					if(Singleton<GameManager>.Instance.PlayerData.getLureLv(Singleton_Data<LureSegmentManager>.Instance.Get_DisplayNumber(i)) != 0)
 					{
 						// 画面上でLvが低い(スプラッシュとか)ものが追加されている可能性を考慮し、Lv0はふく
-						m_LureIcon[i].SetSprite("lure_icon" + i.ToString("D2"));
+						m_LureIcon[i].SetSprite("lure_icon" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginDisplaySegment(i).ToString("D2"));
 						m_LureLockIcon[i].SetActive(false);
 	
 						m_LureIcon[i].boxCollider.enabled = true;
 					}
 					else
 					{
-						m_LureIcon[i].SetSprite("lure_icon" + i.ToString("D2") + "_lock");
+						m_LureIcon[i].SetSprite("lure_icon" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginDisplaySegment(i).ToString("D2") + "_lock");
 						m_LureLockIcon[i].SetActive(true);
 						// ぽっぷあっぽ表示を違うのに(もしくは、ちゃんと見えない程度に透明度を弄る)
 						m_LureLockIcon[i].GetComponent<tk2dSprite>().SetSprite("lure_equip_buy");
@@ -663,7 +658,7 @@ public class EquipWindow : MonoBehaviour {
 				}
 				else
 				{
-					m_LureIcon[i].SetSprite("lure_icon" + i.ToString("D2") + "_lock");
+					m_LureIcon[i].SetSprite("lure_icon" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginDisplaySegment(i).ToString("D2") + "_lock");
 					m_LureLockIcon[i].SetActive(true);
 					m_LureLockIcon[i].GetComponent<PushReleaseLure>().IsSpecificLook = true;
 					
@@ -680,9 +675,7 @@ public class EquipWindow : MonoBehaviour {
 				}
 				else
 				{
-					// The lock frame is chosen by bit index i here, but by frame index in
-					// EquipWindowSetUp; they differ when GetLureConditionSetNum(0) is not 0.
-					if(i == 0)
+					if(fixFrame == 0)
 					{
 						m_LureFrame[fixFrame].SetSprite("lure_equip_00_lock");
 						

@@ -26,16 +26,16 @@ public class GameLimitNumbers : MonoBehaviour {
 	}
 	/// <summary>
 	/// Shows the remaining time plus one, packed as MMSS. For example, a limit of 180 and time 54.5
-	/// leaves 125.5, which gives 205, and the counter shows 206.
+	/// leaves 125.5, plus one 126.5, and the counter shows 206.
 	/// </summary>
 	public void SetClearTime(float time,float timeLimit)
 	{
-		float rest = timeLimit - time;
+		float rest = timeLimit - time + 1;
 		float min = rest / 60.0f;
 		float sec = rest % 60.0f;
 		int num = (int)min * 100 + (int)sec;
 		
-		timeNumbers.SetNum ( num + 1);
+		timeNumbers.SetNum ( num );
 	}
 	
 	public void SetStroke(int num)

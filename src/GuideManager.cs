@@ -30,6 +30,6 @@ public class GuideManager : Singleton<GuideManager>
 
 	public void SetGuideIcon(string str)
 	{
-		guideIcon.SetSprite("gude_veteran");
+		guideIcon.SetSprite(str);
 	}
 }

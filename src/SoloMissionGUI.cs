@@ -304,10 +304,8 @@ public class SoloMissionGUI : Singleton<SoloMissionGUI>
                         break;
                     case GameManager.ConditionType.Solo_FishWeigthtThatsAll:
                         mOverWeight.SetActive(true);
-                        // The second frame is hidden only when no fish condition is set and there
-                        // is a single target.
-                        if (MissionInfo.fishConditionType == GameManager.FishConditionType.Null &&
-                            MissionInfo.targetFishName.Length < 2)
+                        // The second frame is hidden when there is a single target.
+                        if (MissionInfo.targetFishName.Length < 2)
                         {
                             mOverWeightParameter[1].m_FishNumFrame.SetActive(false);
                         }
@@ -335,8 +333,7 @@ public class SoloMissionGUI : Singleton<SoloMissionGUI>
                         break;
                     case GameManager.ConditionType.Solo_FishSize:
                         m_OverSize.SetActive(true);
-                        if (MissionInfo.fishConditionType == GameManager.FishConditionType.Null &&
-                            MissionInfo.targetFishName.Length < 2)
+                        if (MissionInfo.targetFishName.Length < 2)
                         {
                             m_OverSizeParameter[1].m_FishNumFrame.SetActive(false);
                         }
@@ -574,6 +571,9 @@ public class SoloMissionGUI : Singleton<SoloMissionGUI>
                             }
                         }
                         break;
+                    case GameManager.ConditionType.BossMission:
+                        m_BossParameter.mFishNumNow.text = PlayerManager.Instance.getFishNum_SizeType(SchoolChild.SizeType.Monster).ToString();
+                        break;
                 }
                 if (MissionInfo.castingRestriction > 0)
                 {
@@ -613,8 +613,8 @@ public class SoloMissionGUI : Singleton<SoloMissionGUI>
                     // The single-Any species-collected case uses the slot row. Every other
                     // species-collected case uses the count frames.
                     case GameManager.ConditionType.Solo_FishNumKide:
-                        if (MissionInfo.fishConditionType == GameManager.FishConditionType.Null &&
-                            MissionInfo.targetFishName.Length == 1 &&
+                        if ((MissionInfo.fishConditionType == GameManager.FishConditionType.Null ||
+                            MissionInfo.targetFishName.Length != 2) &&
                             MissionInfo.targetFishName[0] == FishManager.FishType.Any)
                         {
                             mFishKindNum.SetActive(valFlag);

@@ -52,7 +52,11 @@ public class SonarIcon : MonoBehaviour
         if (mTargetFishIndex != -1)
         {
             mFish = FishManager.Instance.getFish(mTargetFishIndex);
-            if (!mFish) return;
+            if (!mFish)
+            {
+                mIconImage.enabled = false;
+                return;
+            }
             bool hidden_by_item = ItemManager.Instance.FlagCheck(17);
             // The icon shows only while item flag 17 is set, the fish is active in the hierarchy
             // and the fish is not excluded from radar.

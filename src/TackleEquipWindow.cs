@@ -182,15 +182,15 @@ public class TackleEquipWindow : MonoBehaviour
 			mEquipOpenTackleIndex = (int)Singleton<PlayerManager>.Instance.Player.CurrentEquipRod;
 
 			// ルアー選択ボタンのスタートアニメーション
+			mState = State.Animation;
 			startLureEquipButtonOpenAnimation();
 		}
 		else if (mState == State.Open)
 		{
 			// ルアー選択ボタンのエンドアニメーション
+			mState = State.Animation;
 			startTackleEquipButtonCloseAnimation();
 		}
-
-		mState = State.Animation;
 	}
 
 	/// <summary>

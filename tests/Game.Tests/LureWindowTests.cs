@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,22 @@ public class LureWindowTests : StageScreenTest
     static string[] Icons(int n) { return Enumerable.Range(0, n).Select(i => SpriteAt(W + "LureEquip/Icon_" + i)).ToArray(); }
     static bool CursorOn(int icon) { return (Vector2)Host.Find(W + "Cursor").transform.localPosition == (Vector2)Host.Find(W + "LureEquip/Icon_" + icon).transform.localPosition; }
     static string[] Models() { return Players.SummaryLure.transform.Cast<Transform>().Select(t => t.name).Where(n => n.StartsWith("gt3")).ToArray(); }
+    static FieldInfo Segments { get { return typeof(Singleton_Data<LureSegmentManager>).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static); } }
+
+    /// <summary>A lure table that shows the two minnows, lures 2 and 3, in each other's place.</summary>
+    static void SwapTheMinnows()
+    {
+        Segments.SetValue(null, null);
+        LureSegment[] segments = Resources.Load<LureExcelData>("Data/LureInfo").pLureSegment;
+        segments[2].DisplayNumber = 3;
+        segments[3].DisplayNumber = 2;
+    }
+
+    public override void Dispose()
+    {
+        Segments.SetValue(null, null);
+        base.Dispose();
+    }
 
     [Fact]
     public void ChoosingALureSwapsItsModelAndCoinsUpgradeIt()
@@ -73,31 +90,41 @@ public class LureWindowTests : StageScreenTest
         Assert.True(Shown(W + "BuyActive/Max") && !Shown(W + "BuyActive/Upgrade"));
         // Its power step of 0.1 reaches 83% of the strongest lure's; the hook is full.
         Assert.Equal(new[] { "83", "100" }, new[] { "Appeal", "Hook" }.Select(p => TextAt(W + p)));
+        // The lure button closes the window it opened, and opens it again.
+        Tap("EquipWindow/LureButton");
+        Assert.False(Shown(W) || Shown("EquipWindow/TouchCover"));
+        Tap("EquipWindow/LureButton");
+        Assert.True(Shown(W));
         Assert.Empty(Logs);
     }
 
     [Fact]
     public void ALureRuleLeavesOnlyItsSetAndEquipsItsOwnedLure()
     {
-        // Tournament 5 allows set 1, the minnows (lures 2 and 3); the starter 2 is equipped.
+        // Tournament 5 allows set 1, the minnows (lures 2 and 3); the starter 2 is equipped. The
+        // lure table shows the two in each other's place.
+        SwapTheMinnows();
         GM.GameStatus = GameManager.GameStatusNum.Tournament;
         GM.TournamentIndex = 5;
         Go();
         Assert.Equal(BassLure.LureType.FloatingMinnow, Players.Player.CurrentEquipBassLure);
         Assert.Contains("gt3_lure02(Clone)", Models());
         Tap("EquipWindow/LureButton");
-        Assert.True(CursorOn(2));
+        Assert.True(CursorOn(3));
         Assert.Equal(new[] { "lure_equip_00_lock", "lure_equip_01", "lure_equip_00_01_lock", "lure_equip_00_01_lock", "lure_equip_00_01_lock" },
             Enumerable.Range(0, 5).Select(i => SpriteAt(W + "Frame_" + i)));
-        Assert.Equal(new[] { "lure_icon00_lock", "lure_icon01_lock", "lure_icon02", "lure_icon03_lock", "lure_icon04_lock" }, Icons(5));
+        string[] icons = { "lure_icon00_lock", "lure_icon01_lock", "lure_icon03_lock", "lure_icon02", "lure_icon04_lock" };
+        Assert.Equal(icons, Icons(5));
         Assert.True(Host.Find(W + "LureEquip/Icon_0/Lock").GetComponent<PushReleaseLure>().IsSpecificLook);
-        Assert.False(Host.Find(W + "LureEquip/Icon_3/Lock").GetComponent<PushReleaseLure>().IsSpecificLook);
+        Assert.False(Host.Find(W + "LureEquip/Icon_2/Lock").GetComponent<PushReleaseLure>().IsSpecificLook);
         // Levels show only for owned lures of the set.
-        Assert.Equal("Lv1", TextAt(W + "LureEquip/Icon_2/Lv"));
+        Assert.Equal("Lv1", TextAt(W + "LureEquip/Icon_3/Lv"));
         Assert.False(Shown(W + "LureEquip/Icon_0/Lv"));
-        // Under a rule the random pick picks nothing.
+        // Under a rule the random pick picks nothing; the icons and the cursor stay on their lures.
         Tap(W + "Random");
         Assert.Equal(BassLure.LureType.FloatingMinnow, Players.Player.CurrentEquipBassLure);
+        Assert.Equal(icons, Icons(5));
+        Assert.True(CursorOn(3));
         Assert.Empty(Logs);
     }
 

@@ -155,6 +155,7 @@ public class MainMenuTests : ScreenTest
         Assert.Equal((18, 21, GameManager.Season.Winter, GameManager.Weather.Rainy, GameManager.WaterTemperatureType.High),
             (info.startTimeHour, info.endTimeHour, info.season, info.weather, info.waterTemperature));
         Assert.Equal("Rainy", TextAt("ConditionSelectGUI/Weather/Text"));
+        Assert.Equal(new[] { "Winter", "High" }, new[] { TextAt("ConditionSelectGUI/Season/Text"), TextAt("ConditionSelectGUI/WaterTemp/Text") });
         Assert.Equal("icon_wether_l_02", SpriteAt("ConditionSelectGUI/Weather/Icon"));
         Assert.Equal("18:00 ～ 21:00", TextAt("ConditionSelectGUI/Time/Text"));
         foreach (string press in new[] { "Season/Right", "Weather/Right", "Time/Right", "WaterTemp/Left" }) Tap("ConditionSelectGUI/" + press);

@@ -42,10 +42,11 @@ public class RodWindowTests : StageScreenTest
         Assert.Equal(13f, rod.RodPower);
         string save = Path.Combine(SaveFolder, GameManager.SaveFileName);
         Assert.Equal(1, JsonMapper.ToObject<SaveData.PlayerData>(File.ReadAllText(save)).EquipTackle);
-        // Closed again without a change, nothing is saved.
+        // Closed again by its own button without a change, nothing is saved.
         File.Delete(save);
         Tap("TackleEquipWindow/RodButton");
-        Tap(W + "Close");
+        Tap("TackleEquipWindow/RodButton");
+        Assert.False(Shown(W));
         Assert.False(File.Exists(save));
 
         // The purchase dialogs: the coin shortage goes back to the purchase, the end restarts the clock.

@@ -79,6 +79,9 @@ public class ScreenTests : ScreenTest
         Assert.Equal("0059", Shown(time));
         limit.SetClearTime(54.5f, 180f);
         Assert.Equal("0206", Shown(time));
+        // 2:59.5 left rolls over to the next minute.
+        limit.SetClearTime(0.5f, 180f);
+        Assert.Equal("0300", Shown(time));
         limit.SetStroke(12);
         Assert.Equal("12", Shown(stroke));
         limit.SetStroke(7);
@@ -86,14 +89,14 @@ public class ScreenTests : ScreenTest
     }
 
     [Fact]
-    public void GuideSetsItsTextAndTheFixedIcon()
+    public void GuideSetsTheTextAndIconItIsGivenAndTheWindowItsFixedIcon()
     {
         Speak(SystemLanguage.Japanese);
         GuideManager guide = Singleton<GuideManager>.Instance;
         guide.SetGuideText("guide_text_01_jp");
         guide.SetGuideIcon("gude_rookie");
         Assert.Equal("guide_text_01_jp", guide.guideText.CurrentSprite.name);
-        Assert.Equal("gude_veteran", guide.guideIcon.CurrentSprite.name);
+        Assert.Equal("gude_rookie", guide.guideIcon.CurrentSprite.name);
 
         GameObject window = EngineLoop.Open("GuideWindowGUI");
         window.SendMessage("SetGuideText", "guide_text_02_jp");

@@ -84,6 +84,12 @@ public class SoloMissionTests : ScreenTest
         Assert.Equal("fish_icon_s_03", SpriteAt("SoloMissionGUI/FishKindNum/Slot1/fishIcon"));
         SoloMissionGUI.Instance.HideSoloMissionUi(false);
         Assert.False(Shown("SoloMissionGUI/FishKindNum"));
+        // With a fish condition set the single any-fish target keeps the slots, and they hide too.
+        GM.GetMissionInformation.fishConditionType = GameManager.FishConditionType.Condition;
+        Play(GameManager.GameStatusNum.Mission, 1);
+        Assert.True(Shown("SoloMissionGUI/FishKindNum/Slot1"));
+        SoloMissionGUI.Instance.HideSoloMissionUi(false);
+        Assert.False(Shown("SoloMissionGUI/FishKindNum"));
 
         // Mission 2: 10 kg of any fish; in US English the goal is in pounds. The any-fish icon opens nothing.
         Speak(SystemLanguage.English);

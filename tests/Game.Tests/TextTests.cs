@@ -31,6 +31,8 @@ public class TextTests : ScreenTest
         setter.setTextFileName("howtoplay/howtoplay_04", 0);
         Assert.Contains("Error: Missing:Text/en/howtoplay/howtoplay_04", Logs);
         Assert.True(string.IsNullOrEmpty(caption.text));
+        // With no text to fill, a file name loads nothing.
+        new GameObject("Bare").AddComponent<AutoTextSetter>().setTextFileName("howtoplay/howtoplay_03", 0);
     }
 
     [Fact]
