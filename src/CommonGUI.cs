@@ -157,7 +157,7 @@ public class CommonGUI : MonoBehaviour
 
 	// カメラサイズ
 	private Rect mSaveMaskRect = new Rect();		// 実行前のマスクサイズ
-	private Rect mMaskFullScreenRect = new Rect(0.0f, 0.0f, 960.0f, 540.0f);	// 実行時のマスクサイズ
+	private Rect mMaskFullScreenRect = new Rect(0.0f, 0.0f, Bass3Define.OriginalWidth, Bass3Define.OriginalHeight);	// 実行時のマスクサイズ
 
 	//ライン上昇して魚が突っ込んできたとき
 	private float m_SingFlashing = -1.0f;
@@ -229,7 +229,7 @@ public class CommonGUI : MonoBehaviour
     for (var i = 0; i < (int)ButtonType.Num; i++) {
         // Relies on UnityObject's bool conversion, so destroyed or unassigned entries are skipped.
         // The array must hold at least ButtonType.Num elements.
-        if (( bool )this.m_Button[i]) {
+        if (this.m_Button[i]) {
             if (i == (int)buttonType) {
                 this.m_Button[i].SetActive(true);
             } else {
@@ -242,7 +242,7 @@ public class CommonGUI : MonoBehaviour
     // ボタン群をマネージャ外から隠す外部公開関数
     public void hideButton() {
         for (var i = 0; i < (int)ButtonType.Num; i++) {
-            if (( bool )this.m_Button[i]) {
+            if (this.m_Button[i]) {
                 this.m_Button[i].SetActive(false);
             }
         }
@@ -540,8 +540,6 @@ public class CommonGUI : MonoBehaviour
 						// Outside the red zone the timer runs upward until it reaches 1. It then
 						// resets the direction to -1, so the next red-zone entry starts hidden and
 						// counts down.
-						Color color = m_FightLineLength.color;
-						
 						m_FlashingTime += Singleton<DefineTable>.Instance.GameParame.FightControl_DecisionLineFlashingSpeed * Time.deltaTime * 1.0f;		
 					
 						m_FightLineLength.enabled = true;
@@ -793,7 +791,7 @@ public class CommonGUI : MonoBehaviour
 
 	//update
 	public void targetItemUpdate() {
-		if(Singleton<ItemManager>.Instance.FlagCheck(4) && 
+		if(Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA) && 
 			Singleton<StageCameraManager>.Instance.getCastPointCamera().gameObject.activeSelf) {
             if (Singleton<PlayerManager>.Instance.Player.Target3D != null && 
 				Singleton<PlayerManager>.Instance.Player.TargetFishIndex != -1) 
@@ -911,7 +909,7 @@ public class CommonGUI : MonoBehaviour
 	public void startTargetMode() {
 
         // Target mode only starts when item flag 4 is set and the cast-point camera is active.
-        if (Singleton<ItemManager>.Instance.FlagCheck(4) && 
+        if (Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA) && 
 			Singleton<StageCameraManager>.Instance.getCastPointCamera().gameObject.activeSelf) {
 			mIsTargetItem = true;
 
@@ -927,7 +925,7 @@ public class CommonGUI : MonoBehaviour
 		m_TargetIcon.gameObject.SetActive(false);
 		
 		//Itemを使っていない場合の処理
-        if (!Singleton<ItemManager>.Instance.FlagCheck(4) && 
+        if (!Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA) && 
 			Singleton<StageCameraManager>.Instance.getCastPointCamera().gameObject.activeSelf) {}
         
 		m_CameraFrame2Object.SetActive(false);
@@ -988,10 +986,9 @@ public class CommonGUI : MonoBehaviour
         this.mCameraMask.transform.SetPositionX(Singleton<StageCameraManager>.Instance.IsFullScreen ? 0f : this.mCameraFrame.transform.position.x);
         this.mCameraMask.transform.SetPositionY(Singleton<StageCameraManager>.Instance.IsFullScreen ? 0f : this.mCameraFrame.transform.position.y);
 
-        // Index 1 is CameraController and index 0 is VirtualPad; full screen shows the camera
-        // controller.
-        this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? 1 : 0].SetActive(true);
-        this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? 0 : 1].SetActive(false);
+        // Full screen shows the camera controller.
+        this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? (int)ButtonType.CameraController : (int)ButtonType.VirtualPad].SetActive(true);
+        this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? (int)ButtonType.VirtualPad : (int)ButtonType.CameraController].SetActive(false);
 
 		// 実行中のマスクサイズを状態から得て変える
 		mCameraMask.sizeDelta = Singleton<StageCameraManager>.Instance.IsFullScreen ? mMaskFullScreenRect.size : mSaveMaskRect.size;
@@ -1002,8 +999,8 @@ public class CommonGUI : MonoBehaviour
 		Singleton<StageCameraManager>.Instance.IsFullScreen = false;
 		// Since IsFullScreen was just set to false, this always shows the virtual pad and hides
 		// the camera controller.
-		this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? 1 : 0].SetActive(true);
-		this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? 0 : 1].SetActive(false);
+		this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? (int)ButtonType.CameraController : (int)ButtonType.VirtualPad].SetActive(true);
+		this.m_Button[Singleton<StageCameraManager>.Instance.IsFullScreen ? (int)ButtonType.VirtualPad : (int)ButtonType.CameraController].SetActive(false);
 	}
 
 	// 時間表示の無効化

@@ -237,7 +237,7 @@ public class LandingGUI : GUIBase
 
     private void displayReleaseText(PlayerManager.PlayerGetFishList list)
     {
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < (int)ReleaseTextType.Num; i++)
         {
             this.m_ReleaseFrame[i].SetActive(false);
             this.m_ReleaseText[i].gameObject.SetActive(false);
@@ -246,13 +246,13 @@ public class LandingGUI : GUIBase
         {
             if (!list.designationKind)
             {
-                this.m_ReleaseFrame[1].SetActive(true);
-                this.m_ReleaseText[1].gameObject.SetActive(true);
+                this.m_ReleaseFrame[(int)ReleaseTextType.NotTarget].SetActive(true);
+                this.m_ReleaseText[(int)ReleaseTextType.NotTarget].gameObject.SetActive(true);
             }
             else if (!list.smallOrMore)
             {
-                this.m_ReleaseFrame[0].SetActive(true);
-                this.m_ReleaseText[0].gameObject.SetActive(true);
+                this.m_ReleaseFrame[(int)ReleaseTextType.Small].SetActive(true);
+                this.m_ReleaseText[(int)ReleaseTextType.Small].gameObject.SetActive(true);
             }
         }
     }
@@ -559,18 +559,15 @@ public class LandingGUI : GUIBase
                 {
                     for (int k = 0; k < missionInfo.targetFishName.Length; k++)
                     {
-                        int fishIndex;
                         if (playerGetFishList.fishType == missionInfo.targetFishName[k])
                         {
-                            fishIndex = k;
-                            PlayerManager.Instance.Player.FishGetNum = fishIndex;
-                            targetIndex = fishIndex;
+                            PlayerManager.Instance.Player.FishGetNum = k;
+                            targetIndex = k;
                             PlayerManager.Instance.Player.GetFishFlag[k] = true;
                             break;
                         }
-                        fishIndex = 0;
-                        PlayerManager.Instance.Player.FishGetNum = fishIndex;
-                        targetIndex = fishIndex;
+                        PlayerManager.Instance.Player.FishGetNum = 0;
+                        targetIndex = 0;
                     }
                 }
                 // Only the slot chosen above is checked. A fish matching a later slot therefore
@@ -702,7 +699,7 @@ public class LandingGUI : GUIBase
             {
                 // Each course has five fish-flag slots. The first slot holding this fish type is
                 // marked.
-                for (int n = 0; n < 5; n++)
+                for (int n = 0; n < stageFishKind; n++)
                 {
                     if (fishType == GameManager.Instance.GetFishFlgData[(int)GameManager.Instance.getCourseType(), n])
                     {
@@ -911,8 +908,7 @@ public class LandingGUI : GUIBase
             // fills the units digit. Example: (7 + 2) / 3 = 3, and with 4 checks cleared the id is
             // 34.
             int tournamentCycle = (NCMBEventManager.Instance.EventCourseDay + GameManager.Instance.TournamentIndex) / Bass3Define.TournamentNum;
-            int lvId = tournamentCycle * 10 + clearedCount;
-            GameManager.Instance.TournamentReplayDataPlayer.PlayDataLvID = lvId;
+            GameManager.Instance.TournamentReplayDataPlayer.PlayDataLvID = tournamentCycle * 10 + clearedCount;
         }
         GameManager.Instance.Save();
     }
@@ -971,8 +967,7 @@ public class LandingGUI : GUIBase
                     {
                         PlayerManager.Instance.setFishKind(fish.getFishType());
                     }
-                    GameManager.ConditionType conditionType = missionInfo.conditionType;
-                    switch (conditionType)
+                    switch (missionInfo.conditionType)
                     {
                         case GameManager.ConditionType.Solo_FishNum:
                             if (PlayerManager.Instance.getFishNum() >= missionInfo.necessaryFishNum)
@@ -1032,8 +1027,7 @@ public class LandingGUI : GUIBase
                     // targetFishName[1], so it expects at least two targets.
                     if (missionInfo.fishConditionType == GameManager.FishConditionType.Condition)
                     {
-                        GameManager.ConditionType conditionType = missionInfo.conditionType;
-                        switch (conditionType)
+                        switch (missionInfo.conditionType)
                         {
                             case GameManager.ConditionType.Solo_FishNum:
                             case GameManager.ConditionType.Solo_FishNumKide:
@@ -1083,8 +1077,7 @@ public class LandingGUI : GUIBase
                     }
                     else
                     {
-                        GameManager.ConditionType conditionType = missionInfo.conditionType;
-                        switch (conditionType)
+                        switch (missionInfo.conditionType)
                         {
                             case GameManager.ConditionType.Solo_FishNum:
                             case GameManager.ConditionType.Solo_FishNumKide:
@@ -1135,8 +1128,7 @@ public class LandingGUI : GUIBase
                 }
                 if (missionInfo.targetFishName[0] == FishManager.FishType.Any)
                 {
-                    GameManager.ConditionType conditionType = missionInfo.conditionType;
-                    switch (conditionType)
+                    switch (missionInfo.conditionType)
                     {
                         case GameManager.ConditionType.VS_SpeedFishingNum:
                             if (PlayerManager.Instance.getFishNum(necessaryWeight) >= missionInfo.necessaryFishNum)
@@ -1160,8 +1152,7 @@ public class LandingGUI : GUIBase
                 }
                 else
                 {
-                    GameManager.ConditionType conditionType = missionInfo.conditionType;
-                    switch (conditionType)
+                    switch (missionInfo.conditionType)
                     {
                         case GameManager.ConditionType.VS_SpeedFishingNum:
                             // VS counts and weights are restricted to the mission's target list.
