@@ -37,7 +37,7 @@ public class HitBoxFrameGUI : MonoBehaviour
 		float screenHeightRate = res.y / Bass3Define.OriginalHeight;
 		
 		float rodHeightRate = Bass3Define.RodHeightCoefficient;
-		if(Singleton<ItemManager>.Instance.FlagCheckNum(6))
+		if(Singleton<ItemManager>.Instance.FlagCheckNum((int)ItemManager.ItemName.Item06))
 		{
 			// Only the horizontal positions are scaled by the reel box range; the vertical
 			// positions use the rod height coefficient.

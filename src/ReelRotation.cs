@@ -152,7 +152,7 @@ public class ReelRotation : MonoBehaviour
             float HeightLowerRange = 0.0f;
             float HeightUpperRange = 0.0f;
             //パーフェクトはリールガイドの判定呼び出し
-            if (ItemManager.Instance.FlagCheckNum(6))
+            if (ItemManager.Instance.FlagCheckNum((int)ItemManager.ItemName.Item06))
             {
                 WidthLowerRange = Bass3Define.WidthRange[i, j] * FishManager.Instance.ReelBoxRangeRate;
                 WidthUpperRange = Bass3Define.WidthRange[i, k] * FishManager.Instance.ReelBoxRangeRate;
@@ -424,18 +424,17 @@ public class ReelRotation : MonoBehaviour
 				if (DebugManager.Instance.DebugParams.IsDebugMode && DebugManager.Instance.debugReelParfect == true)
 				{
 					//ラッシュ判定
-					Evaluation eve = Evaluation.perfect;
-					FishManager.Instance.getRodButtonGUI().EvaluationDraw(eve.ToString());
+					FishManager.Instance.getRodButtonGUI().EvaluationDraw(Evaluation.perfect.ToString());
 					mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 				}
 				else
 				{
-					x = 3;
+					x = (int)Evaluation.bad;
 					FishManager.Instance.getRodButtonGUI().EvaluationDraw("bad");
 					mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 
-					Fish fish3 = FishManager.Instance.FightFish.GetComponent<Fish>();
-					if (fish3)
+					Fish fightFish = FishManager.Instance.FightFish.GetComponent<Fish>();
+					if (fightFish)
 					{
 					}
 				}
@@ -455,8 +454,7 @@ public class ReelRotation : MonoBehaviour
 					//パーフェクトのデバッグ
 					if (DebugManager.Instance.DebugParams.IsDebugMode && DebugManager.Instance.debugReelParfect == true)
 					{
-						Evaluation eve = Evaluation.perfect;
-						FishManager.Instance.getRodButtonGUI().EvaluationDraw(eve.ToString());
+						FishManager.Instance.getRodButtonGUI().EvaluationDraw(Evaluation.perfect.ToString());
 						mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 						break;
 					}
@@ -467,8 +465,8 @@ public class ReelRotation : MonoBehaviour
 						FishManager.Instance.getRodButtonGUI().EvaluationDraw("bad");
 						mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 
-						Fish fish3 = FishManager.Instance.FightFish.GetComponent<Fish>();
-						if (fish3)
+						Fish fightFish = FishManager.Instance.FightFish.GetComponent<Fish>();
+						if (fightFish)
 						{
 						}
 
@@ -476,7 +474,7 @@ public class ReelRotation : MonoBehaviour
 					}
 
 					//パーフェクトはリールガイドの判定呼び出し
-					if (ItemManager.Instance.FlagCheckNum(6))
+					if (ItemManager.Instance.FlagCheckNum((int)ItemManager.ItemName.Item06))
 					{
 						WidthLowerRange = Bass3Define.WidthRange[x, i] * FishManager.Instance.ReelBoxRangeRate;
 						WidthUpperRange = Bass3Define.WidthRange[x, j] * FishManager.Instance.ReelBoxRangeRate;
@@ -494,8 +492,7 @@ public class ReelRotation : MonoBehaviour
 					if (WidthLowerRange <= ViewFightLength.x && WidthUpperRange >= ViewFightLength.x
 					    && HeightLowerRange <= ViewFightLength.y && HeightUpperRange >= ViewFightLength.y)
 					{
-						Evaluation eve = (Evaluation)x;
-						FishManager.Instance.getRodButtonGUI().EvaluationDraw(eve.ToString());
+						FishManager.Instance.getRodButtonGUI().EvaluationDraw(((Evaluation)x).ToString());
 						mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 						break;
 					}
@@ -509,7 +506,7 @@ public class ReelRotation : MonoBehaviour
 				             * fSmall_Correction
 				             * mEvaluationCorrct);
 
-			if (x == 0)
+			if (x == (int)Evaluation.perfect)
 			{
 				//コンボ数の増加
 				PlayerManager.Instance.AddCombo();
@@ -653,18 +650,17 @@ public class ReelRotation : MonoBehaviour
 				if (DebugManager.Instance.DebugParams.IsDebugMode && DebugManager.Instance.debugReelParfect == true)
 				{
 					//ラッシュ判定
-					Evaluation eve = Evaluation.perfect;
-					FishManager.Instance.getRodButtonGUI().EvaluationDraw(eve.ToString());
+					FishManager.Instance.getRodButtonGUI().EvaluationDraw(Evaluation.perfect.ToString());
 					mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 				}
 				else
 				{
-					x = 3;
+					x = (int)Evaluation.bad;
 					FishManager.Instance.getRodButtonGUI().EvaluationDraw("bad");
 					mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 
-					Fish fish3 = FishManager.Instance.FightFish.GetComponent<Fish>();
-					if (fish3)
+					Fish fightFish = FishManager.Instance.FightFish.GetComponent<Fish>();
+					if (fightFish)
 					{
 					}
 				}
@@ -682,8 +678,7 @@ public class ReelRotation : MonoBehaviour
 					//パーフェクトのデバッグ
 					if (DebugManager.Instance.DebugParams.IsDebugMode && DebugManager.Instance.debugReelParfect == true)
 					{
-						Evaluation eve = Evaluation.perfect;
-						FishManager.Instance.getRodButtonGUI().EvaluationDraw(eve.ToString());
+						FishManager.Instance.getRodButtonGUI().EvaluationDraw(Evaluation.perfect.ToString());
 						mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 						break;
 					}
@@ -694,8 +689,8 @@ public class ReelRotation : MonoBehaviour
 						FishManager.Instance.getRodButtonGUI().EvaluationDraw("bad");
 						mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 
-						Fish fish3 = FishManager.Instance.FightFish.GetComponent<Fish>();
-						if (fish3)
+						Fish fightFish = FishManager.Instance.FightFish.GetComponent<Fish>();
+						if (fightFish)
 						{
 						}
 
@@ -703,7 +698,7 @@ public class ReelRotation : MonoBehaviour
 					}
 
 					//パーフェクトはリールガイドの判定呼び出し
-					if (ItemManager.Instance.FlagCheckNum(6))
+					if (ItemManager.Instance.FlagCheckNum((int)ItemManager.ItemName.Item06))
 					{
 						WidthLowerRange = Bass3Define.WidthRange[x, i] * FishManager.Instance.ReelBoxRangeRate;
 						WidthUpperRange = Bass3Define.WidthRange[x, j] * FishManager.Instance.ReelBoxRangeRate;
@@ -721,15 +716,14 @@ public class ReelRotation : MonoBehaviour
 					if (WidthLowerRange <= ViewFightLength.x && WidthUpperRange >= ViewFightLength.x
 					    && HeightLowerRange <= ViewFightLength.y && HeightUpperRange >= ViewFightLength.y)
 					{
-						Evaluation eve = (Evaluation)x;
-						FishManager.Instance.getRodButtonGUI().EvaluationDraw(eve.ToString());
+						FishManager.Instance.getRodButtonGUI().EvaluationDraw(((Evaluation)x).ToString());
 						mEvaluationCorrct = Bass3Define.EvaluationTbl[x];
 						break;
 					}
 				}
 			}
 
-			if (x == 0)
+			if (x == (int)Evaluation.perfect)
 			{
 				//コンボ数の増加
 				PlayerManager.Instance.AddCombo();
