@@ -226,10 +226,9 @@ public class SelectionSizeProbability{
 	private int[] m_Probability;
 	
 	
-	/// <summary>魚の名前</summary>
-	public string FishName{
+	/// <summary>魚のサイズの名前</summary>
+	public string SizeName{
 		get{
-			// FishName returns the size name. It is the only getter for it.
 			return m_SizeName;
 		}
 	}
@@ -317,7 +316,7 @@ public class FishSizeProbability{
 		
 		
 		/// <summary>魚のサイズの名前</summary>
-		public string FishName{
+		public string SizeName{
 			get{
 				return m_SizeName;
 			}

@@ -192,7 +192,7 @@ public class EquipWindow : MonoBehaviour {
 				        string PathName = "Lure_GT3/gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(Singleton_Data<LureSegmentManager>.Instance.Get_DisplayNumber(i)).ToString("D2");
 
 				        // ルアーの登録
-				        GameObject newLure = Instantiate(Resources.Load<GameObject>(PathName), Vector3.zero, Quaternion.Euler(0.0f, 0.0f, 0.0f)) as GameObject;
+				        GameObject newLure = Instantiate(Resources.Load<GameObject>(PathName), Vector3.zero, Quaternion.Euler(0.0f, 0.0f, 0.0f));
 				        newLure.transform.parent = m_LureModel.transform;
 				        newLure.transform.localPosition = Vector3.zero;
 				        newLure.transform.localRotation = Quaternion.Euler(0.0f, 0.0f, 0.0f);
@@ -469,8 +469,8 @@ public class EquipWindow : MonoBehaviour {
 				{
 	                if(m_LureModel.transform.Find("gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(i).ToString("D2") + "(Clone)") != null)
 	                {
-	                    GameObject destroyLure3 = m_LureModel.transform.Find("gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(i).ToString("D2") + "(Clone)").gameObject;
-	                    Destroy(destroyLure3);
+	                    GameObject destroyLure = m_LureModel.transform.Find("gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(i).ToString("D2") + "(Clone)").gameObject;
+	                    Destroy(destroyLure);
 	                }
 				}
             }
@@ -478,7 +478,7 @@ public class EquipWindow : MonoBehaviour {
 				
             // 新規ルアーをつける
             string PathName = "Lure_GT3/gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(currentLure).ToString("D2");
-            GameObject newLure = Instantiate(Resources.Load<GameObject>(PathName), Vector3.zero, Quaternion.Euler(0.0f, 0.0f, 0.0f)) as GameObject;
+            GameObject newLure = Instantiate(Resources.Load<GameObject>(PathName), Vector3.zero, Quaternion.Euler(0.0f, 0.0f, 0.0f));
             newLure.transform.parent = m_LureModel.transform;
             newLure.transform.localPosition = Vector3.zero;
             newLure.transform.localRotation = Quaternion.Euler(0.0f, 0.0f, 0.0f);
@@ -532,15 +532,15 @@ public class EquipWindow : MonoBehaviour {
 		    || Singleton<GameManager>.Instance.GameStatus == GameManager.GameStatusNum.FreeFishing)) // ルアーが全てむじゃない
 		{
             //ルアーランダム設定
-            int rrl = Random.Range(0,Bass3Define.LureFastSelectRandomNum);
+            int randomLure = Random.Range(0,Bass3Define.LureFastSelectRandomNum);
 
             //lvチェック
             // ルアーセレクト時に前回のルアーキャッシュ
 			mEquipOpenLureIndex = (int)Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure;
 			//ルアーのデータがなければ選ばれるようなマスターに行っている(ア・シュリンプの場合。ビックワームなら、1足す)
-			rrl = Singleton<GameManager>.Instance.PlayerData.getLureLv(rrl) ==0 ? rrl-1 : rrl;
+			randomLure = Singleton<GameManager>.Instance.PlayerData.getLureLv(randomLure) ==0 ? randomLure-1 : randomLure;
 			
-			if(mEquipOpenLureIndex != rrl)
+			if(mEquipOpenLureIndex != randomLure)
 			{
 	            m_Line.transform.parent = Singleton<PlayerManager>.Instance.SummaryLure.transform;
 	                
@@ -557,28 +557,28 @@ public class EquipWindow : MonoBehaviour {
 					{
 		                if(m_LureModel.transform.Find("gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(i).ToString("D2") + "(Clone)") != null)
 		                {
-		                    GameObject destroyLure3 = m_LureModel.transform.Find("gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(i).ToString("D2") + "(Clone)").gameObject;
-		                    Destroy(destroyLure3);
+		                    GameObject destroyLure = m_LureModel.transform.Find("gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(i).ToString("D2") + "(Clone)").gameObject;
+		                    Destroy(destroyLure);
 		                }
 					}
 	            }
 				
 				//プレイヤーのルアー情報を更新(PC上で試射しきを行う)
-				Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure = (BassLure.LureType)rrl;
+				Singleton<PlayerManager>.Instance.Player.CurrentEquipBassLure = (BassLure.LureType)randomLure;
 				
                 // 新規ルアーをつける
-                string PathName = "Lure_GT3/gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(rrl).ToString("D2");
-                GameObject newLure = Instantiate(Resources.Load<GameObject>(PathName), Vector3.zero, Quaternion.Euler(0.0f, 0.0f, 0.0f)) as GameObject;
+                string PathName = "Lure_GT3/gt3_lure" + Singleton_Data<LureSegmentManager>.Instance.Get_PluginSegment(randomLure).ToString("D2");
+                GameObject newLure = Instantiate(Resources.Load<GameObject>(PathName), Vector3.zero, Quaternion.Euler(0.0f, 0.0f, 0.0f));
                 newLure.transform.parent = m_LureModel.transform;
                 newLure.transform.localPosition = Vector3.zero;
                 newLure.transform.localRotation = Quaternion.Euler(0.0f, 0.0f, 0.0f);
                 Singleton<PlayerManager>.Instance.CurrentEquipLure = newLure;
 
                 m_Line.transform.parent = Singleton<PlayerManager>.Instance.CurrentEquipLureRoot.transform;
-                // Here rrl is used as the swisher check directly, while InitCursor tests the
-                // display number; both equal 1 for the two-swisher lure only when the display
-                // mapping keeps index 1 in place.
-                if(rrl == 1)
+                // Here the lure number is the swisher check, while InitCursor tests the display
+                // number; both equal 1 for the two-swisher lure only when the display mapping
+                // keeps index 1 in place.
+                if(randomLure == (int)BassLure.LureType.DoublesAcmeShah)
                 {
                     m_LureAction.DoubleSwisher0 = Singleton<PlayerManager>.Instance.CurrentEquipLureRoot.transform.Find("body/swisher_0").gameObject;
                     m_LureAction.DoubleSwisher1 = Singleton<PlayerManager>.Instance.CurrentEquipLureRoot.transform.Find("body/swisher_1").gameObject;
@@ -632,7 +632,6 @@ public class EquipWindow : MonoBehaviour {
 			int checkBit = Singleton<DefineTable>.Instance.LureParame.GetLureConditionSet(checkStatus);
 			
 			// アイコンの色を反転　
-			int checkBit2 = Singleton<DefineTable>.Instance.LureParame.GetLureConditionSet(checkStatus);
 			for(int i = 0; i < m_LureIcon.Length; ++i)
 			{
 				// 青=偶数 / 赤=奇数のビットを対応させる
@@ -669,7 +668,7 @@ public class EquipWindow : MonoBehaviour {
 			for(int i = 0; i < 5; ++i)
 			{
 				int fixFrame = Singleton<DefineTable>.Instance.LureParame.GetLureConditionSetNum(i);
-				if((checkBit2 & (1 << i)) != 0)
+				if((checkBit & (1 << i)) != 0)
 				{
 					m_LureFrame[fixFrame].SetSprite("lure_equip_" + fixFrame.ToString("D2"));
 				}
@@ -845,10 +844,10 @@ public class EquipWindow : MonoBehaviour {
 
         //Lv10だったらLVMAXへ
         //ルアーレベル取得
-	    int m_LureLv = Singleton<GameManager>.Instance.PlayerData.getLureLv(currentLureIndex);
+	    int lureLv = Singleton<GameManager>.Instance.PlayerData.getLureLv(currentLureIndex);
 	    
 	    //上限ならMAX用のダイアログを出す
-	    if(m_LureLv >= 10)
+	    if(lureLv >= Bass3Define.LureLvMax)
 	    {
 	        m_BuyActiveWindow.GetComponent<LureStrengtheningDialogGUI>().OpenLureStrengtheningDialogMaxGUI(currentLureIndex);
 	        
@@ -875,17 +874,17 @@ public class EquipWindow : MonoBehaviour {
 		m_LureName.LoadText(currentLureIndex);
 		
         //ルアーレベル取得
-        int m_LureLv = Singleton<GameManager>.Instance.PlayerData.getLureLv(currentLureIndex);
+        int lureLv = Singleton<GameManager>.Instance.PlayerData.getLureLv(currentLureIndex);
         
         // アピール値取得
         // アピール割合値をテーブルから取得
-        m_LureAppeal_en.text =     m_LureAppeal.text = ((Singleton<PlayerManager>.Instance.LureInfoData.GetPowerLevel(currentLureIndex, m_LureLv)-1.0f) / Singleton<DefineTable>.Instance.LureParame.StrengtheningLimitPower_Max(1.0f)*100.0f).ToString("f0");
+        m_LureAppeal_en.text =     m_LureAppeal.text = ((Singleton<PlayerManager>.Instance.LureInfoData.GetPowerLevel(currentLureIndex, lureLv)-1.0f) / Singleton<DefineTable>.Instance.LureParame.StrengtheningLimitPower_Max(1.0f)*100.0f).ToString("f0");
         
         // フック強度取得
-        m_LureHookStrange_en.text = m_LureHookStrange.text = (Singleton<PlayerManager>.Instance.LureInfoData.GetHookLevel(currentLureIndex, m_LureLv) / Singleton<DefineTable>.Instance.LureParame.StrengtheningLimitHook_Max(1.0f) * 100.0f).ToString("f0");
+        m_LureHookStrange_en.text = m_LureHookStrange.text = (Singleton<PlayerManager>.Instance.LureInfoData.GetHookLevel(currentLureIndex, lureLv) / Singleton<DefineTable>.Instance.LureParame.StrengtheningLimitHook_Max(1.0f) * 100.0f).ToString("f0");
 
 		//Lvによってボタンを変える
-		m_LureStrangeButton.SetSprite((m_LureLv >= 10) ? "button_s_max_upgrade_jp" : "button_s_upgrade_jp");
+		m_LureStrangeButton.SetSprite((lureLv >= Bass3Define.LureLvMax) ? "button_s_max_upgrade_jp" : "button_s_upgrade_jp");
 	}
 
 	/// <summary>
