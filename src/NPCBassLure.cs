@@ -63,8 +63,7 @@ public class NPCBassLure : MonoBehaviour
     [SerializeField]
     private NPCInformation _NPCInformation;
     /// <summary>
-    /// Length of the speed averaging table; mLureSpeedAveTbl and the AveSpeedClear loop both use 5
-    /// directly, so all three must change together.
+    /// Length of the speed averaging table.
     /// </summary>
     private const int LureSpeedAveMax = 5;
     [SerializeField]
@@ -76,7 +75,7 @@ public class NPCBassLure : MonoBehaviour
     private GameObject mWaterCollision;
     private int mLayerMask;
     private float mLureSpeed;
-    private float[] mLureSpeedAveTbl = new float[5];
+    private float[] mLureSpeedAveTbl = new float[LureSpeedAveMax];
     private bool mMenuNpc;
 
     /// <summary>
@@ -236,11 +235,11 @@ public class NPCBassLure : MonoBehaviour
     private void Ritriave()
     {
         // Runs every frame during retrieve, so the lure re-attaches whenever a fight starts;
-        // Unity's bool cast on FightFish also rejects a destroyed object.
-        if (Singleton<FishManager>.Instance.IsFighting && (bool)Singleton<FishManager>.Instance.FightFish)
+        // Unity's bool test on FightFish also rejects a destroyed object.
+        if (Singleton<FishManager>.Instance.IsFighting && Singleton<FishManager>.Instance.FightFish)
         {
             Transform targetJoint = Singleton<FishManager>.Instance.FightFish.transform.Find("Model/Root/head");
-            if ((bool)targetJoint)
+            if (targetJoint)
             {
                 transform.parent = targetJoint;
             }
@@ -248,7 +247,7 @@ public class NPCBassLure : MonoBehaviour
             {
                 // Fish rigs differ: the head is either directly under Root or nested under body.
                 targetJoint = Singleton<FishManager>.Instance.FightFish.transform.Find("Model/Root/body/head");
-                if ((bool)targetJoint)
+                if (targetJoint)
                 {
                     transform.parent = targetJoint;
                 }
@@ -291,11 +290,9 @@ public class NPCBassLure : MonoBehaviour
     {
         // The ray starts above the lure by _RaycastOffsetHeight so a lure sitting at or just under
         // the surface still hits it when casting downward.
-        bool result = false;
         Vector3 pos = transform.position;
         pos.y += _RaycastOffsetHeight;
-        result = Physics.Raycast(pos, -Vector3.up, out hitInfo, float.PositiveInfinity, this.mLayerMask);
-        return result;
+        return Physics.Raycast(pos, -Vector3.up, out hitInfo, float.PositiveInfinity, this.mLayerMask);
     }
 
     public void ReceiveLureWaterLanding()
@@ -308,7 +305,7 @@ public class NPCBassLure : MonoBehaviour
     /// </summary>
     public void AveSpeedClear()
     {
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < LureSpeedAveMax; i++)
         {
             this.mLureSpeedAveTbl[i] = 0f;
         }

@@ -41,7 +41,7 @@ public class NPCLine : MonoBehaviour
     [SerializeField]
     private NPCInformation m_NPCInformation;
     private LineRenderer mLineRenderer;
-    private Vector3[] mLinePos = new Vector3[30];
+    private Vector3[] mLinePos = new Vector3[LinePoints];
     private float mCastPointLength;
 
     private void Start()
@@ -57,9 +57,7 @@ public class NPCLine : MonoBehaviour
         }
 
         this.mLineRenderer = GetComponent<LineRenderer>();
-        // Vertex count must match mLinePos's 30 entries, since LineDraw writes indices 0 through
-        // 29.
-        this.mLineRenderer.SetVertexCount(30);
+        this.mLineRenderer.SetVertexCount(LinePoints);
         this.setLineObj(0, _RodTip, Vector3.zero);
         this.setLineObj(1, base.gameObject, Vector3.zero);
     }
@@ -84,7 +82,7 @@ public class NPCLine : MonoBehaviour
             return;
         }
         this.m_NPCInformation.LineInfo.isVisible = true;
-        this.mLineRenderer.SetWidth(0.0023f, 0.0023f);
+        this.mLineRenderer.SetWidth(_Width, _Width);
         this.m_NPCInformation.LineInfo.line[0].pos = this.m_NPCInformation.LineInfo.line[0].obj.transform.position;
         this.m_NPCInformation.LineInfo.line[1].pos = this.m_NPCInformation.LineInfo.line[1].obj.transform.position;
         switch (this.m_NPCInformation.LineInfo.mode)
@@ -96,22 +94,22 @@ public class NPCLine : MonoBehaviour
                 break;
             case Line.Mode.Ritriave:
                 // Retrieve keeps the sag within [-2, 0].
-                if (this.m_NPCInformation.LineInfo.hari.y <= -2f)
+                if (this.m_NPCInformation.LineInfo.hari.y <= RitriaveMinStretch)
                 {
-                    this.m_NPCInformation.LineInfo.hari.y = -2f;
+                    this.m_NPCInformation.LineInfo.hari.y = RitriaveMinStretch;
                 }
-                if (this.m_NPCInformation.LineInfo.hari.y >= 0f)
+                if (this.m_NPCInformation.LineInfo.hari.y >= RitriaveMaxStretch)
                 {
-                    this.m_NPCInformation.LineInfo.hari.y = 0f;
+                    this.m_NPCInformation.LineInfo.hari.y = RitriaveMaxStretch;
                 }
                 break;
             case Line.Mode.LandingDemo:
-                float num = 0f;
-                if (num < 0f)
+                float sag = 0f;
+                if (sag < 0f)
                 {
-                    num = 0f;
+                    sag = 0f;
                 }
-                this.m_NPCInformation.LineInfo.hari.y = num;
+                this.m_NPCInformation.LineInfo.hari.y = sag;
                 break;
             case Line.Mode.Fishing:
                 {
@@ -122,13 +120,13 @@ public class NPCLine : MonoBehaviour
                         // to 0 in one second, then is clamped to [-2, 0].
                         this.m_NPCInformation.LineInfo.hari.y += 2f * Time.deltaTime;
                     }
-                    if (this.m_NPCInformation.LineInfo.hari.y <= -2f)
+                    if (this.m_NPCInformation.LineInfo.hari.y <= FightMinStretch)
                     {
-                        this.m_NPCInformation.LineInfo.hari.y = -2f;
+                        this.m_NPCInformation.LineInfo.hari.y = FightMinStretch;
                     }
-                    if (this.m_NPCInformation.LineInfo.hari.y >= 0f)
+                    if (this.m_NPCInformation.LineInfo.hari.y >= FightMaxStretch)
                     {
-                        this.m_NPCInformation.LineInfo.hari.y = 0f;
+                        this.m_NPCInformation.LineInfo.hari.y = FightMaxStretch;
                     }
                     break;
                 }
@@ -136,22 +134,22 @@ public class NPCLine : MonoBehaviour
         // Points are stored relative to the rod tip; LineDraw adds line[0].pos back. Index 0 is
         // never written, so it stays at zero, which is the tip itself.
         Vector3 pos = this.m_NPCInformation.LineInfo.line[1].pos - this.m_NPCInformation.LineInfo.line[0].pos;
-        this.mLinePos[29] = pos;
-        int num2 = 20;
-        for (int i = 1; i < num2; i++)
+        this.mLinePos[LinePoints - 1] = pos;
+        int risePoints = 20;
+        for (int i = 1; i < risePoints; i++)
         {
             // Sag weight rises along a quarter sine over the first 20 points, e.g. i=10 gives
             // sin(pi/4) ≈ 0.71, reaching 1 at the join.
-            float num3 = Mathf.Sin(1.57079637f * i / num2);
-            this.mLinePos[i] = pos * i / 30f + this.m_NPCInformation.LineInfo.hari * num3;
+            float sagWeight = Mathf.Sin(1.57079637f * i / risePoints);
+            this.mLinePos[i] = pos * i / LinePoints + this.m_NPCInformation.LineInfo.hari * sagWeight;
         }
-        int num4 = 30 - num2;
-        for (int i = num2; i < 29; i++)
+        int fallPoints = LinePoints - risePoints;
+        for (int i = risePoints; i < LinePoints - 1; i++)
         {
             // Over the last 10 points the weight falls back, e.g. i=25 gives sin(pi/2·5/10) ≈
             // 0.71, so the curve returns toward the straight line at the lure end.
-            float num3 = Mathf.Sin(1.57079637f * (30 - i) / num4);
-            this.mLinePos[i] = pos * i / 30f + this.m_NPCInformation.LineInfo.hari * num3;
+            float sagWeight = Mathf.Sin(1.57079637f * (LinePoints - i) / fallPoints);
+            this.mLinePos[i] = pos * i / LinePoints + this.m_NPCInformation.LineInfo.hari * sagWeight;
         }
         this.m_NPCInformation.LineInfo.trans = this.m_NPCInformation.LineInfo.line[0].pos;
     }
@@ -170,12 +168,12 @@ public class NPCLine : MonoBehaviour
         this._Material.SetPass(0);
         GL.PushMatrix();
         GL.Begin(GL.LINES);
-        for (int i = 0; i < 29; i++)
+        for (int i = 0; i < LinePoints - 1; i++)
         {
-            Vector3 vector = this.m_NPCInformation.LineInfo.line[0].pos + this.mLinePos[i];
-            Vector3 vector2 = this.m_NPCInformation.LineInfo.line[0].pos + this.mLinePos[i + 1];
-            GL.Vertex3(vector.x, vector.y, vector.z);
-            GL.Vertex3(vector2.x, vector2.y, vector2.z);
+            Vector3 start = this.m_NPCInformation.LineInfo.line[0].pos + this.mLinePos[i];
+            Vector3 end = this.m_NPCInformation.LineInfo.line[0].pos + this.mLinePos[i + 1];
+            GL.Vertex3(start.x, start.y, start.z);
+            GL.Vertex3(end.x, end.y, end.z);
         }
         GL.End();
         GL.PopMatrix();
@@ -185,7 +183,7 @@ public class NPCLine : MonoBehaviour
     {
         // Each segment sets both its endpoints, so inner vertices are written twice with the same
         // value.
-        for (int i = 0; i < 29; i++)
+        for (int i = 0; i < LinePoints - 1; i++)
         {
             Vector3 pos = this.m_NPCInformation.LineInfo.line[0].pos + this.mLinePos[i];
             Vector3 pos2 = this.m_NPCInformation.LineInfo.line[0].pos + this.mLinePos[i + 1];
