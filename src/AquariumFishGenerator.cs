@@ -27,7 +27,7 @@ public class AquariumFishGenerator : SchoolController
     private float mAquariumHeight;
     //! 魚のデータ
     private FishExcelData mFishData;
-    private int[] mNumNumber;
+    private int[] mCreatePosOrder;
 
     /// <summary>
     /// 最初の処理
@@ -36,19 +36,19 @@ public class AquariumFishGenerator : SchoolController
     {
         // The tank and the forbidden area are sized from the largest local x and y among their
         // collider vertices, then scaled to world size below.
-        Vector3[] testV = gameObject.GetComponent<MeshCollider>().sharedMesh.vertices;
-        Vector3[] testV2 = m_ForbiddenEntry.GetComponent<MeshCollider>().sharedMesh.vertices;
+        Vector3[] tankVertices = gameObject.GetComponent<MeshCollider>().sharedMesh.vertices;
+        Vector3[] forbiddenVertices = m_ForbiddenEntry.GetComponent<MeshCollider>().sharedMesh.vertices;
 
-        for ( int i = 0; i < testV.Length; ++i )
+        for ( int i = 0; i < tankVertices.Length; ++i )
         {
             // The maxima start at 0, so only positive extents count. The meshes are expected to be
             // centred on their origin.
-            mAquariumRadius = mAquariumRadius < testV[i].x ? testV[i].x : mAquariumRadius;
-            mAquariumHeight = mAquariumHeight < testV[i].y ? testV[i].y : mAquariumHeight;
+            mAquariumRadius = mAquariumRadius < tankVertices[i].x ? tankVertices[i].x : mAquariumRadius;
+            mAquariumHeight = mAquariumHeight < tankVertices[i].y ? tankVertices[i].y : mAquariumHeight;
         }
-        for ( int i = 0; i < testV2.Length; ++i )
+        for ( int i = 0; i < forbiddenVertices.Length; ++i )
         {
-            mForbiddenEntry = mForbiddenEntry < testV2[i].x ? testV2[i].x : mForbiddenEntry;
+            mForbiddenEntry = mForbiddenEntry < forbiddenVertices[i].x ? forbiddenVertices[i].x : mForbiddenEntry;
         }
 
         mAquariumRadius *= transform.localScale.x;
@@ -69,10 +69,10 @@ public class AquariumFishGenerator : SchoolController
 
         if (m_FishCreatePosManager)
         {
-            // Each fish num reads mNumNumber[num] as its preset spawn point. Past the ten points the
-            // fish share them in turn.
-            mNumNumber = new int[m_FishNum];
-            mNumNumber = Utility.MultipleRandom(10, 0, 10);
+            // Each fish num reads mCreatePosOrder[num] as its preset spawn point. Past the ten
+            // points the fish share them in turn.
+            mCreatePosOrder = new int[m_FishNum];
+            mCreatePosOrder = Utility.MultipleRandom(10, 0, 10);
         }
     }
 
@@ -126,7 +126,7 @@ public class AquariumFishGenerator : SchoolController
     {
         // Utility.Random leaves out its upper bound, so every prefab is as likely.
         int nFish = Mathf.Clamp(Utility.Random(0, m_FishPrefab.FishPrefab.Length), 0, m_FishPrefab.FishPrefab.Length - 1);
-        float angle = (float)Utility.Random( -180, 180 );
+        float angle = Utility.Random( -180, 180 );
         float angle_h = angle * Mathf.Deg2Rad;
         Vector3 rot = new Vector3(Mathf.Cos(angle_h), Mathf.Sin(angle_h),0 );
 
@@ -156,7 +156,7 @@ public class AquariumFishGenerator : SchoolController
         {
             // When preset spawn points exist, they replace the ring position. Only the random
             // height is kept, added to the preset's y.
-            massPos = m_FishCreatePosManager.FishCreatePos[mNumNumber[num % mNumNumber.Length]].position;
+            massPos = m_FishCreatePosManager.FishCreatePos[mCreatePosOrder[num % mCreatePosOrder.Length]].position;
         }
 
         massPos.y = height + massPos.y;
@@ -164,7 +164,7 @@ public class AquariumFishGenerator : SchoolController
 
         Fish fish = Instantiate(m_FishPrefab.FishPrefab[nFish],
                                 massPos,
-                                Quaternion.Euler(Vector3.zero), m_FishSummary.transform) as Fish;
+                                Quaternion.Euler(Vector3.zero), m_FishSummary.transform);
         SchoolChild schoolChild = fish.GetComponent<SchoolChild>();
         schoolChild._spawner = this;
         schoolChild.FishNumber = num;
@@ -189,7 +189,7 @@ public class AquariumFishGenerator : SchoolController
     private void CreateFish(int num, SaveData.PlayerData.FishSizeRanking info)
     {
         //! ランダムに方向、ポジションを決める
-        float angle = (float)Utility.Random(-180, 180);
+        float angle = Utility.Random(-180, 180);
         float angle_h = angle * Mathf.Deg2Rad;
         Vector3 rot = new Vector3(Mathf.Cos(angle_h), Mathf.Sin(angle_h), 0);
 
@@ -215,9 +215,9 @@ public class AquariumFishGenerator : SchoolController
 
         //! 魚のサイズを決める
         SchoolChild.SizeType size_type = SchoolChild.SizeType.Monster;
-        // Walk the size classes from 3 down to 0 and take the first whose Total is at least the
-        // fish length. If none qualifies, the fish stays Monster.
-        for (int i = 3; i > -1; i--)
+        // Walk the size classes from Small down to Monster and take the first whose Total is at
+        // least the fish length. If none qualifies, the fish stays Monster.
+        for (int i = (int)SchoolChild.SizeType.Small; i > -1; i--)
         {
             float size_total = mFishData.BassFishData[(int)info.Fish].SizeRange[i].Total;
             if (size_total >= info.FishLength)
@@ -230,7 +230,7 @@ public class AquariumFishGenerator : SchoolController
         //! 水槽に魚を生成
         Fish fish = Instantiate(m_FishPrefab.FishPrefab[(int)info.Fish],
                                 massPos,
-                                Quaternion.Euler(Vector3.zero), m_FishSummary.transform) as Fish;
+                                Quaternion.Euler(Vector3.zero), m_FishSummary.transform);
         SchoolChild schoolChild = fish.GetComponent<SchoolChild>();
         schoolChild._spawner = this;
         schoolChild.FishNumber = num;
@@ -256,7 +256,7 @@ public class AquariumFishGenerator : SchoolController
         for (int i = 0; i < _roamers.Count; ++i)
         {
             int nFish = Mathf.Clamp(Utility.Random(0, m_FishPrefab.FishPrefab.Length), 0, m_FishPrefab.FishPrefab.Length - 1);
-            float angle = (float)Utility.Random(-180, 180);
+            float angle = Utility.Random(-180, 180);
             float angle_h = angle * Mathf.Deg2Rad;
             Vector3 rot = new Vector3(Mathf.Cos(angle_h), Mathf.Sin(angle_h), 0);
 
@@ -281,8 +281,8 @@ public class AquariumFishGenerator : SchoolController
 
             if (m_FishCreatePosManager)
             {
-                // Uses index i into mNumNumber, the same mapping each fish got at creation.
-                massPos = m_FishCreatePosManager.FishCreatePos[mNumNumber[i % mNumNumber.Length]].position;
+                // Uses index i into mCreatePosOrder, the same mapping each fish got at creation.
+                massPos = m_FishCreatePosManager.FishCreatePos[mCreatePosOrder[i % mCreatePosOrder.Length]].position;
             }
             massPos.y = height + massPos.y;
 

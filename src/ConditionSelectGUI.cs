@@ -153,13 +153,13 @@ public class ConditionSelectGUI : MonoBehaviour {
         info.weather = (GameManager.Weather)mWeatherIndex;
         info.waterTemperature = (GameManager.WaterTemperatureType)mWaterTempIndex;
 
-        int number = (int)Singleton<GameManager>.Instance.getCourseType();
+        int course = (int)Singleton<GameManager>.Instance.getCourseType();
         // Range(int, int) excludes the maximum, so rand is 0..8 and the transform table for each
         // course needs at least nine initPosition and initRotation entries. A new start point is
         // drawn every frame until the trip starts.
         int rand = UnityEngine.Random.Range(0, 9);
-        info.initPosition = m_FreeFishingTransInfoTbl.getFreeFishingTransInfo(number).initPosition[rand];
-        info.initRotation = m_FreeFishingTransInfoTbl.getFreeFishingTransInfo(number).initRotation[rand];
+        info.initPosition = m_FreeFishingTransInfoTbl.getFreeFishingTransInfo(course).initPosition[rand];
+        info.initRotation = m_FreeFishingTransInfoTbl.getFreeFishingTransInfo(course).initRotation[rand];
         Singleton<GameManager>.Instance.SetFreeFishingInfo(info);
     }
 

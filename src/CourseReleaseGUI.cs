@@ -126,10 +126,10 @@ public class CourseReleaseGUI : MonoBehaviour {
         // price is always set.
         if (m_CourseTitle)
         {
-            string JPAdd = LanguageManager.Instance.inLanguage == SystemLanguage.Japanese ? "_jp" : "_en";
+            string languageSuffix = LanguageManager.Instance.inLanguage == SystemLanguage.Japanese ? SpriteLocalization.JAPANESE_SUFFIX : SpriteLocalization.ENGLISH_SUFFIX;
             
 
-            m_CourseTitle.SetSprite("moji_fieldopen_" + CourseTitleName[num] + JPAdd);
+            m_CourseTitle.SetSprite("moji_fieldopen_" + CourseTitleName[num] + languageSuffix);
             for (int i = 0; i < m_FishName.Length; i++)
             {
                 m_FishName[i].LoadText(Singleton<GameManager>.Instance.GetFishFlgData[num, i]);

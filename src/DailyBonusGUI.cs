@@ -40,13 +40,13 @@ public class DailyBonusGUI : MonoBehaviour {
     private int m_ItemGetNum;
 
     //ここはこっちで決めておかないといけない
-    public int[] m_ItemType = new int[7];
+    public int[] m_ItemType = new int[Bass3Define.Weekly];
 
     private string textName;
 
-    private TextAsset Ttext;
+    private TextAsset textAsset;
 
-    GameObject[] m_ItemGetLogo = new GameObject[7];
+    GameObject[] m_ItemGetLogo = new GameObject[Bass3Define.Weekly];
 
 
     private const string ItemIconName = "ItemIcon";
@@ -166,7 +166,7 @@ public class DailyBonusGUI : MonoBehaviour {
 
         // The running login count modulo 7 picks the slot, so the eighth claim goes back to slot 0
         // and the cycle repeats.
-        int bonusNum = Singleton<GameManager>.Instance.EventBonusNum % 7;
+        int bonusNum = Singleton<GameManager>.Instance.EventBonusNum % Bass3Define.Weekly;
 
         // Slots 0 through today's slot are all marked as received, for example bonusNum 3 marks
         // four slots.
@@ -191,8 +191,8 @@ public class DailyBonusGUI : MonoBehaviour {
             textName = LanguageName[LanguageManager.Instance.inLanguage == SystemLanguage.Japanese ? 0 : 1] + m_ItemType[bonusNum].ToString("D2");
             // This needs a text resource named by language prefix plus the two-digit item number,
             // for example "Text/en/common/item_name_04".
-            Ttext = Resources.Load(textName) as TextAsset;
-            m_ItemLog.transform.Find("Canvas/ItemText").GetComponent<Text>().text = Ttext.text + "       " + ItemNumNameArray[m_ItemGetNum - 1];
+            textAsset = Resources.Load(textName) as TextAsset;
+            m_ItemLog.transform.Find("Canvas/ItemText").GetComponent<Text>().text = textAsset.text + "       " + ItemNumNameArray[m_ItemGetNum - 1];
             m_TodayItemIcon.transform.Find(CoinIconName).gameObject.SetActive(false);
             m_TodayItemIcon.transform.Find(ItemIconName).GetComponent<tk2dSprite>().SetSprite(ItemIconSpriteName + m_ItemType[bonusNum].ToString("D2"));
 
