@@ -19,7 +19,7 @@ public class FishRangeBox : MonoBehaviour
 
     /// <summary>
     /// Each row is a course type and each column is a lure type, in the order the header lists
-    /// them. No shown code reads this table; box scale comes from m_LureInfoTbl instead.
+    /// them. Nothing reads this table; box scale comes from m_LureInfoTbl instead.
     /// </summary>
     private Vector3[,] FishRangeBoxScaleTbl =
     {
@@ -222,7 +222,6 @@ public class FishRangeBox : MonoBehaviour
         Ray ray = new Ray(origin, -transform.up);
 
         float height = Mathf.Abs(transform.position.y);
-        float mBoxSize = m_LureInfoTbl.getLureRangeBox((int)Singleton<GameManager>.Instance.getCourseType(), lure, -1).y;
 
         // ルアータイプの位置より上の場合は、移動しない
         if (Mathf.Abs(transform.position.y) <= m_LureInfoTbl.getLureRangeBox((int)Singleton<GameManager>.Instance.getCourseType(), lure, -1).y)
@@ -297,8 +296,7 @@ public class FishRangeBox : MonoBehaviour
 	        // targeted fish is not inside the new box.
 	        if (mIsChangeLureFream > 0)
 	        {
-	            bool result = Singleton<FishManager>.Instance.checkFishBox(fishIndex);
-	            if (!result)
+	            if (!Singleton<FishManager>.Instance.checkFishBox(fishIndex))
 	            {
 	                Singleton<InGameGUIManager>.Instance.TargetItemCancel();
 	                Singleton<PlayerManager>.Instance.Player.TargetFishIndex = -1;

@@ -138,56 +138,56 @@ public class ItemWindowGUI : MonoBehaviour {
     /// アイテム枠アイコンをフラグによって更新
     private void IconFrameUpdate()
 	{
-		// The index num is used as the ItemName value, so Bass3Define.ItemFlags, m_ItemNum and
+		// The index is used as the ItemName value, so Bass3Define.ItemFlags, m_ItemNum and
 		// m_IconFrame must line up entry for entry. ItemFlags needs at least m_IconFrame.Length
 		// entries.
-		for( int num = 0; num < m_IconFrame.Length; num++ )
+		for( int item = 0; item < m_IconFrame.Length; item++ )
 		{
-			if( Singleton<ItemManager>.Instance.FlagCheck( Bass3Define.ItemFlags[ num ] ) )
+			if( Singleton<ItemManager>.Instance.FlagCheck( Bass3Define.ItemFlags[ item ] ) )
 			{
 				// 使用中のアイテム枠ののアイコンをC化する
 				if( LanguageManager.Instance.inLanguage == SystemLanguage.Japanese )
 				{
-					m_IconFrame[ num ].SetSprite( "button_item_c_jp" );
+					m_IconFrame[ item ].SetSprite( "button_item_c_jp" );
 				}
 				else
 				{
-					m_IconFrame[ num ].SetSprite( "button_item_c_en" );
+					m_IconFrame[ item ].SetSprite( "button_item_c_en" );
 				}
 				// アイテム総数は検査中は使わないので殺す
-				m_ItemNum[ num ].SetActive( false );
+				m_ItemNum[ item ].SetActive( false );
 
-                TimerItemUpdate( num, true );
+                TimerItemUpdate( item, true );
 			}
 			else
 			{
                 // アイテム枠をA化
-                m_IconFrame[ num ].SetSprite( "button_item_a" );
+                m_IconFrame[ item ].SetSprite( "button_item_a" );
                 // アイテム総数を出現させる
-                m_ItemNum[ num ].SetActive( true );
+                m_ItemNum[ item ].SetActive( true );
 
                 // Item00 and Item05 may have had their icon, scale and fish name changed
                 // elsewhere. When they are not in use they are put back to the default sprite and
                 // a scale of 1.
-                if( num == ( int )ItemManager.ItemName.Item00 )
+                if( item == ( int )ItemManager.ItemName.Item00 )
                 {
                     m_ArrowIcon.gameObject.SetActive( false );
                     m_AppealBoosterIcon.SetSprite( "item_icon00" );
                     m_AppealBoosterIcon.gameObject.transform.localScale = new Vector3( 1.0f, 1.0f, 1.0f );
                     m_AppealBoosterFishName.gameObject.SetActive( false );
                 }
-                if( num == ( int )ItemManager.ItemName.Item05 )
+                if( item == ( int )ItemManager.ItemName.Item05 )
                 {
                     m_BigFishIcon.SetSprite( "item_icon05" );
                     m_BigFishIcon.gameObject.transform.localScale = new Vector3( 1.0f, 1.0f, 1.0f );
                     m_BigFishFishName.gameObject.SetActive( false );
                 }
-                TimerItemUpdate( num, false );
+                TimerItemUpdate( item, false );
 			}
 
 			// Frame colliders are turned off every frame, so any code that turns them back on is
 			// overridden while this window is open.
-			BoxCollider bc = m_IconFrame[ num ].gameObject.GetComponent<BoxCollider>();
+			BoxCollider bc = m_IconFrame[ item ].gameObject.GetComponent<BoxCollider>();
 			if( bc )
 			{
 				bc.enabled = false;
@@ -204,7 +204,7 @@ public class ItemWindowGUI : MonoBehaviour {
             case ItemManager.ItemName.Item00:   // アピールブースター
                 // The cast drops the fraction and "D2" pads the result to two digits. For example,
                 // 7.9 becomes "07", while 125 stays "125". Negative values keep their sign.
-                m_AppealBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[0] ).ToString("D2");
+                m_AppealBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item00 ] ).ToString("D2");
                 for( int i = 0; i < m_AppealBoosterTimer.Length; ++i )
                 {
                     m_AppealBoosterTimer[ i ].gameObject.SetActive( isActive );
@@ -215,7 +215,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item01:   // キャストブースター
-                m_RangeUpBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[1] ).ToString( "D2" );
+                m_RangeUpBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item01 ] ).ToString( "D2" );
                 for( int i = 0; i < m_RangeUpBoosterTimer.Length; ++i )
                 {
                     m_RangeUpBoosterTimer[ i ].gameObject.SetActive( isActive );
@@ -224,7 +224,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item02:   // 魚場カメラ
-                m_TargetCameraTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[2] ).ToString( "D2" );
+                m_TargetCameraTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item02 ] ).ToString( "D2" );
                 for( int i = 0; i < m_TargetCameraTimer.Length; ++i )
                 {
                     m_TargetCameraTimer[ i ].gameObject.SetActive( isActive );
@@ -233,7 +233,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item03:   // ワイドソナー
-                m_WideSonarTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[3] ).ToString( "D2" );
+                m_WideSonarTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item03 ] ).ToString( "D2" );
                 for( int i = 0; i < m_WideSonarTimer.Length; ++i )
                 {
                     m_WideSonarTimer[ i ].gameObject.SetActive( isActive );
@@ -242,7 +242,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item04:   // 魚影判別ソナー
-                m_FishDiscriminationTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[4] ).ToString( "D2" );
+                m_FishDiscriminationTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item04 ] ).ToString( "D2" );
                 for( int i = 0; i < m_FishDiscriminationTimer.Length; ++i )
                 {
                     m_FishDiscriminationTimer[ i ].gameObject.SetActive( isActive );
@@ -251,7 +251,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item05:    // 特大予言
-                m_BigBassSearcherTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[5] ).ToString( "D2" );
+                m_BigBassSearcherTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item05 ] ).ToString( "D2" );
                 for( int i = 0; i < m_BigBassSearcherTimer.Length; ++i )
                 {
                     m_BigBassSearcherTimer[ i ].gameObject.SetActive( isActive );
@@ -260,7 +260,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item06:   // プロ釣り竿
-                m_ProfessionalRodTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[6] ).ToString( "D2" );
+                m_ProfessionalRodTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item06 ] ).ToString( "D2" );
                 for( int i = 0; i < m_ProfessionalRodTimer.Length; ++i )
                 {
                     m_ProfessionalRodTimer[ i ].gameObject.SetActive( isActive );
@@ -269,7 +269,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item07:   // ハイパワーリール
-                m_HighPowerReelTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[7] ).ToString( "D2" );
+                m_HighPowerReelTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item07 ] ).ToString( "D2" );
                 for( int i = 0; i < m_HighPowerReelTimer.Length; ++i )
                 {
                     m_HighPowerReelTimer[ i ].gameObject.SetActive( isActive );
@@ -278,7 +278,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item08:   // 丈夫なフック
-                m_StrongHookTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[8] ).ToString( "D2" );
+                m_StrongHookTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item08 ] ).ToString( "D2" );
                 for( int i = 0; i < m_StrongHookTimer.Length; ++i )
                 {
                     m_StrongHookTimer[ i ].gameObject.SetActive( isActive );

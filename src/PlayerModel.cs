@@ -22,7 +22,7 @@ public class PlayerModel : MonoBehaviour {
 	/// Two slots, but only slot 1 is ever filled (in Start). Slot 0 stays null, and the loops stay
 	/// safe only because they skip index 0 before reading it.
 	/// </summary>
-	private Animator[] m_Animator = new Animator[2];
+	private Animator[] m_Animator = new Animator[PlayerAnimator];
 	private bool mAnimationReel;
 	private int mCastLoopCount;
 
@@ -55,7 +55,7 @@ public class PlayerModel : MonoBehaviour {
 	/// </summary>
 	public void StateWait( bool isForcePlay )
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			if ( index == 0 )
 			{
@@ -78,7 +78,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void startAnimation( string animation )
 	{
-		for ( int index = 0; index < 2;  ++ index )
+		for ( int index = 0; index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -97,7 +97,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void StateCastLoop()
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -124,7 +124,7 @@ public class PlayerModel : MonoBehaviour {
 	{
 		float timer = 0;
 
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -161,7 +161,7 @@ public class PlayerModel : MonoBehaviour {
 	/// </summary>
 	public void StateCastHold()
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -177,7 +177,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void StateCastThrow()
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -216,7 +216,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void StateWaitRitriave()
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -233,7 +233,7 @@ public class PlayerModel : MonoBehaviour {
 	/// </summary>
 	public void WaitRitriaveDirection( Player.Direction direction )
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -258,7 +258,7 @@ public class PlayerModel : MonoBehaviour {
 		StopCoroutine( "AnimationChangeWait" );
 		StartCoroutine ( "AnimationChangeWait" );
 
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -280,7 +280,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void StateRitriave()
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -293,7 +293,7 @@ public class PlayerModel : MonoBehaviour {
 	
 	public void RitriaveDirection( Player.Direction direction )
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -313,7 +313,7 @@ public class PlayerModel : MonoBehaviour {
 		StopCoroutine( "AnimationChangeWait" );
 		StartCoroutine ( "AnimationChangeWait" );
 
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -335,7 +335,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void SetMotionSpeed( float speed )
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )
@@ -357,7 +357,7 @@ public class PlayerModel : MonoBehaviour {
 
 	public void testMotion()
 	{
-		for ( int index = 0;  index < 2;  ++ index )
+		for ( int index = 0;  index < PlayerAnimator;  ++ index )
 		{
 			// 自分自身の場合
 			if ( index == 0 )

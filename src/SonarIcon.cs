@@ -57,11 +57,11 @@ public class SonarIcon : MonoBehaviour
                 mIconImage.enabled = false;
                 return;
             }
-            bool hidden_by_item = ItemManager.Instance.FlagCheck(17);
+            bool showIcon = ItemManager.Instance.FlagCheck(17);
             // The icon shows only while item flag 17 is set, the fish is active in the hierarchy
             // and the fish is not excluded from radar.
-            hidden_by_item = hidden_by_item && mFish.gameObject.activeInHierarchy && !mFish.IsNonRadar;
-            if (mFish && hidden_by_item)
+            showIcon = showIcon && mFish.gameObject.activeInHierarchy && !mFish.IsNonRadar;
+            if (mFish && showIcon)
             {
                 mIconImage.enabled = true;
 
@@ -106,7 +106,7 @@ public class SonarIcon : MonoBehaviour
                     mIconImage.sprite = DefineTable.Instance.GameParame.GetSonarIconSprite(SonarManager.SonarIconType.Normal);
                     // Enlarged only while item flag 16 is set and the fish's size bit is present
                     // in SizeTypeMask.
-                    if (ItemManager.Instance.FlagCheck(16) && ((((int)SizeTypeMask) & (1 << (int)mSizeType))) != 0)
+                    if (ItemManager.Instance.FlagCheck((int)ItemManager.ITEM_KIND.FISH_DISCRIMINATION_SONAR) && ((((int)SizeTypeMask) & (1 << (int)mSizeType))) != 0)
                     {
                         mIconImage.rectTransform.sizeDelta = WideRectVec;
                     }
@@ -120,7 +120,7 @@ public class SonarIcon : MonoBehaviour
                 else
                 {
                     mIconImage.sprite = DefineTable.Instance.GameParame.GetSonarIconSprite(SonarManager.SonarIconType.Wide);
-                    if (ItemManager.Instance.FlagCheck(16) && ((((int)SizeTypeMask) & (1 << (int)mSizeType))) != 0)
+                    if (ItemManager.Instance.FlagCheck((int)ItemManager.ITEM_KIND.FISH_DISCRIMINATION_SONAR) && ((((int)SizeTypeMask) & (1 << (int)mSizeType))) != 0)
                     {
                         mIconImage.rectTransform.sizeDelta = WideRectVec;
                     }

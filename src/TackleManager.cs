@@ -31,7 +31,7 @@ public class TackleManager : Singleton< TackleManager > {
 
 	[Header( "ロッドテクスチャ" )]
 	[SerializeField]
-	private Texture[] m_RodTexture = new Texture[ 10 ];
+	private Texture[] m_RodTexture = new Texture[ ( int )TackleType.Num ];
 
 	private SkinnedMeshRenderer mRodRender;
 	private Material[] mRodMaterials;
