@@ -44,13 +44,12 @@ public class AutoScaleUnityGUI : MonoBehaviour
 	void Awake()
 	{
 		if (viewCamera == null) {
-			GameObject Temp = GameObject.Find("GUICamera");
-			viewCamera = Temp.GetComponent<tk2dCamera> ();
+			viewCamera = GameObject.Find("GUICamera").GetComponent<tk2dCamera> ();
 		}
 
 		// This is the per-axis ratio. For example, a native 960x640 shown on a 1920x1080 target
 		// gives (2, 1.6875).
-		Vector2 resScale = new Vector2 ((float)viewCamera.TargetResolution.x / (float)viewCamera.NativeResolution.x, (float)viewCamera.TargetResolution.y / (float)viewCamera.NativeResolution.y);
+		Vector2 resScale = new Vector2 (viewCamera.TargetResolution.x / viewCamera.NativeResolution.x, viewCamera.TargetResolution.y / viewCamera.NativeResolution.y);
 		RectTransform rectTransform = gameObject.GetComponent<RectTransform> ();
 		Rect rect = rectTransform.rect;
 		float halfWidth = rect.width / 2;
@@ -112,7 +111,7 @@ public class AutoScaleUnityGUI : MonoBehaviour
 		}
 
 		float scaleX;
-		float scaleY;
+		float scaleZ;
 		float scaleXIndividual = 1f;
 		float scaleYIndividual = 1f;
 
@@ -120,33 +119,33 @@ public class AutoScaleUnityGUI : MonoBehaviour
 		// z gets a fixed factor unless a 3D mode replaces it.
 		if (scalingMode == ScalingMode.UseMin || scalingMode == ScalingMode.UseMin3D) {
 			scaleX = Mathf.Min (resScale.x, resScale.y);
-			scaleY = 1.125f;
+			scaleZ = 1.125f;
 		} else {
 			scaleX = Mathf.Max (resScale.x, resScale.y);
-			scaleY = 1.333333f;
+			scaleZ = 1.333333f;
 		}
 		if (scalingMode == ScalingMode.UseMin3D) {
-			scaleY = Mathf.Min (resScale.x, resScale.y);
+			scaleZ = Mathf.Min (resScale.x, resScale.y);
 		} else if (scalingMode == ScalingMode.UseMax3D) {
-			scaleY = Mathf.Max (resScale.x, resScale.y);
+			scaleZ = Mathf.Max (resScale.x, resScale.y);
 		}
 		// UseIndividual scales x and y by their own ratios, so the element can stretch.
 		if (scalingMode == ScalingMode.UseIndividual)
 		{
 			scaleXIndividual = resScale.x;
 			scaleYIndividual = resScale.y;
-			scaleY = 1.333333f;
+			scaleZ = 1.333333f;
 		}
 
 		// 現在の縮小・拡大比から伸縮後のコントロール可能サイズを計算
 		Vector3 scale = transform.localScale;
 		if (scalingMode == ScalingMode.UseIndividual)
 		{
-			transform.localScale = new Vector3 (scale.x * scaleXIndividual, scale.y * scaleYIndividual, scale.z * scaleY);
+			transform.localScale = new Vector3 (scale.x * scaleXIndividual, scale.y * scaleYIndividual, scale.z * scaleZ);
 		}
 		else
 		{
-			transform.localScale = new Vector3 (scale.x * scaleX, scale.y * scaleX, scale.z * scaleY);
+			transform.localScale = new Vector3 (scale.x * scaleX, scale.y * scaleX, scale.z * scaleZ);
 		}
 
 		Vector3 moveOut = Vector3.zero;

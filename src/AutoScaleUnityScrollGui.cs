@@ -41,11 +41,10 @@ public class AutoScaleUnityScrollGui : MonoBehaviour
 	void Awake()
 	{
 		if (viewCamera == null) {
-			GameObject Temp = GameObject.Find("GUICamera");
-			viewCamera = Temp.GetComponent<tk2dCamera> ();
+			viewCamera = GameObject.Find("GUICamera").GetComponent<tk2dCamera> ();
 		}
 
-		Vector2 resScale = new Vector2 ((float)viewCamera.TargetResolution.x / (float)viewCamera.NativeResolution.x, (float)viewCamera.TargetResolution.y / (float)viewCamera.NativeResolution.y);
+		Vector2 resScale = new Vector2 (viewCamera.TargetResolution.x / viewCamera.NativeResolution.x, viewCamera.TargetResolution.y / viewCamera.NativeResolution.y);
 		RectTransform rectTransform = gameObject.GetComponent<RectTransform> ();
 		Rect rect = rectTransform.rect;
 		float halfWidth = rect.width / 2;

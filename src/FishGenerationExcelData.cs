@@ -200,9 +200,9 @@ public class StageGenerationRate
     public ConditionGenerationRate[] ConditionGenerationRate { get { return m_ConditionGenerationRate; } }
 
 
-    public void SetConditionGenerationRate(List<ConditionGenerationRate> fishPointGenerationRate)
+    public void SetConditionGenerationRate(List<ConditionGenerationRate> conditionGenerationRate)
     {
-        m_ConditionGenerationRate = fishPointGenerationRate.ToArray();
+        m_ConditionGenerationRate = conditionGenerationRate.ToArray();
     }
 
     /// <summary>
@@ -540,13 +540,12 @@ public class FishGenerationExcelData : BaseExcelData
     }
 
 
-    public FishManager.FishType GetBaitWindingFishKind(int num)
+    public FishManager.FishType GetBaitWindingFishKind(int fishIndex)
     {
         // The current course type picks the course table by its integer value, so the course
         // entries have to follow that enum order.
         int courceNum = (int)Singleton<GameManager>.Instance.getCourseType();
-        // num is an index into that course's fish list, not a FishType value.
-        return m_BaitWindingFishCreateParameter.CoursehCreateParame[courceNum].FishCreateParameter[num].FishType;
+        return m_BaitWindingFishCreateParameter.CoursehCreateParame[courceNum].FishCreateParameter[fishIndex].FishType;
     }
 
     /// <summary>

@@ -98,7 +98,7 @@ public class LocalizeInfoData : BaseExcelData {
         {
             if (Mathf.RoundToInt(m_FishLocalize.SizeLocalize[i].DecisionNum) == length)
             {
-                return (float)m_FishLocalize.SizeLocalize[i].LocalizeNum;
+                return m_FishLocalize.SizeLocalize[i].LocalizeNum;
             }
         }
 

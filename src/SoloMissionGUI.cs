@@ -96,7 +96,7 @@ public class SoloMissionGUI : Singleton<SoloMissionGUI>
         public GameObject IconButton;
     }
     /// <summary>
-    /// Holds one entry per target fish. InitButton writes the entry at index num, so num must be 0
+    /// Holds one entry per target fish. InitButton writes the entry at targetIndex, so it must be 0
     /// or 1. PushFishInfoButton reads the entries back in target order.
     /// </summary>
     private FishInfoButton[] mFishInfoButton = new FishInfoButton[2];
@@ -426,13 +426,13 @@ public class SoloMissionGUI : Singleton<SoloMissionGUI>
     /// Wires both the icon and the frame to the same handler and records which target index they
     /// belong to. Calling this twice for the same button subscribes the handler twice.
     /// </summary>
-    void InitButton(tk2dButton Icon, tk2dButton Frame, int num)
+    void InitButton(tk2dButton Icon, tk2dButton Frame, int targetIndex)
     {
         Icon.ButtonPressedEvent += new tk2dButton.ButtonHandlerDelegate(PushFishInfoButton);
         Frame.ButtonPressedEvent += new tk2dButton.ButtonHandlerDelegate(PushFishInfoButton);
-        mFishInfoButton[num] = new FishInfoButton();
-        mFishInfoButton[num].IconButton = Icon.gameObject;
-        mFishInfoButton[num].FrameButton = Frame.gameObject;
+        mFishInfoButton[targetIndex] = new FishInfoButton();
+        mFishInfoButton[targetIndex].IconButton = Icon.gameObject;
+        mFishInfoButton[targetIndex].FrameButton = Frame.gameObject;
 
     }
 
