@@ -16,20 +16,20 @@ public class SonarManager : Singleton<SonarManager>
 	[Header("魚のアイコンの元(非表示)")]
 	private SonarIcon m_SonarIcon;
 
-	private readonly List<SonarIcon> mSonarIcon = new List<SonarIcon>();
+	private readonly List<SonarIcon> mSonarIcons = new List<SonarIcon>();
 
 	void Update()
 	{
 		// 増えた魚にアイコンを付ける
-		Fish fish = Singleton<FishManager>.Instance.getFish(mSonarIcon.Count);
+		Fish fish = Singleton<FishManager>.Instance.getFish(mSonarIcons.Count);
 		while (fish != null)
 		{
 			SonarIcon icon = Instantiate(m_SonarIcon, m_SonarIcon.transform.parent);
-			icon.name = "FishIcon" + mSonarIcon.Count;
-			icon.setTargetFishIndex(mSonarIcon.Count, fish.getFishType(), fish.SizeType);
+			icon.name = "FishIcon" + mSonarIcons.Count;
+			icon.setTargetFishIndex(mSonarIcons.Count, fish.getFishType(), fish.SizeType);
 			icon.gameObject.SetActive(true);
-			mSonarIcon.Add(icon);
-			fish = Singleton<FishManager>.Instance.getFish(mSonarIcon.Count);
+			mSonarIcons.Add(icon);
+			fish = Singleton<FishManager>.Instance.getFish(mSonarIcons.Count);
 		}
 	}
 }
