@@ -145,8 +145,7 @@ namespace UnityEngine
 
         internal static void Deactivate(GameObject go)
         {
-            bool was = go.m_ActiveSelf;
-            if (!was) return;
+            if (!go.m_ActiveSelf) return;
             go.m_ActiveSelf = false;
             UpdateActivation(go);
             go.m_ActiveSelf = true;

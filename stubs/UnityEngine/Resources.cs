@@ -64,7 +64,7 @@ namespace UnityEngine
                 o.name = Path.GetFileNameWithoutExtension(file);
                 s_Cache[key] = o;
             }
-            if (!systemTypeInstance.IsInstanceOfType(o)) o = o is GameObject g ? g.GetComponent(systemTypeInstance) as Object : null;
+            if (!systemTypeInstance.IsInstanceOfType(o)) o = o is GameObject g ? g.GetComponent(systemTypeInstance) : null;
             return o;
         }
 
@@ -386,7 +386,7 @@ namespace UnityEngine
                 if (c == null) throw new InvalidDataException("Prefab " + m_Root.name + ": " + s + " has no " + t.Name);
                 return c;
             }
-            Object asset = Resources.Load(s, t == typeof(Object) ? typeof(Object) : t);
+            Object asset = Resources.Load(s, t);
             if (asset == null) throw new InvalidDataException("No resource " + s + " for " + fieldName);
             return asset;
         }
