@@ -207,7 +207,7 @@ public class FightHudTests : ScreenTest
         Player player = Players.Player;
         CastPointCamera camera = Cameras.getCastPointCamera();
         Cameras.ChangeCamera(StageCameraManager.CameraType.CastPointCamera);
-        GM.PlayerData.addItemPossessionNum(2, 1);
+        GM.PlayerData.addItemPossessionNum((int)ItemManager.ItemName.Item02, 1);
         Assert.True(Singleton<ItemManager>.Instance.UseItem(ItemManager.ItemName.Item02));
         // The pencil bait's box: 1.2 x 0.5 x 0.5 around (0, -0.5, 0); the fish is in it.
         Fish fish = Water(new Vector3(0f, -0.4f, 0f));

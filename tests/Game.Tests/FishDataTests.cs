@@ -4,7 +4,7 @@ using Size = SchoolChild.SizeType;
 using FishKind = FishManager.FishType;
 
 /// <summary>
-/// Job 1: the fish data (Data/FishInfo) that the fight and the landing read.
+/// The fish data (Data/FishInfo) that the fight and the landing read.
 /// </summary>
 public class FishDataTests : EngineTest
 {

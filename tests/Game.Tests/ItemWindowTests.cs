@@ -31,7 +31,7 @@ public class ItemWindowTests : StageScreenTest
         Assert.True(View<SonarManager>().transform.Find("FishIcon0").GetComponent<Image>().enabled);
         // With none owned, nothing is used.
         Tap("ItemWindowGUI/Item01/Icon");
-        Assert.False(Singleton<ItemManager>.Instance.FlagCheckNum(1));
+        Assert.False(Singleton<ItemManager>.Instance.FlagCheckNum((int)ItemManager.ItemName.Item01));
         Assert.Equal("button_item_a", SpriteAt("ItemWindowGUI/Item01/Frame"));
         Assert.False(Shown("ItemWindowGUI/Item01/Sec") || Shown("ItemWindowGUI/Item01/Back"));
         Assert.False(Host.Find("ItemWindowGUI/Item01/Frame").GetComponent<BoxCollider>().enabled);

@@ -10,12 +10,12 @@ public class LureWindowTests : StageScreenTest
     static string[] Icons(int n) { return Enumerable.Range(0, n).Select(i => SpriteAt(W + "LureEquip/Icon_" + i)).ToArray(); }
     static bool CursorOn(int icon) { return (Vector2)Host.Find(W + "Cursor").transform.localPosition == (Vector2)Host.Find(W + "LureEquip/Icon_" + icon).transform.localPosition; }
     static string[] Models() { return Players.SummaryLure.transform.Cast<Transform>().Select(t => t.name).Where(n => n.StartsWith("gt3")).ToArray(); }
-    static FieldInfo Segments { get { return typeof(Singleton_Data<LureSegmentManager>).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static); } }
+    static FieldInfo SegmentManagerField { get { return typeof(Singleton_Data<LureSegmentManager>).GetField("mInstance", BindingFlags.NonPublic | BindingFlags.Static); } }
 
     /// <summary>A lure table that shows the two minnows, lures 2 and 3, in each other's place.</summary>
     static void SwapTheMinnows()
     {
-        Segments.SetValue(null, null);
+        SegmentManagerField.SetValue(null, null);
         LureSegment[] segments = Resources.Load<LureExcelData>("Data/LureInfo").pLureSegment;
         segments[2].DisplayNumber = 3;
         segments[3].DisplayNumber = 2;
@@ -23,7 +23,7 @@ public class LureWindowTests : StageScreenTest
 
     public override void Dispose()
     {
-        Segments.SetValue(null, null);
+        SegmentManagerField.SetValue(null, null);
         base.Dispose();
     }
 

@@ -55,7 +55,7 @@ public class MainMenuTests : ScreenTest
         Assert.Equal("Appeal Booster       ×3", TextAt("DailyBonusGUI/ItemLog/Canvas/ItemText"));
         Assert.Equal("item_icon00", SpriteAt("DailyBonusGUI/ItemLog/TodayItemIcon/ItemIcon"));
         Assert.False(Shown("DailyBonusGUI/ItemLog/TodayItemIcon/CoinIcon"));
-        Assert.Equal(3, Saved().getItemPossessionNum(0));
+        Assert.Equal(3, Saved().getItemPossessionNum((int)ItemManager.ItemName.Item00));
         Assert.Equal(Bass3Define.FastStartCoin + 300, Saved().Money);
 
         // Already taken today: nothing.
@@ -63,7 +63,7 @@ public class MainMenuTests : ScreenTest
         EngineLoop.Step(3);
         Assert.False(Shown("DailyBonusGUI/ItemLog"));
         Assert.False(GM.DrawLogInBonusFlag);
-        Assert.Equal(3, GM.PlayerData.getItemPossessionNum(0));
+        Assert.Equal(3, GM.PlayerData.getItemPossessionNum((int)ItemManager.ItemName.Item00));
         Assert.Equal(2, Saved().EventBonusNum);
     }
 

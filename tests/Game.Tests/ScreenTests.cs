@@ -63,7 +63,7 @@ public class ScreenTests : ScreenTest
         Assert.False(limit.gameObject.activeInHierarchy);
     }
 
-    static string Shown(Transform counter)
+    static string Digits(Transform counter)
     {
         return string.Concat(counter.GetComponentsInChildren<tk2dSprite>().Select(s => s.CurrentSprite.name.Substring("num_a_".Length)));
     }
@@ -74,18 +74,18 @@ public class ScreenTests : ScreenTest
         GameLimitNumbers limit = EngineLoop.Open("GameMenuGUI").GetComponentInChildren<GameLimitNumbers>();
         Transform time = limit.transform.Find("timeNumbers"), stroke = limit.transform.Find("strokeNumbers");
         limit.SetTime(125f);
-        Assert.Equal("0205", Shown(time));
+        Assert.Equal("0205", Digits(time));
         limit.SetTime(59.9f);
-        Assert.Equal("0059", Shown(time));
+        Assert.Equal("0059", Digits(time));
         limit.SetClearTime(54.5f, 180f);
-        Assert.Equal("0206", Shown(time));
+        Assert.Equal("0206", Digits(time));
         // 2:59.5 left rolls over to the next minute.
         limit.SetClearTime(0.5f, 180f);
-        Assert.Equal("0300", Shown(time));
+        Assert.Equal("0300", Digits(time));
         limit.SetStroke(12);
-        Assert.Equal("12", Shown(stroke));
+        Assert.Equal("12", Digits(stroke));
         limit.SetStroke(7);
-        Assert.Equal("7", Shown(stroke));
+        Assert.Equal("7", Digits(stroke));
     }
 
     [Fact]

@@ -4,7 +4,7 @@ using FishKind = FishManager.FishType;
 using Bait = BaitWindingAreaGenerate.CreateSize;
 
 /// <summary>
-/// Job 6: the spawn data (Data/FishGenerationInfo): rates by season, time and weather, and the
+/// The spawn data (Data/FishGenerationInfo): rates by season, time and weather, and the
 /// bait-winding fish of the current course.
 /// </summary>
 public class SpawnDataTests : EngineTest
