@@ -908,7 +908,8 @@ public class CommonGUI : MonoBehaviour
 	//ターゲットアイテムスタート
 	public void startTargetMode() {
 
-        // Target mode only starts when item flag 4 is set and the cast-point camera is active.
+        // Target mode only starts while the target camera item is in use and the cast-point
+        // camera is active.
         if (Singleton<ItemManager>.Instance.FlagCheck((int)ItemManager.ITEM_KIND.TARGET_CAMERA) && 
 			Singleton<StageCameraManager>.Instance.getCastPointCamera().gameObject.activeSelf) {
 			mIsTargetItem = true;

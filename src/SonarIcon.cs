@@ -104,8 +104,8 @@ public class SonarIcon : MonoBehaviour
                 if ((int)mTargetFishType != ItemManager.Instance.FishSearcherTargetIndex)
                 {
                     mIconImage.sprite = DefineTable.Instance.GameParame.GetSonarIconSprite(SonarManager.SonarIconType.Normal);
-                    // Enlarged only while item flag 16 is set and the fish's size bit is present
-                    // in SizeTypeMask.
+                    // Enlarged only while the fish-discrimination sonar is in use and the fish's size
+                    // bit is present in SizeTypeMask.
                     if (ItemManager.Instance.FlagCheck((int)ItemManager.ITEM_KIND.FISH_DISCRIMINATION_SONAR) && ((((int)SizeTypeMask) & (1 << (int)mSizeType))) != 0)
                     {
                         mIconImage.rectTransform.sizeDelta = WideRectVec;
