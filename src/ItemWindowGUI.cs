@@ -204,7 +204,7 @@ public class ItemWindowGUI : MonoBehaviour {
             case ItemManager.ItemName.Item00:   // アピールブースター
                 // The cast drops the fraction and "D2" pads the result to two digits. For example,
                 // 7.9 becomes "07", while 125 stays "125". Negative values keep their sign.
-                m_AppealBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item00 ] ).ToString("D2");
+                m_AppealBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString("D2");
                 for( int i = 0; i < m_AppealBoosterTimer.Length; ++i )
                 {
                     m_AppealBoosterTimer[ i ].gameObject.SetActive( isActive );
@@ -215,7 +215,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item01:   // キャストブースター
-                m_RangeUpBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item01 ] ).ToString( "D2" );
+                m_RangeUpBoosterTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_RangeUpBoosterTimer.Length; ++i )
                 {
                     m_RangeUpBoosterTimer[ i ].gameObject.SetActive( isActive );
@@ -224,7 +224,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item02:   // 魚場カメラ
-                m_TargetCameraTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item02 ] ).ToString( "D2" );
+                m_TargetCameraTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_TargetCameraTimer.Length; ++i )
                 {
                     m_TargetCameraTimer[ i ].gameObject.SetActive( isActive );
@@ -233,7 +233,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item03:   // ワイドソナー
-                m_WideSonarTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item03 ] ).ToString( "D2" );
+                m_WideSonarTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_WideSonarTimer.Length; ++i )
                 {
                     m_WideSonarTimer[ i ].gameObject.SetActive( isActive );
@@ -242,7 +242,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item04:   // 魚影判別ソナー
-                m_FishDiscriminationTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item04 ] ).ToString( "D2" );
+                m_FishDiscriminationTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_FishDiscriminationTimer.Length; ++i )
                 {
                     m_FishDiscriminationTimer[ i ].gameObject.SetActive( isActive );
@@ -251,7 +251,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item05:    // 特大予言
-                m_BigBassSearcherTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item05 ] ).ToString( "D2" );
+                m_BigBassSearcherTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_BigBassSearcherTimer.Length; ++i )
                 {
                     m_BigBassSearcherTimer[ i ].gameObject.SetActive( isActive );
@@ -260,7 +260,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item06:   // プロ釣り竿
-                m_ProfessionalRodTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item06 ] ).ToString( "D2" );
+                m_ProfessionalRodTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_ProfessionalRodTimer.Length; ++i )
                 {
                     m_ProfessionalRodTimer[ i ].gameObject.SetActive( isActive );
@@ -269,7 +269,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item07:   // ハイパワーリール
-                m_HighPowerReelTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item07 ] ).ToString( "D2" );
+                m_HighPowerReelTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_HighPowerReelTimer.Length; ++i )
                 {
                     m_HighPowerReelTimer[ i ].gameObject.SetActive( isActive );
@@ -278,7 +278,7 @@ public class ItemWindowGUI : MonoBehaviour {
                 m_TimeBlackItem[ ( int )itemName ].SetActive( isActive );
                 break;
             case ItemManager.ItemName.Item08:   // 丈夫なフック
-                m_StrongHookTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )ItemManager.ItemName.Item08 ] ).ToString( "D2" );
+                m_StrongHookTimer[ 1 ].text = ( (int)Singleton<ItemManager>.Instance.ItemTimer[ ( int )itemName ] ).ToString( "D2" );
                 for( int i = 0; i < m_StrongHookTimer.Length; ++i )
                 {
                     m_StrongHookTimer[ i ].gameObject.SetActive( isActive );
